@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AttPermissionRequest : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+}

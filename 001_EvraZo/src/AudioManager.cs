@@ -1,0 +1,156 @@
+using UnityEngine;
+
+public class AudioManager : MonoBehaviour
+{
+    public enum SoundTypes : byte
+    {
+        MERGE = 0,
+        DEAL,
+        SHUFFLE,
+        TRANSFER_COMPLETE,
+        OPEN_SLOT,
+        TARGET_REACHED,
+        COLLECT_MONEY,
+        CLICK
+    }
+
+    public static AudioManager Instance;
+
+    public bool IsAudioActive = true;
+
+    [SerializeField] private AudioSource musicSource;
+    [SerializeField] private AudioSource soundSource;
+    [Header("Musics")]
+    [SerializeField] private AudioClip BackgroundMusic;
+    [Header("Soundss")]
+    [SerializeField] private AudioClip MergeClip;
+    [SerializeField] private AudioClip DealClip;
+    [SerializeField] private AudioClip ShuffleClip;
+    [SerializeField] private AudioClip TransferCompleteClip;
+    [SerializeField] private AudioClip OpenSlotClip;
+    [SerializeField] private AudioClip TargetReachedClip;
+    [SerializeField] private AudioClip CollectMoneyClip;
+    [SerializeField] private AudioClip ClickClip;
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    void Start()
+    {
+        PlayMusic();
+    }
+
+    private void OnEnable()
+    {
+        EventManager.StartListening(EventParameters.Merge, Merge);
+        EventManager.StartListening(EventParameters.Deal, Deal);
+        EventManager.StartListening(EventParameters.Shuffle, Shuffle);
+        EventManager.StartListening(EventParameters.TransferComplete, TransferComplete);
+        EventManager.StartListening(EventParameters.OpenSlot, OpenSlot);
+        EventManager.StartListening(EventParameters.TargetReached, TargetReached);
+        EventManager.StartListening(EventParameters.CollectMoney, CollectMoney);
+        EventManager.StartListening(EventParameters.Clicked, Click);
+    }
+
+    private void OnDisable()
+    {
+        EventManager.StopListening(EventParameters.Merge, Merge);
+        EventManager.StopListening(EventParameters.Deal, Deal);
+        EventManager.StopListening(EventParameters.Shuffle, Shuffle);
+        EventManager.StopListening(EventParameters.TransferComplete, TransferComplete);
+        EventManager.StopListening(EventParameters.OpenSlot, OpenSlot);
+        EventManager.StopListening(EventParameters.TargetReached, TargetReached);
+        EventManager.StopListening(EventParameters.CollectMoney, CollectMoney);
+        EventManager.StopListening(EventParameters.Clicked, Click);
+    }
+
+    #region //EVENT HANDLERS
+    private void Merge(object parameters)
+    {
+        PlaySound(SoundTypes.MERGE);
+    }
+
+    private void Deal(object parameters)
+    {
+        PlaySound(SoundTypes.DEAL);
+    }
+
+    private void Shuffle(object parameters)
+    {
+        PlaySound(SoundTypes.SHUFFLE);
+    }
+
+    private void TransferComplete(object parameters)
+    {
+        PlaySound(SoundTypes.TRANSFER_COMPLETE);
+    }
+
+    private void OpenSlot(object parameters)
+    {
+        PlaySound(SoundTypes.OPEN_SLOT);
+    }
+
+    private void TargetReached(object parameters)
+    {
+        PlaySound(SoundTypes.TARGET_REACHED);
+    }
+
+    private void CollectMoney(object parameters)
+    {
+        PlaySound(SoundTypes.COLLECT_MONEY);
+    }
+
+    private void Click(object parameters)
+    {
+        PlaySound(SoundTypes.CLICK);
+    }
+    #endregion //-EVENT HANDLERS
+
+    #region //PUBLIC METHODS
+    public void PlayMusic()
+    {
+        if (IsAudioActive)
+        {
+            musicSource.clip = BackgroundMusic;
+            musicSource.Play();
+        }
+    }
+
+    public void PlaySound(SoundTypes soundType, float volume = 0.3f)
+    {
+        if (IsAudioActive)
+        {
+            switch (soundType)
+            {
+                case SoundTypes.MERGE:
+                    soundSource.PlayOneShot(MergeClip, volume);
+                    break;
+                case SoundTypes.DEAL:
+                    soundSource.PlayOneShot(DealClip, volume);
+                    break;
+                case SoundTypes.SHUFFLE:
+                    soundSource.PlayOneShot(ShuffleClip, volume);
+                    break;
+                case SoundTypes.TRANSFER_COMPLETE:
+                    soundSource.PlayOneShot(TransferCompleteClip, volume);
+                    break;
+                case SoundTypes.OPEN_SLOT:
+                    soundSource.PlayOneShot(OpenSlotClip, volume);
+                    break;
+                case SoundTypes.TARGET_REACHED:
+                    soundSource.PlayOneShot(TargetReachedClip, volume);
+                    break;
+                case SoundTypes.COLLECT_MONEY:
+                    soundSource.PlayOneShot(CollectMoneyClip, volume);
+                    break;
+                case SoundTypes.CLICK:
+                    soundSource.PlayOneShot(ClickClip, volume);
+                    break;
+            }
+        }
+    }
+
+    #endregion //-PUBLIC METHODS
+}

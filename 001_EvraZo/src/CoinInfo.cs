@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CoinInfo : BaseData
+{
+    public int  coinIndex;
+    public bool HasOpened;
+    public bool HasClosed;
+    public bool test_bool;
+}

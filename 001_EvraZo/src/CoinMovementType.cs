@@ -1,0 +1,9 @@
+/// <summary>
+/// Byte-backed coin movement styles: starting from back or front, or spiral.
+/// </summary>
+public enum CoinMovementType : byte
+{
+    StartFromBack = 0,
+    StartFromFront = 1,
+    Spiral = 2,
+}

@@ -1,0 +1,22 @@
+/*
+ * Data holder for a coin offer. Its getters hand out the coin type and the stored coin list
+ * itself, not a copy.
+ */
+using KnifeSlice.BaseSystems.FreeAdSystem;
+using System.Collections.Generic;
+
+public class CoinOfferWithRewardedAd
+{
+    private List<CoinScript> coinList;
+    private OfferCoinType offerCoinType;
+
+    public OfferCoinType GetOfferCoinType()
+    {
+        return offerCoinType;
+    }
+
+    public List<CoinScript> GetCoinList()
+    {
+        return coinList;
+    }
+}

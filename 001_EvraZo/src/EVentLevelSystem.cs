@@ -1,0 +1,160 @@
+using System.Collections.Generic;
+using LionStudios.Suite.Analytics;
+using VELNOZO.Monetisation;
+using UnityEngine;
+
+public class EVentLevelSystem : MonoBehaviour
+{
+    private static EVentLevelSystem instance;
+    private float timeElapsed;
+    public float timeElapsedForTableLevel;
+    [SerializeField] private int NextLevelTime;
+
+    public static EVentLevelSystem Instance
+    {
+        get
+        {
+            return instance;
+        }
+    }
+    void Awake()
+    {
+        if (instance != null && instance != this)
+        {
+            Destroy(this.gameObject);
+        }
+        instance = this;
+    }
+
+    void Start()
+    {
+        timeElapsed = 0;
+        timeElapsedForTableLevel = 0;
+    }
+
+    public void SendFirstTimerLevel()
+    {
+        if (GameParams.Instance.getCurrentLevelName == "tutorial_level")
+            return;
+        
+        Debug.Log("First Level Target Reached!");
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("time", timeElapsed);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+        additionalData.Add("next_level_arrived_time", 0);
+
+        string result = "" + timeElapsed;
+        int rounded = int.Parse(result);
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnFirstLevelTarget,
+            parameters: new Dictionary<string, object>(){
+                { "event_name", "level_arrived_time" },
+                { "value", rounded }},
+            withEventName: "level_arrived_time",
+            additionalData: additionalData);
+        
+        TimerLevel();
+    }
+
+    public void SendFirstTimerTableLevel()
+    {
+        Debug.Log("First Tablel Target Reached!");
+
+
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("time", timeElapsedForTableLevel);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+        additionalData.Add("next_table_arrived_time", 0);
+        
+        string result1 = "" + timeElapsedForTableLevel;
+        int rounded = int.Parse(result1);
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnFirstTableLevelTarget,
+            parameters: new Dictionary<string, object>(){
+                { "event_name", "table_arrived_time" },
+                { "value", rounded }},
+            withEventName: "table_arrived_time",
+            additionalData: additionalData);
+        
+        TimerTableLevel();
+    }
+
+    public void ResetTimerTableLevel()
+    {
+        timeElapsedForTableLevel = 0;
+    }
+
+    void Update()
+    {
+    }
+
+    public void SendLevelEvent()
+    {
+    }
+
+    private void TimerLevel()
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("time", timeElapsed);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+        additionalData.Add("next_level_arrived_time", 0);
+        
+        string result = "" + timeElapsed;
+        int rounded = int.Parse(result);
+        
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnLevelArrived,
+            parameters: new Dictionary<string, object>(){
+                { "event_name", "level_arrived_time" },
+                { "value", rounded }},
+            withEventName: "level_arrived_time",
+            additionalData: additionalData);
+
+        string currentIndex = "" + GameParams.Instance.currentLevelIndex;
+        PlayerPrefs.SetFloat(currentIndex, timeElapsed);
+
+        string nextIndex = "" + (GameParams.Instance.currentLevelIndex + 1);
+
+        if (PlayerPrefs.HasKey(nextIndex)) 
+        {
+            float acutalTime = PlayerPrefs.GetFloat(nextIndex);
+            additionalData.Clear();
+            additionalData.Add("name", LevelLoaderVoorbeeldController.Instance.loadedLevelName);
+            additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+            additionalData["level_target"] = EventFunctions.Instance.GetLevelTarget() / 2;
+            additionalData.Add("time_elapsed", (acutalTime / 60));
+            additionalData.Add("time_elapsed_second", acutalTime);
+            additionalData.Add("level_id", GameParams.Instance.currentLevelIndex + 1);
+        }
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnLevelStarted,
+            parameters: additionalData,
+            withEventName: "level_" + (GameParams.Instance.currentLevelIndex + 1) + "_started",
+            additionalData: null);
+        timeElapsed = 0;
+    }
+    
+    private void TimerTableLevel()
+    {
+        Debug.Log("Table Target Reached!");
+
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("time", timeElapsedForTableLevel);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+        additionalData.Add("next_table_arrived_time", 0);
+
+        string result1 = "" + timeElapsedForTableLevel;
+        int rounded = int.Parse(result1);
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnTableArrived,
+            parameters: new Dictionary<string, object>(){
+                { "event_name", "table_arrived_time" },
+                { "value", rounded }},
+            withEventName: "table_arrived_time",
+            additionalData: additionalData);
+        timeElapsedForTableLevel = 0;
+    }
+}

@@ -1,0 +1,75 @@
+/*
+ * Listens for skip-it events from Awake onward. When one is used, it runs the posted list of
+ * actions once and empties the list. When the coupon count changes, it swaps the double-reward
+ * icon between the rewarded-ad sprite, for a count of zero or less, and the coupon sprite.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public class EarnDoubleMoneyController : MonoBehaviour
+{
+	private void Awake()
+	{
+		EventAggregator.Instance.OnEvent<object>(AppController.EventNames.SkipItUsed, delegate(object parameters)
+		{
+			this.HandleSkipItsActivation(parameters);
+		});
+		EventAggregator.Instance.OnEvent<object>(AppController.EventNames.SkipItCouponValueChanged, delegate(object parameters)
+		{
+			this.HandleSkipItsCouponChange(parameters);
+		});
+	}
+
+	private void OnDisable()
+	{
+		EventAggregator.Instance.RemoveEvent(AppController.EventNames.SkipItUsed);
+		EventAggregator.Instance.RemoveEvent(AppController.EventNames.SkipItCouponValueChanged);
+	}
+
+	private void HandleSkipItsActivation(object parameters)
+	{
+		List<UnityAction> list = parameters as List<UnityAction>;
+		if (list == null || list.Count <= 0)
+		{
+			return;
+		}
+		foreach (UnityAction unityAction in list)
+		{
+			// Null entries are skipped so one missing action does not stop the rest.
+			if (unityAction != null)
+			{
+				unityAction();
+			}
+		}
+		// Clearing the sender's list keeps the same actions from running again if that list is
+		// posted later.
+		list.Clear();
+	}
+
+	private void HandleSkipItsCouponChange(object parameters)
+	{
+		// Payloads that are not boxed ints are ignored, so the icon keeps its last sprite.
+		if (!(parameters is int))
+		{
+			return;
+		}
+		if ((int)parameters <= 0)
+		{
+			this.get2xRewardImage.sprite = this.get2xRewardWithRewardedAd;
+			return;
+		}
+		this.get2xRewardImage.sprite = this.get2xRewardWithSkipIts;
+	}
+
+	[SerializeField]
+	private Sprite get2xRewardWithRewardedAd;
+
+	[SerializeField]
+	private Sprite get2xRewardWithSkipIts;
+
+	[Space(10f)]
+	[SerializeField]
+	private Image get2xRewardImage;
+}

@@ -1,0 +1,291 @@
+using System.Text;
+using DG.Tweening;
+using Il2CppDummyDll;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+
+[Token(Token = "0x2000074")]
+public class EnergyController : MonoBehaviour
+{
+	[Token(Token = "0x4000284")]
+	[FieldOffset(Offset = "0x0")]
+	private static EnergyController instance;
+
+	[Token(Token = "0x4000285")]
+	[FieldOffset(Offset = "0x18")]
+	[SerializeField]
+	private EnergySystemType energySystemType;
+
+	[Token(Token = "0x4000286")]
+	[FieldOffset(Offset = "0x1C")]
+	private int maxEnergyAmount;
+
+	[Token(Token = "0x4000287")]
+	[FieldOffset(Offset = "0x20")]
+	private int currentEnergyAmount;
+
+	[Token(Token = "0x4000288")]
+	[FieldOffset(Offset = "0x24")]
+	private int remainingTimeToGiveEnergyMaxValue;
+
+	[Token(Token = "0x4000289")]
+	[FieldOffset(Offset = "0x28")]
+	private float remainingTimeToGiveEnergy;
+
+	[Token(Token = "0x400028A")]
+	[FieldOffset(Offset = "0x30")]
+	private StringBuilder sb;
+
+	[Token(Token = "0x400028B")]
+	[FieldOffset(Offset = "0x38")]
+	public UnityAction<bool> GiveRenewableAmountOfEnergyAction;
+
+	[Token(Token = "0x400028C")]
+	[FieldOffset(Offset = "0x40")]
+	public UnityAction<int, bool> GiveSpesificAmountOfEnergyAction;
+
+	[Token(Token = "0x400028D")]
+	[FieldOffset(Offset = "0x48")]
+	public UnityAction ResetCounterAction;
+
+	[Token(Token = "0x400028E")]
+	[FieldOffset(Offset = "0x50")]
+	private Tween energyTextChangeTween;
+
+	[Token(Token = "0x400028F")]
+	[FieldOffset(Offset = "0x58")]
+	private Tween energyFillBarChangeTween;
+
+	[Token(Token = "0x17000033")]
+	public static EnergyController Instance
+	{
+		[Token(Token = "0x60002A2")]
+		[Address(RVA = "0x2043A88", Offset = "0x2043A88", VA = "0x2043A88")]
+		get
+		{
+			return null;
+		}
+	}
+
+	[Token(Token = "0x60002A3")]
+	[Address(RVA = "0x204BB38", Offset = "0x204BB38", VA = "0x204BB38")]
+	private void Awake()
+	{
+	}
+
+	[Token(Token = "0x60002A4")]
+	[Address(RVA = "0x204BC74", Offset = "0x204BC74", VA = "0x204BC74")]
+	private void Start()
+	{
+	}
+
+	[Token(Token = "0x60002A5")]
+	[Address(RVA = "0x204C2F8", Offset = "0x204C2F8", VA = "0x204C2F8")]
+	private void OnEnable()
+	{
+	}
+
+	[Token(Token = "0x60002A6")]
+	[Address(RVA = "0x204C324", Offset = "0x204C324", VA = "0x204C324")]
+	private void OnApplicationFocus(bool focus)
+	{
+	}
+
+	[Token(Token = "0x60002A7")]
+	[Address(RVA = "0x204C588", Offset = "0x204C588", VA = "0x204C588")]
+	private void Update()
+	{
+	}
+
+	[Token(Token = "0x60002A8")]
+	[Address(RVA = "0x204C624", Offset = "0x204C624", VA = "0x204C624")]
+	public EnergySystemType GetEnergySystemType()
+	{
+		return default(EnergySystemType);
+	}
+
+	[Token(Token = "0x60002A9")]
+	[Address(RVA = "0x204C62C", Offset = "0x204C62C", VA = "0x204C62C")]
+	public void SetEnergySystemType(EnergySystemType value)
+	{
+	}
+
+	[Token(Token = "0x60002AA")]
+	[Address(RVA = "0x204C65C", Offset = "0x204C65C", VA = "0x204C65C")]
+	public bool GetHasFreeEnergyGiven()
+	{
+		return default(bool);
+	}
+
+	[Token(Token = "0x60002AB")]
+	[Address(RVA = "0x204C6CC", Offset = "0x204C6CC", VA = "0x204C6CC")]
+	public void SetFreeEnergyGiven(bool value)
+	{
+	}
+
+	[Token(Token = "0x60002AC")]
+	[Address(RVA = "0x204C0A4", Offset = "0x204C0A4", VA = "0x204C0A4")]
+	public void SetMaxEnergy()
+	{
+	}
+
+	[Token(Token = "0x60002AD")]
+	[Address(RVA = "0x204C150", Offset = "0x204C150", VA = "0x204C150")]
+	private void SetCurrentEnergy()
+	{
+	}
+
+	[Token(Token = "0x60002AE")]
+	[Address(RVA = "0x204C230", Offset = "0x204C230", VA = "0x204C230")]
+	private void SetRenewableEnergyTimer()
+	{
+	}
+
+	[Token(Token = "0x60002AF")]
+	[Address(RVA = "0x204C890", Offset = "0x204C890", VA = "0x204C890")]
+	public void SetMaxRemainingTimeToGiveEnergy(int value)
+	{
+	}
+
+	[Token(Token = "0x60002B0")]
+	[Address(RVA = "0x204C898", Offset = "0x204C898", VA = "0x204C898")]
+	public int GetCurrentEnergyAmount()
+	{
+		return default(int);
+	}
+
+	[Token(Token = "0x60002B1")]
+	[Address(RVA = "0x204C780", Offset = "0x204C780", VA = "0x204C780")]
+	public void ChangeCurrentEnergyAmount(int value, bool useMaxLimit)
+	{
+	}
+
+	[Token(Token = "0x60002B2")]
+	[Address(RVA = "0x204CA60", Offset = "0x204CA60", VA = "0x204CA60")]
+	private void OnGiveRenewableAmountOfEnergy(bool useMaxLimit)
+	{
+	}
+
+	[Token(Token = "0x60002B3")]
+	[Address(RVA = "0x204CB30", Offset = "0x204CB30", VA = "0x204CB30")]
+	private void OnGiveSpesificAmountOfEnergy(int value, bool useMaxLimit)
+	{
+	}
+
+	[Token(Token = "0x60002B4")]
+	[Address(RVA = "0x204CB60", Offset = "0x204CB60", VA = "0x204CB60")]
+	public int GetMaxEnergyAmount()
+	{
+		return default(int);
+	}
+
+	[Token(Token = "0x60002B5")]
+	[Address(RVA = "0x204C718", Offset = "0x204C718", VA = "0x204C718")]
+	public void SetMaxEnergyAmount(int value)
+	{
+	}
+
+	[Token(Token = "0x60002B6")]
+	[Address(RVA = "0x204CB68", Offset = "0x204CB68", VA = "0x204CB68")]
+	public void IncreaseMaxEnergyAmount(int value)
+	{
+	}
+
+	[Token(Token = "0x60002B7")]
+	[Address(RVA = "0x204CAC0", Offset = "0x204CAC0", VA = "0x204CAC0")]
+	public float GetRenewableEnergyAmountWithTimer()
+	{
+		return default(float);
+	}
+
+	[Token(Token = "0x60002B8")]
+	[Address(RVA = "0x204CB74", Offset = "0x204CB74", VA = "0x204CB74")]
+	public float GetRemainingTimeToGiveEnergy()
+	{
+		return default(float);
+	}
+
+	[Token(Token = "0x60002B9")]
+	[Address(RVA = "0x204CB7C", Offset = "0x204CB7C", VA = "0x204CB7C")]
+	private void SetRemainingTimeToGiveEnergy(float value)
+	{
+	}
+
+	[Token(Token = "0x60002BA")]
+	[Address(RVA = "0x204CB84", Offset = "0x204CB84", VA = "0x204CB84")]
+	private void ResetCounter()
+	{
+	}
+
+	[Token(Token = "0x60002BB")]
+	[Address(RVA = "0x204C8A0", Offset = "0x204C8A0", VA = "0x204C8A0")]
+	private void SetEnergyTextInDealButton(int currentEnergyAmount)
+	{
+	}
+
+	[Token(Token = "0x60002BC")]
+	[Address(RVA = "0x204BEC0", Offset = "0x204BEC0", VA = "0x204BEC0")]
+	private void SetDescriptionInDealButton()
+	{
+	}
+
+	[Token(Token = "0x60002BD")]
+	[Address(RVA = "0x204CB94", Offset = "0x204CB94", VA = "0x204CB94")]
+	public string GetRemainingTimeValueForEnergyPopUp()
+	{
+		return null;
+	}
+
+	[Token(Token = "0x60002BE")]
+	[Address(RVA = "0x204CCE0", Offset = "0x204CCE0", VA = "0x204CCE0")]
+	private double CheckLastRecordTime()
+	{
+		return default(double);
+	}
+
+	[Token(Token = "0x60002BF")]
+	[Address(RVA = "0x2043B50", Offset = "0x2043B50", VA = "0x2043B50")]
+	public void SetLastRecordTime()
+	{
+	}
+
+	[Token(Token = "0x60002C0")]
+	[Address(RVA = "0x204C398", Offset = "0x204C398", VA = "0x204C398")]
+	private void GiveOfflineEnergy()
+	{
+	}
+
+	[Token(Token = "0x60002C1")]
+	[Address(RVA = "0x204C988", Offset = "0x204C988", VA = "0x204C988")]
+	private void SetEnergyFillRate(int previousEnergyAmount)
+	{
+	}
+
+	[Token(Token = "0x60002C2")]
+	[Address(RVA = "0x204C614", Offset = "0x204C614", VA = "0x204C614")]
+	public bool IsEnergyFull()
+	{
+		return default(bool);
+	}
+
+	[Token(Token = "0x60002C3")]
+	[Address(RVA = "0x204CA50", Offset = "0x204CA50", VA = "0x204CA50")]
+	public bool HasEnergyRanOut()
+	{
+		return default(bool);
+	}
+
+	[Token(Token = "0x60002C5")]
+	[Address(RVA = "0x204CE08", Offset = "0x204CE08", VA = "0x204CE08")]
+	private void OnEnergyTextTweenUpdate(float calculatedValue)
+	{
+	}
+
+	[Token(Token = "0x60002C6")]
+	[Address(RVA = "0x204CF08", Offset = "0x204CF08", VA = "0x204CF08")]
+	private void OnEnergyFillBarTweenUpdate(float calculatedValue)
+	{
+	}
+}

@@ -1,0 +1,400 @@
+using LionStudios.Suite.Analytics;
+using System.Collections.Generic;
+using VELNOZO.Monetisation;
+using UnityEngine;
+using UnityEngine.Purchasing;
+
+public class EventListener : MonoBehaviour
+{
+    void OnEnable()
+    {
+        // Subscribe to the event with the EventManager
+        EventManager.StartListening(CustomEventDefinitions.OnLowSlotWarningNotification,CustomLowSlotBroker);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstShuffleButtonClicked, CustomEventShuffle);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstInterstitialShowed, CustomEventInterstitialShowed);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstRewardedAdReceived, CustomRewardedAdReceived);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstRestartTime, CustomEventRestart);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstRestartButtonClicked, CustomEventRestartButtonClicked);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstNoMoreMoveClosed, CustomEventNoMoreMovesPanelClosed);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstNoMoreMovesShowed, CustomEventNoMoreMovesPanelOpened);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstShuffleButtonClicked, CustomEventShuffleButtonClicked);
+        EventManager.StartListening(CustomEventDefinitions.OnApplicationQuitComplete, CustomEventOnApplicationQuit);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstFullSlot, CustomEventSlotsAreFull);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstMergableBrokerFound, CustomSlotOpened);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstTargetReached, CustomTargetReached);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstIAPWindowOpen, CustomIAPPanelOpened);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstIAPPurchase, CustomIAPPurchase);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstTutorialStarted, CustomTutorialStarted);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstTutorialCompleted, CustomTutorialCompleted);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstMergeButtonClicked, CustomMergeButtonClicked);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstMerge, CustomMerge);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstInterstitialShowed, CustomInsterstitial);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstRewardedAdReceived, CustomRewarded);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstLevelStarted, CustomLevelStart);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstLevelComplete, CustomLevelComplete);
+        EventManager.StartListening(CustomEventDefinitions.OnFirstLevelStarted, CustomLevelInitializationComplete);
+        EventManager.StartListening(CustomEventDefinitions.OnAdsMonetization, CustomAdsMonetization);
+        EventManager.StartListening(CustomEventDefinitions.OnTableArrived, CustomTableChanged);
+        EventManager.StartListening(CustomEventDefinitions.OnShuffleShowedUp, CustomShuffleShowedUp);
+
+
+    }
+
+    void OnDisable()
+    {
+        EventManager.StopListening(CustomEventDefinitions.OnLowSlotWarningNotification, CustomLowSlotBroker);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstShuffleButtonClicked, CustomEventShuffle);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstInterstitialShowed, CustomEventInterstitialShowed);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstRewardedAdReceived, CustomRewardedAdReceived);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstRestartTime, CustomEventRestart);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstRestartButtonClicked, CustomEventRestartButtonClicked);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstNoMoreMovesShowed, CustomEventNoMoreMovesPanelOpened);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstNoMoreMoveClosed, CustomEventNoMoreMovesPanelClosed);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstShuffleButtonClicked, CustomEventShuffleButtonClicked);
+        EventManager.StopListening(CustomEventDefinitions.OnApplicationQuitComplete, CustomEventOnApplicationQuit);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstFullSlot, CustomEventSlotsAreFull);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstMergableBrokerFound, CustomSlotOpened);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstTargetReached, CustomTargetReached);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstIAPWindowOpen, CustomIAPPanelOpened);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstIAPPurchase, CustomIAPPurchase);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstTutorialStarted, CustomTutorialStarted);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstTutorialCompleted, CustomTutorialCompleted);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstMergeButtonClicked, CustomMergeButtonClicked);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstMerge, CustomMerge);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstInterstitialShowed, CustomInsterstitial);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstRewardedAdReceived, CustomRewarded);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstLevelStarted, CustomLevelStart);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstLevelComplete, CustomLevelComplete);
+        EventManager.StopListening(CustomEventDefinitions.OnFirstLevelStarted, CustomLevelInitializationComplete);
+        EventManager.StopListening(CustomEventDefinitions.OnAdsMonetization, CustomAdsMonetization);
+        EventManager.StopListening(CustomEventDefinitions.OnTableArrived, CustomTableChanged);
+        EventManager.StopListening(CustomEventDefinitions.OnShuffleShowedUp, CustomShuffleShowedUp);
+
+    }
+
+    public void CustomEventDeal(object paramaters)
+    {
+    }
+    private void CustomLowSlotBroker()
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("empty_slot_count", UnlockManager.Instance.actualReportItem.GetComponentInParent<GridSlotBase>().ReportEmptySlotCount());
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnLowSlotWarningNotification,
+            parameters: additionalData,
+            withEventName: "low_slot_warning_" + UnlockManager.Instance.actualReportItem.GetComponentInParent<GridSlotBase>().currentWarningNotificationLevel,
+            additionalData: null);
+    }
+    public void CustomEventShuffle(object paramaters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("empty_slot_count", GridManager.Instance.emptyFilledSlots.Count);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnShuffleButtonClicked,
+            parameters: additionalData,
+            withEventName: "shuffle_button_clicked",
+            additionalData: null);
+    }
+    public void CustomEventInterstitialShowed(object paramaters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnInterstitialShowed,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "interstitial_showed",
+            additionalData: null);
+    }
+    public void CustomRewardedAdReceived(object paramaters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRewardedAdReceived,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "rewarded_ad_received",
+            additionalData: null);
+    }
+    public void CustomEventRestart(object paramaters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRestartTime,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "restart_time",
+            additionalData: null);
+    }
+    public void CustomEventRestartButtonClicked(object paramaters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRestartButtonClicked,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "restart_button_clicked",
+            additionalData: null);
+    }
+    public void CustomEventNoMoreMovesPanelOpened(object paramaters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnNoMoreMovesShowed,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "no_more_moves_panel_opened",
+            additionalData: null);
+    }
+    public void CustomEventNoMoreMovesPanelClosed(object parameters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnNoMoreMoveClosed,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "no_more_moves_panel_closed",
+            additionalData: null);
+    }
+    public void CustomEventShuffleButtonClicked(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("empty_slot_count", GridManager.Instance.emptyFilledSlots.Count);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnNoMoreMoveShuffleButtonClicked,
+            parameters: additionalData,
+            withEventName: "no_more_moves_panel_shuffle_button_clicked",
+            additionalData: null);
+    }
+    public void CustomEventOnApplicationQuit(object parameters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnApplicationQuitComplete,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>(), true),
+            withEventName: "application_quit",
+            additionalData: null);
+    }
+    public void CustomEventSlotsAreFull(object parameters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnSlotsFull,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "slots_are_full",
+            additionalData: null);
+    }
+    private void CustomTargetReached(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("money_collected", parameters.ToString());
+
+        if (EventFunctions.Instance.GetLevelInTableIndex() == TableManager.Instance.currentTableConfig.TableLevels.Count)
+        {
+            EVentLevelSystem.Instance.SendFirstTimerTableLevel();
+        }
+        else
+        {
+            EVentLevelSystem.Instance.SendFirstTimerLevel();
+        }
+        
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnTargetReached,
+            parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+            withEventName: "target_reached",
+            additionalData: null);
+    }
+    private void CustomIAPPurchase(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        if ((parameters as IAPProductContainerData).Type == ProductType.Subscription)
+        {
+            additionalData.Add("is_subscription", true);
+            FirebaseManager.Instance.SendEventsWithForcedRevenue(CustomEventDefinitions.OnIaPPurchase, 320,parameters, additionalData, true);
+        }
+        else
+        {
+            additionalData.Add("is_subscription", false);
+            FirebaseManager.Instance.SendEventsWithForcedRevenue(CustomEventDefinitions.OnIaPPurchase, 149,parameters, additionalData, true);
+        }
+
+       
+    }
+    private void CustomTutorialStarted(object parameters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnTutorialStarted,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "merge_tutorial_started",
+            additionalData: null);
+    }
+    private void CustomTutorialCompleted(object parameters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnTutorialCompleted,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "merge_tutorial_completed",
+            additionalData: null);
+    }
+    private void CustomMergeButtonClicked(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("item_key", parameters.ToString());
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnMergeButtonClicked,
+            parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+            withEventName: "merge_button_clicked",
+            additionalData: null);
+    }
+    private void CustomMerge(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        CoinInfo dealtCoinInfo = GridManager.Instance.mergableBrokers.Find(item => item.brokerTransform == (parameters as GridSlotBase).heldMergableBrokerObjectData.brokerTransform);
+
+         int firstActiveIndex = 0;
+
+        for (int i = 0; i < dealtCoinInfo.baseObjectData.Length; i++)
+        {
+            if (dealtCoinInfo.baseObjectData[i].brokerTransform.gameObject.activeSelf == true && dealtCoinInfo.baseObjectData[i].activeObject != null)
+            {
+                firstActiveIndex = i - 1;
+                break;
+            }
+        }
+
+        additionalData.Add("item_from_level", dealtCoinInfo.baseObjectData[Mathf.Clamp(firstActiveIndex,0,9)].activeObject.GetComponent<ContentBase>().level);
+        additionalData.Add("item_to_level", dealtCoinInfo.baseObjectData[firstActiveIndex + 1].activeObject.GetComponent<ContentBase>().level);
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnMerge,
+            parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+            withEventName: "merge",
+            additionalData: null);
+    }
+    private void CustomExtraCoinOffered(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("item_value", parameters.ToString());
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnExtraCoinOffered,
+            parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+            withEventName: "extra_coin_offered",
+            additionalData: null);
+    }
+     public void CustomRentSlotAvailable(object parameters)
+     {
+         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+     
+         additionalData.Add("item_value", parameters.ToString());
+     
+         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRentSlotAvailable,
+             parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+             withEventName: "free_spend_available_" + parameters.ToString().ToLower().Replace(" ","_"),
+             additionalData: null);
+     }
+    public void CustomRentSlotOpened(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("item_value", parameters.ToString());
+
+        
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRentSlotOpened,
+            parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+            withEventName: "free_spend_opened_" + parameters.ToString().ToLower().Replace(" ","_"),
+            additionalData: null);
+    }
+    public void CustomRentSlotClosed(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+
+        additionalData.Add("item_value", parameters.ToString());
+
+        
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRentSlotClosed,
+            parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+            withEventName: "free_spend_closed_" + parameters.ToString().ToLower().Replace(" ","_"),
+            additionalData: null);
+    }
+    private void Custom2xIncome(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.On2xIncomeAchieved,
+            parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+            withEventName: "slot_active_x2",
+            additionalData: null);
+    }
+    private void CustomSlotOpened(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+        additionalData.Add("item_from_level", (parameters as CoinInfo).baseObjectData[0].activeObject.GetComponent<ContentBase>().level);
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnMergableBrokerFound,
+            parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+            withEventName: "new_merge_coin_" + GridManager.Instance.mergableBrokers.Count,
+            additionalData: null);
+    }
+    private void CustomExtraCoinClaimed(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnExtraCoinClaimed,
+            parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
+            withEventName: "extra_coin_claimed",
+            additionalData: null);
+    }
+    private void CustomIAPPanelOpened(object parameters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnIaPWindowOpen,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "iap_window_opened",
+            additionalData: null);
+    }
+    private void CustomInsterstitial(object parameters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnInterstitialShowed,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "interstitial_showed",
+            additionalData: null);
+    }
+    private void CustomRewarded(object parameters)
+    {
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRewardedAdReceived,
+            parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
+            withEventName: "rewarded_ad_received",
+            additionalData: null);
+    }
+    private void CustomLevelStart(object parameters)
+    {
+        var doesPrefsHaveKey = PlayerPrefs.HasKey("levelTimer");
+        if (!doesPrefsHaveKey)
+            return;
+        
+        EVentLevelSystem.Instance.SendLevelEvent();
+    }
+    private void CustomLevelComplete(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+        additionalData.Add("name", LevelLoaderVoorbeeldController.Instance.loadedLevelName);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+        additionalData["level_target"] = EventFunctions.Instance.GetLevelTarget() / 2;
+        additionalData.Add("time_elapsed", (((parameters as LevelCompleteData).levelTime) / 60));
+        additionalData.Add("time_elapsed_second", (parameters as LevelCompleteData).levelTime);
+        additionalData.Add("level_id", GameParams.Instance.currentLevelIndex + 1);
+
+        FirebaseManager.Instance.SendEvent(additionalData: null,
+            parameters: additionalData, withEventName: "level_" + (EventFunctions.Instance.GetLevelIndex()) +  "_completed");
+
+        Utility.Wait(2f, () => { EVentLevelSystem.Instance.SendLevelEvent(); });
+    }
+    private void CustomAdsMonetization(object parameters)
+    {
+    }
+    private void CustomTableChanged(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+        additionalData.Add("name", LevelLoaderVoorbeeldController.Instance.loadedLevelName);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+
+        FirebaseManager.Instance.SendEvent(additionalData: null,
+            parameters: additionalData, withEventName: "table_" + (EventFunctions.Instance.GetLevelInTableIndex() / 5) +  "_completed");
+    }
+    private void CustomShuffleShowedUp(object parameters)
+    {
+        Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
+        additionalData.Add("empty_slot_count", GridManager.Instance.emptyFilledSlots.Count);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+
+        FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnShuffleButtonClicked,
+            parameters: additionalData,
+            withEventName: "shuffle_showed",
+            additionalData: null);
+    }
+    private void CustomLevelInitializationComplete(object parameters)
+    {
+        
+    }
+}

@@ -1,0 +1,16 @@
+/*
+ * Defines the game state for MAIN_MENU; the factory can create it, and its ChangeGameState does
+ * nothing.
+ */
+namespace EvraZo.GameStatesFactory
+{
+    public class GameStateMainMenu : GameState
+    {
+        public override GameStateFactory.GameStates MyState => GameStateFactory.GameStates.MAIN_MENU;
+
+        public override void ChangeGameState()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+namespace EvraZo.GameStatesFactory
+{
+    public class GameStateSettings : GameState
+    {
+        public override GameStateFactory.GameStates MyState
+        {
+            get;
+        }
+
+        public override void ChangeGameState()
+        {
+            if (IsReady())
+            {
+            }
+        }
+    }
+}

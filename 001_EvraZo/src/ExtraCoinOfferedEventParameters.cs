@@ -1,0 +1,8 @@
+public class ExtraCoinOfferedEventParameters
+{
+	public int CoinIndex;
+
+	public int CoinCount;
+
+	public string RewardedPlacementName;
+}

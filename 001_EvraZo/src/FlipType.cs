@@ -1,0 +1,8 @@
+public enum FlipType : byte
+{
+	None,
+
+	Right,
+
+	Left
+}

@@ -1,0 +1,13 @@
+/*
+ * ListenForImpressions takes a string callback but never stores or calls it.
+ */
+using System;
+
+public class GAFyberIntegration
+{
+#region Callbacks
+public static void ListenForImpressions (Action<string> callback)
+{
+}
+#endregion
+}

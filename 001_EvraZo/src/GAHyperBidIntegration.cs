@@ -1,0 +1,14 @@
+/*
+ * ListenForImpressions takes a string callback but never stores or calls it.
+ */
+using System;
+using UnityEngine;
+
+public class GAHyperBidIntegration : MonoBehaviour
+{
+	#region Callbacks
+	public static void ListenForImpressions (Action<string> callback)
+	{
+	}
+	#endregion
+}

@@ -1,0 +1,104 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GameHackController : MonoBehaviour
+{
+    public static GameHackController Instance
+    {
+        get
+        {
+            return instance;
+        }
+    }
+    private static GameHackController instance;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+    
+    private void Start()
+    {}
+
+    private void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Alpha1))
+        {
+            OnClickCoinOfferButton();
+        }
+        
+        if (Input.GetKeyUp(KeyCode.Alpha2))
+        {
+            OnClickSpawnLastOpenedCoinButton(); 
+        }
+        
+        if (Input.GetKeyDown(KeyCode.Alpha3))
+        {
+            OnClickDeal(); 
+        }
+        
+        if (Input.GetKeyDown(KeyCode.Alpha4))
+        {
+            OnClickMergeButton(); 
+        }
+
+        if (Input.GetKeyDown(KeyCode.Alpha8) || Input.GetKeyDown(KeyCode.U))
+        {
+            OnClickIncreaseEnergyCheatButton();
+        }
+        
+        if (Input.GetKeyDown(KeyCode.Alpha9) || Input.GetKeyDown(KeyCode.I))
+        {
+            OnClickConsumeEnergyCheatButton();
+        }
+        
+        if (Input.GetKeyDown(KeyCode.F))
+        {
+            OnClickSpawnBonusMergeIndicatorButton();
+        }
+    }
+
+    public void OnClickCoinOfferButton()
+    {
+        CoinOfferController.Instance.OpenCoinOffersInAllSlots(true);
+    }
+    
+    public void OnClickSpawnLastOpenedCoinButton()
+    {
+    }
+
+    public void OnClickDeal()
+    {
+        StartCoroutine(DealController.Instance.Deal());
+    }
+    
+    public void OnClickMergeButton()
+    {
+        StartCoroutine(MergeController.Instance.StartMerge(DealController.Instance.totalSpawnedCoinCount));
+    }
+    
+    public void OnClickIncreaseEnergyCheatButton()
+    {
+        WeldetecApp.Instance.playerController.IncreaseEnergy(1);
+    }
+    
+    public void OnClickConsumeEnergyCheatButton()
+    {
+        WeldetecApp.Instance.playerController.ConsumeEnergy();
+    }
+    
+    public void OnClickSpawnBonusMergeIndicatorButton()
+    {
+    }
+    public void ChangeEnergyAmount(int value)
+    {
+        PlayerPrefs.SetInt(PLAYER_PREFS.ENERGY_AMOUNT.ToString(), value);
+    }
+    public void OnClickChangeSkipItsCouponButton(int value)
+    {
+        PlayerPrefs.SetInt(PLAYER_PREFS.NEW_YEAR_POINT_SLOT1.ToString(), value);
+        PlayerPrefs.SetInt(PLAYER_PREFS.NEW_YEAR_POINT_SLOT2.ToString(), value - 1);
+        PlayerPrefs.SetInt(PLAYER_PREFS.NEW_YEAR_POINT_SLOT3.ToString(), value - 2);
+        NewYearEventMenu.Instance.GetNewyearCoupons(null);
+    }
+}

@@ -1,0 +1,10 @@
+public class HasMergeableSlotParemeters
+{
+	public bool IsMergeable;
+
+	public SlotType SlotType;
+
+	public int SlotIndex;
+
+	public int CoinIndex;
+}

@@ -1,0 +1,6 @@
+public class IAPEventParameters
+{
+	public string IAPType;
+
+	public int IAPCount;
+}

@@ -1,0 +1,8 @@
+public enum IAPFrom : byte
+{
+	None,
+
+	ShopPanel,
+
+	EnergyRanOutPanel
+}

@@ -1,0 +1,12 @@
+public interface IClickSlot
+{
+	void ClickOnSlot();
+
+	bool GetIsClickable();
+
+	void SetIsClickable(bool value);
+
+	int[] GetGridIndex();
+
+	int GetClickedSlotIndex();
+}

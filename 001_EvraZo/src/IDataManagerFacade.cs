@@ -1,0 +1,6 @@
+public interface IDataManagerFacade
+{
+	void Save(object data, string fileName = "GameData");
+
+	T Load<T>(string fileName = "GameData");
+}

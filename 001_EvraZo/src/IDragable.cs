@@ -1,0 +1,10 @@
+public interface IDragable
+{
+	void OnBeginDrag();
+
+	void OnCancelBeginDrag();
+
+	void OnDrag();
+
+	void OnEndDrag();
+}

@@ -1,0 +1,4 @@
+public interface ISlideCoinInSlot
+{
+	void SlideAllCoinsToBack();
+}

@@ -1,0 +1,4 @@
+public interface ISlotSave
+{
+	void OnSlotSave();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class InputFieldBase : MonoBehaviour
+{
+	public abstract void OnValueChanged(string value);
+}

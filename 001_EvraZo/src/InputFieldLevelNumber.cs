@@ -1,0 +1,7 @@
+/// <summary>
+/// Level-number input field that overrides the string OnValueChanged callback from InputFieldBase.
+/// </summary>
+public class InputFieldLevelNumber : InputFieldBase
+{
+    public override void OnValueChanged(string value) { }
+}

@@ -1,0 +1,6 @@
+public class InterstitialShowedEventParameters
+{
+	public string InterType;
+
+	public int InterCount;
+}

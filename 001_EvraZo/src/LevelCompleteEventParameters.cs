@@ -1,0 +1,4 @@
+public class LevelCompleteEventParameters
+{
+	public int LevelIndex;
+}

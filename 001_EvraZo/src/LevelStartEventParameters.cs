@@ -1,0 +1,4 @@
+public class LevelStartEventParameters
+{
+	public int LevelIndex;
+}

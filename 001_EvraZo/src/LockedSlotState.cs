@@ -1,0 +1,8 @@
+public enum LockedSlotState : byte
+{
+	None,
+
+	HaveNotEnoughMoneyToOpen,
+
+	HaveEnoughMoneyToOpen
+}

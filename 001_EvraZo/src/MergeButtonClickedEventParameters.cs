@@ -1,0 +1,10 @@
+public class MergeButtonClickedEventParameters
+{
+	public int IsCombo;
+
+	public int ComboCount;
+
+	public int CoinMoved;
+
+	public int CoinWrongMoved;
+}

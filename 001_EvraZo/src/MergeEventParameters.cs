@@ -1,0 +1,6 @@
+public class MergeEventParameters
+{
+	public int CoinIndex;
+
+	public int IsCombo;
+}

@@ -1,0 +1,14 @@
+public enum MergeRewardIndicatorTypes : byte
+{
+	MoneyIndicatorInCanvas,
+
+	MoneyIndicatorInWorld,
+
+	EnergyIndicatorInCanvas,
+
+	EnergyIndicatorInWorld,
+
+	SkipItIndicatorInCanvas,
+
+	SkipItIndicatorInWorld
+}

@@ -1,0 +1,49 @@
+using LionStudios.Suite.Analytics;
+using MoreMountains.NiceVibrations;
+using UnityEngine;
+using DG.Tweening;
+using MoreMountains.Feedbacks;
+
+public class MoneyIndicatorInCanvas : MergeRewardIndicatorBase
+{
+    private Vector3 initialLocalPosition;
+    private Vector3 initialLocalScale;
+
+    private Tween indicatorTween;
+
+    void Awake()
+    {
+    }
+
+    void Start()
+    {
+        initialLocalPosition = transform.localPosition;
+        initialLocalScale = transform.localScale;
+
+        SetIndicatorText(GetCurrentIndicationValue());
+    }
+
+    private void OnDestroy() {
+        indicatorTween.Kill();
+    }
+
+    protected override void PlayIndicateTween()
+    {
+
+        indicatorTween.Kill();
+        transform.localPosition = initialLocalPosition;
+        transform.localScale = initialLocalScale;
+        Sequence sequence = DOTween.Sequence();
+        transform.GetComponent<TMPro.TextMeshProUGUI>().text = "+" + (EffectIndicationValue) + "$" + " M";
+
+        sequence.Append(transform.DOPunchScale(Vector3.one / 4.5f, delay: 0f, duration: 0.4f));
+        sequence.Join(transform.DOPunchPosition(new Vector3(0, 50, 0), delay: 0f, duration: 0.5f));
+
+        indicatorTween = sequence;
+    }
+
+    protected override void SetIndicatorText(float value)
+    {
+        transform.GetComponent<TMPro.TextMeshProUGUI>().text = "<size=80>" + value + "</size>";
+    }
+}

@@ -1,0 +1,4 @@
+public class NewCoinOpenedEventParameters
+{
+	public int OpenedCoinIndex;
+}

@@ -1,0 +1,6 @@
+public class RaceLevelCalculator 
+{ 
+    public void Calculate()
+    {
+    }
+}

@@ -1,0 +1,12 @@
+/*
+ * Lists of coin indexes, usage types and identifiers; all start null until assigned.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SlotCoinInfo
+{
+    public List<int> PlacedCoinIndexes;
+    public List<CoinUsageType> CoinUsageTypes;
+    public List<string> GUUIDList;
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+public class SlotInactive : SlotBase
+{
+    public UnityAction OnSlotSaveAction;
+    private void Awake() {}
+
+    private void Start() {}
+    
+    public override bool GetIsClickable()
+    {
+        return default;
+    }
+
+    public override void SetIsClickable(bool value) {}
+
+    public override void ClickOnSlot() {}
+    public override void OnSlotSave() {}
+}

@@ -1,0 +1,9 @@
+/*
+ * Carries the index of the slot the event refers to.
+ */
+using UnityEngine;
+
+public class SlotLockedActivateEventParameters
+{
+    public int SlotIndex;
+}

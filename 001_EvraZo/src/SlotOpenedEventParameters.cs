@@ -1,0 +1,9 @@
+/*
+ * Identifies the opened slot by its index only.
+ */
+using UnityEngine;
+
+public class SlotOpenedEventParameters
+{
+    public int SlotIndex;
+}

@@ -1,0 +1,10 @@
+using System.Collections;
+using UnityEngine;
+
+public class SpawnHiddenCoinWithDeal : SpawnWithDealCoinBase
+{
+    public override IEnumerator SpawnCoinWithDeal(SlotSystem availableSlot, int spawnableCoinCount, CoinInfo spawnableCoinInfo)
+    {
+        yield break;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+public class SystemInfoController : MonoBehaviour
+{
+	private void Start() { }
+	private void SendSystemInfoEvent() { }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using Lofelt.NiceVibrations;
+
+public class VibrationController : MonoBehaviour
+{
+    public static VibrationController Instance;
+
+    public void Awake()
+    {
+        Instance = this;
+    }
+
+    public void Haptic(HapticPatterns.PresetType hapticType)
+    {
+        HapticPatterns.PlayPreset(hapticType);
+    }
+
+    public void SelectionHaptic()
+    {
+    }
+
+    public void RigidImpactHaptic()
+    {
+    }
+}
