@@ -6,7 +6,7 @@ using UnityEngine;
 using EvraZo.SaveLoadManager;
 public class DataManagerFacadeAdapter : IDataManagerFacade
 {
-    private DataManagerFacade Facade;
+    private DataManagerFacade Facade = new DataManagerFacade();
     public T Load<T>(string fileName = "GameData")
     {
         return Facade.Load<T>(fileName);

@@ -77,6 +77,9 @@ public partial class GameEventManager : MonoBehaviour
     void Awake()
     {
         instance = this;
+        AllEventsData = new List<ActionData>();
+        foreach (EventTypes type in System.Enum.GetValues(typeof(EventTypes)))
+            AllEventsData.Add(new ActionData());
     }
 
     private void OnDestroy()

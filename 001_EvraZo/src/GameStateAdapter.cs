@@ -6,7 +6,7 @@ using EvraZo.GameStatesFactory;
 
 public class GameStateAdapter : IGameStateFacade
 { 
-    private GameStateFacade Facade;
+    private GameStateFacade Facade = new GameStateFacade();
 
     public void ChangeGameState(GameStateFactory.GameStates newState)
     {

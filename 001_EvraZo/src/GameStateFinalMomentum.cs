@@ -1,6 +1,6 @@
 /*
  * Defines the game state for the FINAL_MOMENTUM value; the factory can create it, and its
- * ChangeGameState does nothing.
+ * ChangeGameState raises the controller's event of that state.
  */
 using EvraZo.GameStatesFactory;
 using UnityEngine;
@@ -11,6 +11,7 @@ public class GameStateFinalMomentum : GameState
 
     public override void ChangeGameState()
     {
-        
+        if (IsReady())
+            GameStateController.Instance.OnGameStateChangeFinalMomentum.Invoke();
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using RalraRo.Core.Settings;
 using EvraZo.GameStatesFactory;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -10,7 +9,7 @@ public class GameStateManager : MonoBehaviour
 {
     public static GameStateManager Instance;
 
-    private GameStateAdapter _gameStateAdapter;
+    private GameStateAdapter _gameStateAdapter = new GameStateAdapter();
 
     private void Awake()
     {
@@ -23,7 +22,7 @@ public class GameStateManager : MonoBehaviour
 
     public void ChangeState(GameStateFactory.GameStates newGameState)
     {
-        _gameStateAdapter.ChangeState(newGameState);
+        _gameStateAdapter.ChangeGameState(newGameState);
     }
 
     public bool CheckGameState(GameStateFactory.GameStates checkedGameState)

@@ -8,5 +8,10 @@ namespace EvraZo.GameStatesFactory
     {
         public abstract GameStateFactory.GameStates MyState { get; }
         public abstract void ChangeGameState();
+
+        protected bool IsReady()
+        {
+            return GameStateController.Instance != null;
+        }
     }
 }

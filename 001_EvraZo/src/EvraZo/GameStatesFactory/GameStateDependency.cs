@@ -6,7 +6,6 @@
  * must already have run. Unity runs every Awake in a scene before any Start, which makes a
  * controller in the same scene enough.
  */
-using Firebase;
 using UnityEngine;
 
 namespace EvraZo.GameStatesFactory

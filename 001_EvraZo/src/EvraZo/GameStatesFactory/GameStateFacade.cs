@@ -13,7 +13,10 @@ namespace EvraZo.GameStatesFactory
 
         public void ChangeGameState(GameStateFactory.GameStates newState)
         {
-            GameStateController.Instance.GameStateData.ChangeGameState(newState);
+            GameStateController.Instance.GameStateData.ChangeState(newState);
+            GameStateController.Instance.CurrentGameState = GameStateFactory.GetGameState(newState);
+            GameStateController.Instance.CurrentGameState.ChangeGameState();
+            GameStateController.Instance.InvokeOnGameStateChange(newState);
         }
 
         public bool CheckGameState(GameStateFactory.GameStates checkedState)

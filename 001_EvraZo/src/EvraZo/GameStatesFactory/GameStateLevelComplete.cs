@@ -1,6 +1,6 @@
 /*
- * Defines the game state for LEVEL_COMPLETE; the factory can create it, and its ChangeGameState
- * does nothing.
+ * Defines the game state for LEVEL_COMPLETE; the factory can create it, and its ChangeGameState raises
+ * the controller's event of that state.
  */
 namespace EvraZo.GameStatesFactory
 {
@@ -10,7 +10,8 @@ namespace EvraZo.GameStatesFactory
 
         public override void ChangeGameState()
         {
-            
+            if (IsReady())
+                GameStateController.Instance.OnGameStateChangeLevelComplete.Invoke();
         }
     }
 }

@@ -4,16 +4,13 @@ namespace EvraZo.GameStatesFactory
 {
     public class GameStatePause : GameState
     {
-        public override GameStateFactory.GameStates MyState
-        {
-            get;
-        }
+        public override GameStateFactory.GameStates MyState => GameStateFactory.GameStates.PAUSE;
 
         public override void ChangeGameState()
         {
             if (IsReady())
             {
-                
+                GameStateController.Instance.OnGameStateChangePause.Invoke();
             }
         }
     }

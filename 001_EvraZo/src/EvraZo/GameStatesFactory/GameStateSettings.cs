@@ -4,15 +4,13 @@ namespace EvraZo.GameStatesFactory
 {
     public class GameStateSettings : GameState
     {
-        public override GameStateFactory.GameStates MyState
-        {
-            get;
-        }
+        public override GameStateFactory.GameStates MyState => GameStateFactory.GameStates.SETTINGS;
 
         public override void ChangeGameState()
         {
             if (IsReady())
             {
+                GameStateController.Instance.OnGameStateChangeSettings.Invoke();
             }
         }
     }

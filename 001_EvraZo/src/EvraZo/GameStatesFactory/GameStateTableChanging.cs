@@ -4,16 +4,13 @@ namespace EvraZo.GameStatesFactory
 {
     public class GameStateTableChanging : GameState
     {
-        public override GameStateFactory.GameStates MyState
-        {
-            get;
-        }
+        public override GameStateFactory.GameStates MyState => GameStateFactory.GameStates.TABLE_CHANGING;
 
         public override void ChangeGameState()
         {
             if (IsReady())
             {
-
+                GameStateController.Instance.OnGameStateChangeTableChanging.Invoke();
             }
         }
     }

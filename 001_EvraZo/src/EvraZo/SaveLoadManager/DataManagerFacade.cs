@@ -7,10 +7,9 @@ namespace EvraZo.SaveLoadManager
     public class DataManagerFacade : IDataManagerFacade
     {
         /// <summary>
-        /// Must be assigned before Save or Load is called, because both methods dereference it with
-        /// no null check.
+        /// Created with the facade; Save and Load both call through it.
         /// </summary>
-        internal DataManager DataManager;
+        internal DataManager DataManager = new DataManager();
 
         public void Save(object data, string fileName = "GameData")
         {

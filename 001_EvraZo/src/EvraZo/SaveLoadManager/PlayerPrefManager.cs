@@ -1,5 +1,5 @@
 /*
- * Saving level progress does nothing, and loading it always returns 0.
+ * Keeps the reached level number in PlayerPrefs; loading it gives 0 before anything was saved.
  */
 using UnityEngine;
 
@@ -7,15 +7,16 @@ namespace EvraZo.SaveLoadManager
 {
     internal class PlayerPrefManager
     {
-        private string _levelProgressionKey;
+        private string _levelProgressionKey = "LevelProgression";
 
         public void SaveLevelProgress(int level)
         {
+            PlayerPrefs.SetInt(_levelProgressionKey, level);
         }
 
         public int LoadLevelProgress()
         {
-            return 0;
+            return PlayerPrefs.GetInt(_levelProgressionKey, 0);
         }
     }
 }

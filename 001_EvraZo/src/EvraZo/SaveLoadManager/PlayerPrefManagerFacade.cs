@@ -6,9 +6,9 @@ namespace EvraZo.SaveLoadManager
     public class PlayerPrefManagerFacade : IPlayerPrefManagerFacade
     {
         /// <summary>
-        /// Must be assigned before either method runs, because both call through it directly.
+        /// Created with the facade; both methods call through it directly.
         /// </summary>
-        internal PlayerPrefManager PlayerPrefManager;
+        internal PlayerPrefManager PlayerPrefManager = new PlayerPrefManager();
         public int LoadLevelProgress()
         {
             return PlayerPrefManager.LoadLevelProgress();

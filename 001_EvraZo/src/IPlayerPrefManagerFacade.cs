@@ -1,0 +1,6 @@
+public interface IPlayerPrefManagerFacade
+{
+	int LoadLevelProgress();
+
+	void SaveLevelProgress(int level);
+}

@@ -1,0 +1,68 @@
+// What the start does for click, tap and screen: finds objects by name or path and plays the
+// engine's input and display parts for them.
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static class Commands
+    {
+        /// <summary>The first active GameObject named NAME, or whose path ends with the path NAME.</summary>
+        public static GameObject Find(string name)
+        {
+            return Engine.AllGameObjects().FirstOrDefault(g => g.activeInHierarchy
+                && (g.name == name || (name.Contains("/") && ("/" + Engine.PathOf(g)).EndsWith("/" + name))));
+        }
+
+        public static bool Click(string name)
+        {
+            GameObject g = Find(name);
+            if (g == null) return false;
+            PointerEventData data = new PointerEventData { pointerPress = g };
+            EventSystem.pointerOverUI = true;
+            foreach (IPointerDownHandler h in g.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
+            foreach (IPointerUpHandler h in g.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
+            foreach (IPointerClickHandler h in g.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);
+            Button button = g.GetComponent<Button>();
+            if (button != null && button.enabled && button.interactable) button.onClick.Invoke();
+            Engine.Frame();
+            EventSystem.pointerOverUI = false;
+            return true;
+        }
+
+        public static bool Tap(string name)
+        {
+            GameObject g = Find(name);
+            Camera camera = Camera.main;
+            if (g == null || camera == null) return false;
+            Vector3 point = camera.WorldToScreenPoint(g.transform.position);
+            Input.MouseDown(point);
+            Engine.Frame();
+            Input.MouseUp(point);
+            Engine.Frame();
+            return true;
+        }
+
+        public static void Screen(TextWriter output)
+        {
+            foreach (GameObject g in Engine.AllGameObjects().Where(x => x.activeInHierarchy))
+                foreach (Component c in g.GetComponents<Component>())
+                {
+                    string shown = Describe(c);
+                    if (shown != null) output.WriteLine(Engine.PathOf(g) + ": " + shown);
+                }
+        }
+
+        private static string Describe(Component c)
+        {
+            if (c is Behaviour b && !b.enabled) return null;
+            if (c is Text text) return "text \"" + text.text + "\"";
+            if (c is Image image && image.fillAmount < 1f) return "fill " + image.fillAmount.ToString("0.00");
+            if (c is Button button) return button.interactable ? "button" : "button (disabled)";
+            return null;
+        }
+    }
+}

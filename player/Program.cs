@@ -1,0 +1,62 @@
+// The start: builds scene 0 and runs the frame loop, reading one typed command a line
+// (wait S, click NAME, tap NAME, key K, screen, quit) until quit or the end of input.
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+namespace Player
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            Scenes.Start();
+            Run(Console.In, Console.Out);
+            Engine.Broadcast("OnApplicationQuit");
+            return 0;
+        }
+
+        public static void Run(TextReader input, TextWriter output)
+        {
+            string line;
+            while ((line = input.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0) continue;
+                if (line == "quit") break;
+                try { Execute(line, output); }
+                catch (Exception ex) { output.WriteLine("error: " + ex); }
+            }
+        }
+
+        public static void Execute(string line, TextWriter output)
+        {
+            int space = line.IndexOf(' ');
+            string command = space < 0 ? line : line.Substring(0, space);
+            string argument = space < 0 ? "" : line.Substring(space + 1).Trim();
+            switch (command)
+            {
+                case "wait":
+                    Engine.Run(float.Parse(argument, CultureInfo.InvariantCulture));
+                    break;
+                case "click":
+                    if (!Commands.Click(argument)) output.WriteLine("no active UI object named " + argument);
+                    break;
+                case "tap":
+                    if (!Commands.Tap(argument)) output.WriteLine("no active world object named " + argument);
+                    break;
+                case "key":
+                    Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument));
+                    Engine.Frame();
+                    break;
+                case "screen":
+                    Commands.Screen(output);
+                    break;
+                default:
+                    output.WriteLine("unknown command: " + command);
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,220 @@
+// Stand-in for the Unity engine's data and platform services: PlayerPrefs (kept in a JSON file in
+// Application.persistentDataPath, named by GAME_DATA_DIR), JsonUtility (System.Text.Json with
+// fields), Resources (a registry the start fills), SceneManager (scene setups the start
+// registers), Application, Debug, Input (fed by the start) and Screen.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using System.Text.Json.Serialization.Metadata;
+
+namespace UnityEngine
+{
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public static class Application
+    {
+        public static string persistentDataPath
+        {
+            get
+            {
+                string dir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+                if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Directory.GetCurrentDirectory(), ".player-data");
+                Directory.CreateDirectory(dir);
+                return dir;
+            }
+        }
+        public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+    }
+
+    public static class Debug
+    {
+        public static bool isDebugBuild { get { return true; } }
+        public static void Log(object message) { Console.WriteLine(message); }
+        public static void LogError(object message) { Console.WriteLine("ERROR: " + message); }
+        public static void LogException(Exception ex) { Console.WriteLine("EXCEPTION: " + ex); }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+    }
+
+    public static class PlayerPrefs
+    {
+        private static Dictionary<string, JsonNode> values;
+        private static string loadedFrom;
+        private static string FilePath { get { return Path.Combine(Application.persistentDataPath, "playerprefs.json"); } }
+
+        private static Dictionary<string, JsonNode> Values
+        {
+            get
+            {
+                string path = FilePath;
+                if (values == null || loadedFrom != path)
+                {
+                    values = new Dictionary<string, JsonNode>();
+                    loadedFrom = path;
+                    if (File.Exists(path))
+                        foreach (KeyValuePair<string, JsonNode> kv in JsonNode.Parse(File.ReadAllText(path)).AsObject())
+                            values[kv.Key] = kv.Value?.DeepClone();
+                }
+                return values;
+            }
+        }
+        private static void Set(string key, JsonNode value)
+        {
+            Values[key] = value;
+            JsonObject o = new JsonObject();
+            foreach (KeyValuePair<string, JsonNode> kv in values) o[kv.Key] = kv.Value?.DeepClone();
+            File.WriteAllText(FilePath, o.ToJsonString());
+        }
+        private static T Get<T>(string key, T fallback)
+        {
+            if (!Values.TryGetValue(key, out JsonNode n) || n == null) return fallback;
+            try { return n.GetValue<T>(); } catch (Exception) { return fallback; }
+        }
+        public static bool HasKey(string key) { return Values.ContainsKey(key); }
+        public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
+        public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
+        public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
+        public static void SetInt(string key, int value) { Set(key, JsonValue.Create(value)); }
+        public static void SetFloat(string key, float value) { Set(key, JsonValue.Create(value)); }
+        public static void SetString(string key, string value) { Set(key, JsonValue.Create(value)); }
+    }
+
+    public static class JsonUtility
+    {
+        private static readonly JsonSerializerOptions options = new JsonSerializerOptions
+        {
+            IncludeFields = true,
+            TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { UnityFieldsOnly } }
+        };
+        // Unity serializes public fields and [SerializeField] private ones, not properties.
+        private static void UnityFieldsOnly(JsonTypeInfo info)
+        {
+            if (info.Kind != JsonTypeInfoKind.Object) return;
+            for (int i = info.Properties.Count - 1; i >= 0; i--)
+                if (info.Properties[i].AttributeProvider is PropertyInfo) info.Properties.RemoveAt(i);
+            for (Type t = info.Type; t != null && t != typeof(object); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!f.IsDefined(typeof(SerializeField)) || info.Properties.Any(p => p.Name == f.Name)) continue;
+                    JsonPropertyInfo p = info.CreateJsonPropertyInfo(f.FieldType, f.Name);
+                    FieldInfo field = f;
+                    p.Get = o => field.GetValue(o);
+                    p.Set = (o, v) => field.SetValue(o, v);
+                    info.Properties.Add(p);
+                }
+        }
+        public static string ToJson(object obj) { return ToJson(obj, false); }
+        public static string ToJson(object obj, bool prettyPrint)
+        {
+            return JsonSerializer.Serialize(obj, obj.GetType(), new JsonSerializerOptions(options) { WriteIndented = prettyPrint });
+        }
+        public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, options); }
+    }
+
+    public static class Resources
+    {
+        private static readonly Dictionary<string, Object> registry = new Dictionary<string, Object>();
+        /// <summary>The start registers each prefab and asset the code loads, under its path.</summary>
+        public static void Register(string path, Object asset) { registry[path] = asset; }
+        public static Object Load(string path) { return registry.TryGetValue(path, out Object o) ? o : null; }
+        public static T Load<T>(string path) where T : Object
+        {
+            Object o = Load(path);
+            if (o is T t) return t;
+            if (o is GameObject g && typeof(Component).IsAssignableFrom(typeof(T))) return g.GetComponent<T>();
+            return null;
+        }
+    }
+
+    public static class Screen
+    {
+        public static int width = 1080;
+        public static int height = 1920;
+    }
+
+    public enum KeyCode
+    {
+        None, Space, Return, Escape, Backspace,
+        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
+    }
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public struct Touch
+    {
+        public Vector2 position;
+        public Vector2 deltaPosition;
+        public TouchPhase phase;
+        public int fingerId;
+    }
+
+    public static class Input
+    {
+        private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        private static readonly bool[] buttonDown = new bool[3], buttonUp = new bool[3], button = new bool[3];
+        private static readonly List<Touch> touches = new List<Touch>();
+        public static Vector3 mousePosition;
+
+        public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
+        public static bool GetMouseButtonDown(int b) { return buttonDown[b]; }
+        public static bool GetMouseButtonUp(int b) { return buttonUp[b]; }
+        public static bool GetMouseButton(int b) { return button[b]; }
+        public static int touchCount { get { return touches.Count; } }
+        public static Touch GetTouch(int index) { return touches[index]; }
+
+        // Fed by the start for one frame at a time.
+        public static void PressKey(KeyCode key) { down.Add(key); up.Add(key); }
+        public static void MouseDown(Vector3 position) { mousePosition = position; buttonDown[0] = button[0] = true; }
+        public static void MouseUp(Vector3 position) { mousePosition = position; buttonUp[0] = true; button[0] = false; }
+        public static void SetTouches(params Touch[] current) { touches.Clear(); touches.AddRange(current); }
+        internal static void EndFrame()
+        {
+            down.Clear(); up.Clear();
+            for (int i = 0; i < 3; i++) buttonDown[i] = buttonUp[i] = false;
+        }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public int buildIndex;
+        public string name;
+    }
+
+    public static class SceneManager
+    {
+        private static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
+        private static Scene active;
+        private static int? pending;
+
+        /// <summary>The start registers each scene's setup, in build order.</summary>
+        public static void Register(string name, Action build) { scenes.Add((name, build)); }
+        public static void ClearRegistry() { scenes.Clear(); pending = null; }
+        public static Scene GetActiveScene() { return active; }
+        public static void LoadScene(int index)
+        {
+            if (pending == null) Engine.EndOfFrame += LoadPending;
+            pending = index;
+        }
+        public static void LoadScene(string name) { LoadScene(scenes.FindIndex(s => s.name == name)); }
+        private static void LoadPending()
+        {
+            Engine.EndOfFrame -= LoadPending;
+            int index = pending.Value;
+            pending = null;
+            LoadNow(index);
+        }
+        /// <summary>Replaces the scene at once: the old scene's objects go, then the new one is built.</summary>
+        public static void LoadNow(int index)
+        {
+            Engine.ClearScene();
+            active = new Scene { buildIndex = index, name = scenes[index].name };
+            scenes[index].build();
+        }
+    }
+}

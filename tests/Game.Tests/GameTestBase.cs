@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    /// <summary>Each test starts the game through the player's scene setup on a fresh data folder.</summary>
+    public abstract class GameTestBase : IDisposable
+    {
+        protected readonly string DataDir;
+
+        protected GameTestBase()
+        {
+            DataDir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
+            Player.Scenes.Start();
+        }
+
+        /// <summary>Quits and starts the player again on the same data folder.</summary>
+        protected void Restart()
+        {
+            Player.Scenes.Start();
+        }
+
+        public void Dispose()
+        {
+            UnityEngine.Engine.Reset();
+            try { Directory.Delete(DataDir, true); } catch (IOException) { }
+        }
+    }
+}
