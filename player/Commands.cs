@@ -59,10 +59,19 @@ namespace Player
         private static string Describe(Component c)
         {
             if (c is Behaviour b && !b.enabled) return null;
-            if (c is Text text) return "text \"" + text.text + "\"";
+            if (c is Graphic) { string text = TextOf(c); if (text != null) return "text \"" + text + "\""; }
             if (c is Image image && image.fillAmount < 1f) return "fill " + image.fillAmount.ToString("0.00");
             if (c is Button button) return button.interactable ? "button" : "button (disabled)";
             return null;
+        }
+
+        // UI Text keeps its text in a field, TextMeshPro in a property.
+        private static string TextOf(Component c)
+        {
+            System.Reflection.FieldInfo field = c.GetType().GetField("text");
+            if (field != null) return field.GetValue(c) as string;
+            System.Reflection.PropertyInfo property = c.GetType().GetProperty("text");
+            return property == null ? null : property.GetValue(c) as string;
         }
     }
 }

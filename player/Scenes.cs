@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 
 namespace Player
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         /// <summary>A fresh start of the game: the engine is reset and scene 0 is loaded.</summary>
         public static void Start()

@@ -10,7 +10,7 @@ namespace UnityEngine
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
     }
 
-    public class Camera : Behaviour
+    public partial class Camera : Behaviour
     {
         public float orthographicSize = 10f;
         public static Camera main { get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); } }

@@ -15,7 +15,7 @@ namespace UnityEngine
 {
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
-    public static class Application
+    public static partial class Application
     {
         public static string persistentDataPath
         {
@@ -30,7 +30,7 @@ namespace UnityEngine
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
     }
 
-    public static class Debug
+    public static partial class Debug
     {
         public static bool isDebugBuild { get { return true; } }
         public static void Log(object message) { Console.WriteLine(message); }
@@ -39,7 +39,7 @@ namespace UnityEngine
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
-    public static class PlayerPrefs
+    public static partial class PlayerPrefs
     {
         private static Dictionary<string, JsonNode> values;
         private static string loadedFrom;
@@ -114,7 +114,7 @@ namespace UnityEngine
         public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, options); }
     }
 
-    public static class Resources
+    public static partial class Resources
     {
         private static readonly Dictionary<string, Object> registry = new Dictionary<string, Object>();
         /// <summary>The start registers each prefab and asset the code loads, under its path.</summary>
@@ -129,7 +129,7 @@ namespace UnityEngine
         }
     }
 
-    public static class Screen
+    public static partial class Screen
     {
         public static int width = 1080;
         public static int height = 1920;
@@ -150,7 +150,7 @@ namespace UnityEngine
         public int fingerId;
     }
 
-    public static class Input
+    public static partial class Input
     {
         private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         private static readonly bool[] buttonDown = new bool[3], buttonUp = new bool[3], button = new bool[3];

@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-    public static class Engine
+    public static partial class Engine
     {
         public const float FrameTime = 1f / 60f;
         private static readonly List<GameObject> roots = new List<GameObject>();
@@ -456,7 +456,7 @@ namespace UnityEngine
         public bool allowSceneActivation = true;
     }
 
-    public static class Time
+    public static partial class Time
     {
         private static float scaled, unscaled, delta;
         private static int frames;

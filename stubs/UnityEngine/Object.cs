@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public class Object
+    public partial class Object
     {
         private string _name;
         internal bool destroyed;
@@ -65,7 +65,7 @@ namespace UnityEngine
     }
 
 
-    public sealed class GameObject : Object
+    public sealed partial class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true;
@@ -141,7 +141,7 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag) { return Engine.AllGameObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }
     }
 
-    public class Component : Object
+    public partial class Component : Object
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
@@ -159,7 +159,7 @@ namespace UnityEngine
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
     }
 
-    public class Behaviour : Component
+    public partial class Behaviour : Component
     {
         private bool _enabled = true;
         public bool enabled
@@ -175,7 +175,7 @@ namespace UnityEngine
         internal void SetEnabledSilently(bool value) { _enabled = value; }
     }
 
-    public class MonoBehaviour : Behaviour
+    public partial class MonoBehaviour : Behaviour
     {
         internal bool awoken, started, enabledCalled;
 
@@ -191,7 +191,7 @@ namespace UnityEngine
         public static void print(object message) { Debug.Log(message); }
     }
 
-    public class ScriptableObject : Object
+    public partial class ScriptableObject : Object
     {
         public static T CreateInstance<T>() where T : ScriptableObject
         {
@@ -202,7 +202,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public partial class Transform : Component, IEnumerable
     {
         internal Transform _parent;
         internal readonly List<Transform> children = new List<Transform>();
@@ -285,7 +285,7 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
-    public class RectTransform : Transform
+    public partial class RectTransform : Transform
     {
         public Vector2 sizeDelta;
         public Vector2 anchoredPosition;

@@ -6,25 +6,25 @@ using UnityEngine.Events;
 
 namespace UnityEngine
 {
-    public class Sprite : Object { }
-    public class Material : Object { }
-    public class Font : Object { }
+    public partial class Sprite : Object { }
+    public partial class Material : Object { }
+    public partial class Font : Object { }
 
-    public class CanvasGroup : Behaviour
+    public partial class CanvasGroup : Behaviour
     {
         public float alpha = 1f;
         public bool interactable = true;
         public bool blocksRaycasts = true;
     }
-    public class Canvas : Behaviour { }
+    public partial class Canvas : Behaviour { }
 }
 
 namespace UnityEngine.EventSystems
 {
-    public class UIBehaviour : MonoBehaviour { }
+    public partial class UIBehaviour : MonoBehaviour { }
 
     public class BaseEventData { }
-    public class PointerEventData : BaseEventData
+    public partial class PointerEventData : BaseEventData
     {
         public Vector2 position;
         public GameObject pointerPress;
@@ -34,7 +34,7 @@ namespace UnityEngine.EventSystems
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 
-    public class EventSystem : UIBehaviour
+    public partial class EventSystem : UIBehaviour
     {
         public static EventSystem current { get { return Object.FindObjectOfType<EventSystem>(); } }
         /// <summary>True while the start's pointer is over a UI object (a click on a named UI object).</summary>
@@ -45,13 +45,13 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.UI
 {
-    public class Graphic : EventSystems.UIBehaviour
+    public partial class Graphic : EventSystems.UIBehaviour
     {
         public Color color = Color.white;
     }
-    public class MaskableGraphic : Graphic { }
+    public partial class MaskableGraphic : Graphic { }
 
-    public class Image : MaskableGraphic
+    public partial class Image : MaskableGraphic
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite;
@@ -59,19 +59,19 @@ namespace UnityEngine.UI
         public Type type;
     }
 
-    public class Text : MaskableGraphic
+    public partial class Text : MaskableGraphic
     {
         public string text = "";
         public Font font;
         public int fontSize = 14;
     }
 
-    public class Selectable : EventSystems.UIBehaviour
+    public partial class Selectable : EventSystems.UIBehaviour
     {
         public bool interactable = true;
     }
 
-    public class Button : Selectable
+    public partial class Button : Selectable
     {
         public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
