@@ -14,6 +14,7 @@ namespace Player
             Engine.Reset();
             Random.Reseed();
             SceneManager.ClearRegistry();
+            SceneManager.Register("Splash", BuildSplash);
             SceneManager.Register("Game", BuildGame);
             SceneManager.LoadNow(0);
         }

@@ -5,6 +5,7 @@ using UnityEngine;
 public class CoinInfo : BaseData
 {
     public int  coinIndex;
+    public int  CoinCount;
     public bool HasOpened;
     public bool HasClosed;
     public bool test_bool;

@@ -16,18 +16,19 @@ public class FirebaseRemoteController : MonoBehaviour
 
     public void Start()
     {
-        RemoteConfigData remoteConfigData = new RemoteConfigData();
+        RemoteConfigData remoteConfigData = new RemoteConfigData { RemoteAllTables = new RemoteTables() };
         RemoteTables remoteTables = this.LoadDefaultLevels.Load();
         remoteConfigData = this.LoadRemoteLevels.Load(remoteTables, remoteConfigData);
         this.remoteConfigData = remoteConfigData;
+        GlobalVariables.FirebaseRemoteConfigData = remoteConfigData;
     }
 
     public void SetFetchTimeOut()
     {
-        if (!RealPlayerData.Instance.GetPrefsBool(this.PrefKeyIsFirstFetchCompleted, false))
+        if (PlayerPrefs.GetInt(this.PrefKeyIsFirstFetchCompleted, 0) != 1)
         {
             FirebaseRemoteController.Instance.StartFetch();
-            RealPlayerData.Instance.SetPrefsBool(this.PrefKeyIsFirstFetchCompleted, true);
+            PlayerPrefs.SetInt(this.PrefKeyIsFirstFetchCompleted, 1);
         }
     }
 
@@ -59,6 +60,8 @@ public class FirebaseRemoteController : MonoBehaviour
         FirebaseRemoteConfig.DefaultInstance.ActivateAsync().ContinueWith(delegate(Task<bool> task)
         {
             this.remoteConfigData = this.SetRemoteConfigData();
+            GlobalVariables.FirebaseRemoteConfigData = this.remoteConfigData;
+            RemoteConfigController.Instance.ToTheNextScene();
         });
     }
 
@@ -105,7 +108,7 @@ public class FirebaseRemoteController : MonoBehaviour
         firebaseConfigData.InterstitialAdsSetup = FirebaseRemoteConfig.DefaultInstance.GetValue(this.InterstitialAdsSetupKey).StringValue;
         firebaseConfigData.InterShowAfterMerge = FirebaseRemoteConfig.DefaultInstance.GetValue(this.InterShowAfterMergeKey).BooleanValue;
         firebaseConfigData.RemoteTables = FirebaseRemoteConfig.DefaultInstance.GetValue(this.RemoteTablesKey).StringValue;
-        return FirebaseRemoteController.Instance.LoadRemoteLevels.Load(FirebaseRemoteController.Instance.LoadDefaultLevels.Load(), FirebaseRemoteController.Instance.LoadDefaultLevels.Load().AssignFirebaseConfigDataWithRemoteTable(firebaseConfigData));
+        return FirebaseRemoteController.Instance.LoadRemoteLevels.Load(firebaseConfigData.GetRemoteTables(), FirebaseRemoteController.Instance.LoadDefaultLevels.Load().AssignFirebaseConfigDataWithRemoteTable(firebaseConfigData));
     }
 
     public static FirebaseRemoteController Instance;
@@ -116,85 +119,85 @@ public class FirebaseRemoteController : MonoBehaviour
 
     private Dictionary<string, object> defaults;
 
-    private string AbAndVariantNameKey;
+    private string AbAndVariantNameKey = "AbAndVariantName";
 
-    private string AbNameKey;
+    private string AbNameKey = "AbName";
 
-    private string IsBannerAdsActiveKey;
+    private string IsBannerAdsActiveKey = "IsBannerAdsActive";
 
-    private string IsInterstitialActiveKey;
+    private string IsInterstitialActiveKey = "IsInterstitialActive";
 
-    private string IsRewardedAdsActiveKey;
+    private string IsRewardedAdsActiveKey = "IsRewardedAdsActive";
 
-    private string IsRentAlwaysActiveKey;
+    private string IsRentAlwaysActiveKey = "IsRentAlwaysActive";
 
-    private string ShopLandingAtNewSessionKey;
+    private string ShopLandingAtNewSessionKey = "ShopLandingAtNewSession";
 
-    private string ShopLandingAfterInterKey;
+    private string ShopLandingAfterInterKey = "ShopLandingAfterInter";
 
-    private string DealHiddenCoinAfterSlotXKey;
+    private string DealHiddenCoinAfterSlotXKey = "DealHiddenCoinAfterSlotX";
 
-    private string MaxHiddenCoinGroupCountWithDealKey;
+    private string MaxHiddenCoinGroupCountWithDealKey = "MaxHiddenCoinGroupCountWithDeal";
 
-    private string PercentageOfHiddenCoinDealKey;
+    private string PercentageOfHiddenCoinDealKey = "PercentageOfHiddenCoinDeal";
 
-    private string MaxHiddenCoinCountWithDealKey;
+    private string MaxHiddenCoinCountWithDealKey = "MaxHiddenCoinCountWithDeal";
 
-    private string SequentialTableKey;
+    private string SequentialTableKey = "SequentialTable";
 
-    private string RentAndShuffleWithoutRVKey;
+    private string RentAndShuffleWithoutRVKey = "RentAndShuffleWithoutRV";
 
-    private string CoinOfferBonusKey;
+    private string CoinOfferBonusKey = "CoinOfferBonus";
 
-    private string RaceActiveKey;
+    private string RaceActiveKey = "RaceActive";
 
-    private string RaceIconHeadKey;
+    private string RaceIconHeadKey = "RaceIconHead";
 
-    private string RaceSmallIsInCenterKey;
+    private string RaceSmallIsInCenterKey = "RaceSmallIsInCenter";
 
-    private string RaceFirstStartTargetKey;
+    private string RaceFirstStartTargetKey = "RaceFirstStartTarget";
 
-    private string RaceNextStartHourCountKey;
+    private string RaceNextStartHourCountKey = "RaceNextStartHourCount";
 
-    private string EnergyTypeKey;
+    private string EnergyTypeKey = "EnergyType";
 
-    private string EnergyInitialMaxAmountKey;
+    private string EnergyInitialMaxAmountKey = "EnergyInitialMaxAmount";
 
-    private string EnergyRefillTimerKey;
+    private string EnergyRefillTimerKey = "EnergyRefillTimer";
 
-    private string EnergyRefillRVKey;
+    private string EnergyRefillRVKey = "EnergyRefillRV";
 
-    private string EnergyRefillPeriodKey;
+    private string EnergyRefillPeriodKey = "EnergyRefillPeriod";
 
-    private string EnergyDecreaseAtDealsKey;
+    private string EnergyDecreaseAtDealsKey = "EnergyDecreaseAtDeals";
 
-    private string EnergyGiftAtFirstTimeKey;
+    private string EnergyGiftAtFirstTimeKey = "EnergyGiftAtFirstTime";
 
-    private string SkipItsActiveKey;
+    private string SkipItsActiveKey = "SkipItsActive";
 
-    private string TutorialVersionKey;
+    private string TutorialVersionKey = "TutorialVersion";
 
-    private string FreeShuffleUntilCoinXKey;
+    private string FreeShuffleUntilCoinXKey = "FreeShuffleUntilCoinX";
 
-    private string FreeRentUntilCoinXKey;
+    private string FreeRentUntilCoinXKey = "FreeRentUntilCoinX";
 
-    private string HighlightRentKey;
+    private string HighlightRentKey = "HighlightRent";
 
-    private string HighLightButtonsKey;
+    private string HighLightButtonsKey = "HighLightButtons";
 
-    private string NoMoreMovePanelKey;
+    private string NoMoreMovePanelKey = "NoMoreMovePanel";
 
-    private string CheckPointTypeKey;
+    private string CheckPointTypeKey = "CheckPointType";
 
-    private string GDPRActiveKey;
+    private string GDPRActiveKey = "GDPRActive";
 
-    private string BalanceDataKey;
+    private string BalanceDataKey = "BalanceData";
 
-    private string InterstitialAdsSetupKey;
+    private string InterstitialAdsSetupKey = "InterstitialAdsSetup";
 
-    private string InterShowAfterMergeKey;
+    private string InterShowAfterMergeKey = "InterShowAfterMerge";
 
-    private string RemoteTablesKey;
+    private string RemoteTablesKey = "RemoteTables";
 
     public RemoteConfigData remoteConfigData;
 
@@ -202,5 +205,5 @@ public class FirebaseRemoteController : MonoBehaviour
     private string _prefKeyAlwaysGiveDefaults;
 
     [HideInInspector]
-    public string PrefKeyIsFirstFetchCompleted;
+    public string PrefKeyIsFirstFetchCompleted = "IsFirstFetchCompleted";
 }

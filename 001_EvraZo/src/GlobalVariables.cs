@@ -1,4 +1,3 @@
-using Garrero;
 using UnityEngine.SceneManagement;
 
 public static class GlobalVariables
@@ -12,7 +11,7 @@ public static class GlobalVariables
     public static float TargetUIImageMovementDuration = 1;
     public static float CoinMovementTimeWithoutTransition = 1f;
     public static float CoinTransitionHeight = 5f;
-    public static CoinTransitionSpeedType CoinTransitionSpeed = CoinTransitionSpeedType.Medium;
+    public static CoinTransitionSpeedType CoinTransitionSpeed = CoinTransitionSpeedType.Normal;
     public static int CoinTransitionDelay = 0;
     public static float EarningMoneyMultiplierValue = 1.0f;
     public static LevelValuesVirtual CurrentLevelData;
@@ -20,5 +19,5 @@ public static class GlobalVariables
     public static RestartType RestartType;
     public static string FirebaseInstallationToken;
     public static bool IsGDPRPopupOpen;
-    public static SecenePassingWaitingReason WaitingReason = SecenePassingWaitingReason.None;
+    public static SecenePassingWaitingReason WaitingReason = SecenePassingWaitingReason.NONE;
 }

@@ -32,6 +32,8 @@ public class IARManager : MonoBehaviour
     
     private void DeleyadRequest()
     {
+        enabled = false;
+        RequestReview();
     }
     
     private IEnumerator StartInAppReviewProcess()

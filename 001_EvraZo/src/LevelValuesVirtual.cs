@@ -322,7 +322,7 @@ public class LevelValuesVirtual : BaseData
 
         foreach (var info in coinInfos)
         {
-            if (info.CoinNumber == value.CoinNumber)
+            if (info.coinIndex == value.coinIndex)
             {
                 info.CoinCount = value.CoinCount;
                 hasCoin = true;
@@ -335,7 +335,7 @@ public class LevelValuesVirtual : BaseData
             coinInfos.Add(value);
         }
 
-        coinInfos.Sort((a, b) => a.CoinNumber.CompareTo(b.CoinNumber));
+        coinInfos.Sort((a, b) => a.coinIndex.CompareTo(b.coinIndex));
     }
     public void SetCoinInfos(List<CoinInfo> value)
     {
@@ -346,11 +346,11 @@ public class LevelValuesVirtual : BaseData
 
     public void SetSlotOpenPrice(int slotIndex, float slotOpenPrice)
     {
-        this.Slots[slotIndex].SetInitialPrice(slotOpenPrice);
+        this.Slots[slotIndex].SetSlotOpenPrice(slotOpenPrice);
     }
     public void SetSlotCurrentPrice(int slotIndex, float slotCurrentPrice)
     {
-        this.Slots[slotIndex].SetCurrentPrice(slotCurrentPrice);
+        this.Slots[slotIndex].SetSlotCurrentPrice(slotCurrentPrice);
     }
     public void SetSlotType(int slotIndex, SlotType slotType)
     {
@@ -368,9 +368,9 @@ public class LevelValuesVirtual : BaseData
         {
             if (Slots[i].SlotIndex == value.SlotIndex)
             {
-                Slots[i].SetSlotType(value.SlotType);
-                Slots[i].SetInitialPrice(value.InitialPrice);
-                Slots[i].SetCurrentPrice(value.CurrentPrice);
+                Slots[i].SetSlotType(value.slotType);
+                Slots[i].SetSlotOpenPrice(value.SlotOpenPrice);
+                Slots[i].SetSlotCurrentPrice(value.SlotCurrentPrice);
                 hasSlot = true;
                 break;
             }
@@ -607,15 +607,15 @@ public class LevelValuesVirtual : BaseData
 
     public float GetSlotOpenPrice(int slotIndex)
     {
-        return this.Slots[slotIndex].InitialPrice;
+        return this.Slots[slotIndex].SlotOpenPrice;
     }
     public float GetSlotCurrentPrice(int slotIndex)
     {
-        return this.Slots[slotIndex].CurrentPrice;
+        return this.Slots[slotIndex].SlotCurrentPrice;
     }
     public SlotType GetSlotType(int slotIndex)
     {
-        return this.Slots[slotIndex].SlotType;
+        return this.Slots[slotIndex].slotType;
     }
     public List<SlotVirtual> GetSlots()
     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Scripting;
 
 public class LoadDefaultLevels : MonoBehaviour
 {
@@ -12,18 +11,13 @@ public class LoadDefaultLevels : MonoBehaviour
         for (int index = 0; index < this.AllLevels.Count; index++)
         {
             TableRemoteData tableRemoteData = this.GetTableData(this.AllLevels[index]);
-            tableRemoteData.Index = index;
+            tableRemoteData.TableIndex = index;
             list.Add(tableRemoteData);
         }
         RemoteTables remoteTables = new RemoteTables
         {
-            Tables = list.ToList<TableRemoteData>()
+            TableDatas = list.ToList<TableRemoteData>()
         };
-        foreach (TableRemoteData tableRemoteData2 in remoteTables.Tables)
-        {
-            tableRemoteData2.GridLevel = this.AllLevels[tableRemoteData2.Index].GridLevel;
-            tableRemoteData2.DefaultTable = true;
-        }
         return remoteTables;
     }
 
@@ -31,17 +25,46 @@ public class LoadDefaultLevels : MonoBehaviour
     {
         return new TableRemoteData
         {
-            Number = levelData.GridLevel.Level_number,
-            Name = levelData.GridLevel.level_data_name,
-            Ratio = levelData.Rate,
-            Head = (int)levelData.GridLevel.start_head_level,
-            Locks = levelData.GridLevel.locks,
-            Fills = levelData.GridLevel.pre_filledlcolumms,
-            StartLevels = levelData.GridLevel.start_flat_levels.ToList<int>(),
-            LevelPool = QualityManagerPanel.ConvertMergebaleListToShort(levelData.GridLevel.levelPool),
-            TutorialHandProperty = levelData.GridLevel.tutorialHandProperty,
-            HighlightedItemEntries = levelData.GridLevel.highlightedItemEntries.ToList<MergebaleIdEntry>(),
-            UseLevelPoolForFirstCreation = levelData.GridLevel.useLevelPoolForFirstCreation
+            SingleTable = levelData.SingleTable,
+            HasMultipleTarget = levelData.HasMultipleTarget,
+            HasHiddenCoinActive = levelData.HasHiddenCoinActive,
+            AdaptiveDiscount = levelData.AdaptiveDiscount,
+            FrozenOffer = levelData.FrozenOffer,
+            SlowCoins = levelData.SlowCoins,
+            SlotCount = levelData.SlotCount,
+            LevelTablePropertiesRemote = new LevelTablePropertiesRemote
+            {
+                TargetList = levelData.TargetList,
+                SlotInitialValues = levelData.SlotInitialValues
+            },
+            BalanceData = new BalanceData
+            {
+                LevelThemeValue = levelData.LevelThemeValue,
+                StartMoneyAmount = levelData.StartMoneyAmount,
+                FirstDealPrice = levelData.FirstDealPrice,
+                SlotPriceMultiplier = levelData.SlotPriceMultiplier,
+                MergeRewardMoney = levelData.MergeRewardMoney,
+                SlotPriceDiscountLimit = levelData.SlotPriceDiscountLimit,
+                SlotPriceDiscountOffIfHasAmountMoneyToBuy = levelData.SlotPriceDiscountOffIfHasAmountMoneyToBuy,
+                StartDeleteCoinAfterLevelX = levelData.StartDeleteCoinAfterLevelX,
+                DeleteCoinEveryXLevel = levelData.DeleteCoinEveryXLevel,
+                NewCoinOpenRewardAmount = levelData.NewCoinOpenRewardAmount,
+                MultiMergeRewardAmount = levelData.MultiMergeRewardAmount,
+                MultiMergeRewardMultiplier = levelData.MultiMergeRewardMultiplier,
+                LastOpenedCoinDealMaxCount = levelData.LastOpenedCoinDealMaxCount,
+                SecondToLastOpenedCoinDealMaxCount = levelData.SecondToLastOpenedCoinDealMaxCount,
+                ThirdOpenedCoinDealMaxCount = levelData.ThirdOpenedCoinDealMaxCount,
+                MinHighBoundForDealSystem = levelData.MinHighBoundForDealSystem,
+                MaxHighBoundForDealSystem = levelData.MaxHighBoundForDealSystem,
+                MinLowBoundForDealSystem = levelData.MinLowBoundForDealSystem,
+                MaxLowBoundForDealSystem = levelData.MaxLowBoundForDealSystem,
+                CanDealHiddenCoinAfterSlotX = levelData.CanDealHiddenCoinAfterSlotX,
+                MaxHiddenCoinGroupCountWithDeal = levelData.MaxHiddenCoinGroupCountWithDeal,
+                PercentageOfHiddenCoinDeal = levelData.PercentageOfHiddenCoinDeal,
+                MaxHiddenCoinCountWithDeal = levelData.MaxHiddenCoinCountWithDeal,
+                LevelEndMinReward = levelData.LevelEndMinReward,
+                LevelEndTargetReward = levelData.LevelEndTargetReward
+            }
         };
     }
 

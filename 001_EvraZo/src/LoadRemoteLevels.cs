@@ -1,15 +1,13 @@
 using System;
-using Lofelt.NiceVibrations;
 using UnityEngine;
-using UnityEngine.Scripting;
 
 public class LoadRemoteLevels : MonoBehaviour
 {
     public RemoteConfigData Load(RemoteTables remoteTables, RemoteConfigData remoteConfigData)
     {
-        foreach (TableRemoteData remoteLevel in remoteTables.Tables)
+        foreach (TableRemoteData remoteLevel in remoteTables.TableDatas)
         {
-            if (remoteLevel.Ratio > -1f)
+            if (this.HasLevelInDefault(remoteLevel, remoteConfigData))
             {
                 remoteConfigData = this.OverrideLevel(remoteLevel, remoteConfigData);
             }
@@ -23,43 +21,50 @@ public class LoadRemoteLevels : MonoBehaviour
 
     private RemoteConfigData OverrideLevel(TableRemoteData remoteLevel, RemoteConfigData remoteConfigData)
     {
-        foreach (TableRemoteData tableRemoteData in remoteConfigData.Tables.Tables)
+        foreach (TableRemoteData tableRemoteData in remoteConfigData.RemoteAllTables.TableDatas)
         {
-            if (tableRemoteData.Number == remoteLevel.Number)
+            if (tableRemoteData.TableIndex == remoteLevel.TableIndex)
             {
-                if (remoteLevel.Ratio > 0f)
+                if (remoteLevel.SlotCount > 0)
                 {
-                    tableRemoteData.Ratio = remoteLevel.Ratio;
+                    tableRemoteData.SlotCount = remoteLevel.SlotCount;
                 }
-                if (remoteLevel.Head > 0)
+                if (remoteLevel.LevelTablePropertiesRemote != null && remoteLevel.LevelTablePropertiesRemote.TargetList != null && remoteLevel.LevelTablePropertiesRemote.TargetList.Count > 0)
                 {
-                    tableRemoteData.Head = remoteLevel.Head;
+                    tableRemoteData.LevelTablePropertiesRemote.TargetList = remoteLevel.LevelTablePropertiesRemote.TargetList;
                 }
-                if (remoteLevel.Locks != null && remoteLevel.Locks.Count > 0)
+                if (remoteLevel.LevelTablePropertiesRemote != null && remoteLevel.LevelTablePropertiesRemote.SlotInitialValues != null && remoteLevel.LevelTablePropertiesRemote.SlotInitialValues.Count > 0)
                 {
-                    tableRemoteData.Locks = remoteLevel.Locks;
+                    tableRemoteData.LevelTablePropertiesRemote.SlotInitialValues = remoteLevel.LevelTablePropertiesRemote.SlotInitialValues;
                 }
-                if (remoteLevel.Fills > 0)
+                if (remoteLevel.BalanceData != null)
                 {
-                    tableRemoteData.Fills = remoteLevel.Fills;
+                    tableRemoteData.BalanceData = remoteLevel.BalanceData;
                 }
-                if (remoteLevel.StartLevels != null && remoteLevel.StartLevels.Count > 0)
+                if (remoteLevel.SingleTable)
                 {
-                    tableRemoteData.StartLevels = remoteLevel.StartLevels;
+                    tableRemoteData.SingleTable = remoteLevel.SingleTable;
                 }
-                if (remoteLevel.LevelPool != null && remoteLevel.LevelPool.Count > 0)
+                if (remoteLevel.HasMultipleTarget)
                 {
-                    tableRemoteData.LevelPool = remoteLevel.LevelPool;
+                    tableRemoteData.HasMultipleTarget = remoteLevel.HasMultipleTarget;
                 }
-                if (remoteLevel.HighlightedItemEntries != null && remoteLevel.HighlightedItemEntries.Count > 0)
+                if (remoteLevel.HasHiddenCoinActive)
                 {
-                    tableRemoteData.HighlightedItemEntries = remoteLevel.HighlightedItemEntries;
+                    tableRemoteData.HasHiddenCoinActive = remoteLevel.HasHiddenCoinActive;
                 }
-                if (remoteLevel.UseLevelPoolForFirstCreation)
+                if (remoteLevel.AdaptiveDiscount)
                 {
-                    tableRemoteData.UseLevelPoolForFirstCreation = remoteLevel.UseLevelPoolForFirstCreation;
+                    tableRemoteData.AdaptiveDiscount = remoteLevel.AdaptiveDiscount;
                 }
-                remoteConfigData.Tables.Tables[tableRemoteData.Index] = tableRemoteData;
+                if (remoteLevel.FrozenOffer)
+                {
+                    tableRemoteData.FrozenOffer = remoteLevel.FrozenOffer;
+                }
+                if (remoteLevel.SlowCoins)
+                {
+                    tableRemoteData.SlowCoins = remoteLevel.SlowCoins;
+                }
                 return remoteConfigData;
             }
         }
@@ -68,26 +73,16 @@ public class LoadRemoteLevels : MonoBehaviour
 
     private RemoteConfigData CreateLevel(TableRemoteData remoteLevel, RemoteConfigData remoteConfigData)
     {
-        if (!this.HasLevelInDefault(remoteLevel))
-        {
-            remoteConfigData.Tables.Tables.Add(remoteLevel);
-        }
+        remoteConfigData.RemoteAllTables.TableDatas.Add(remoteLevel);
         return remoteConfigData;
     }
 
-    private bool HasLevelInDefault(TableRemoteData remoteLevel)
+    private bool HasLevelInDefault(TableRemoteData remoteLevel, RemoteConfigData remoteConfigData)
     {
-        foreach (TableRemoteData tableRemoteData in FirebaseRemoteController.Instance.remoteConfigData.Tables.Tables)
+        foreach (TableRemoteData tableRemoteData in remoteConfigData.RemoteAllTables.TableDatas)
         {
-            if (tableRemoteData.Number == remoteLevel.Number)
+            if (tableRemoteData.TableIndex == remoteLevel.TableIndex)
             {
-                tableRemoteData.Number = remoteLevel.Number;
-                tableRemoteData.Ratio = remoteLevel.Ratio;
-                tableRemoteData.Head = remoteLevel.Head;
-                tableRemoteData.Locks = remoteLevel.Locks;
-                tableRemoteData.Fills = remoteLevel.Fills;
-                tableRemoteData.StartLevels = remoteLevel.StartLevels;
-                tableRemoteData.LevelPool = remoteLevel.LevelPool;
                 return true;
             }
         }

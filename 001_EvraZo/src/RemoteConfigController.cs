@@ -1,4 +1,3 @@
-using Lofelt.NiceVibrations;
 using UnityEngine;
 
 public class RemoteConfigController : MonoBehaviour
@@ -60,7 +59,7 @@ public class RemoteConfigController : MonoBehaviour
         LogSceneStateOnKey();
     }
 
-    bool CheckNetWorkConnectivity()
+    public bool CheckNetWorkConnectivity()
     {
         bool isInternetAcces;
 
@@ -74,8 +73,8 @@ public class RemoteConfigController : MonoBehaviour
     //Get Remote Data called in Start
     public void GetRemoteConfigValues()
     {                  
-        FirebaseRemoteConfigController.Instance.FirebaseGetURLData();   
-        ByteBrewGetURLData.Instance.ByteBrewGetURLDataPawnshop();                                                       
+        GlobalVariables.WaitingReason = SecenePassingWaitingReason.FIRE_BASE;
+        FirebaseRemoteController.Instance.StartFetch();                                                       
     }      
 
     public void ToTheNextSceneForced()
@@ -87,6 +86,7 @@ public class RemoteConfigController : MonoBehaviour
         else
         {            
             _nextSceneTriggered = true;
+            GlobalVariables.WaitingReason = SecenePassingWaitingReason.NONE;
         }      
     }
 
@@ -94,7 +94,7 @@ public class RemoteConfigController : MonoBehaviour
     {           
         _forceToTheNextScenePermission = true;
 
-        WisionPawn.Instance.OnRemoteConfigResponse();
+        ToTheNextSceneForced();
     }
    
     //Opens when firebase and BB get the url link
@@ -112,6 +112,7 @@ public class RemoteConfigController : MonoBehaviour
         }
 
         _nextSceneTriggered = true;
+        GlobalVariables.WaitingReason = SecenePassingWaitingReason.NONE;
     }      
     
     void LogSceneStateOnKey()

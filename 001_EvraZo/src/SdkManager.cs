@@ -33,8 +33,6 @@ public class SdkManager : MonoBehaviour
 
     private void OnInitComplete()
     {        
-                UnityAdsController.Instance.RequestRewardedVideo();
-        
                 RemoteConfigController.Instance.FirebaseToNextScenePermission = true;             
     }
 

@@ -5,6 +5,7 @@ using UnityEngine;
 [Serializable]
 public class SlotVirtual : BaseData
 {
+    public int                 SlotIndex;
     public SlotType            slotType;
     public RentableSlotState   rentableSlotState;
     

@@ -1,18 +1,12 @@
 /*
- * Declares the kinds of spawn animation and a base class for coroutines that deal coins into a
- * slot.
+ * A base class for coroutines that deal coins into a slot (the kinds of spawn animation are in
+ * SpawnDecoratorType).
  */
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using TheLion.Common;
-
-public enum SpawnDecoratorType : byte
-{
-    ScaleUpAndDown,
-    TransitionFromPoint,
-}
 
 public abstract class SpawnWithDealCoinBase
 {

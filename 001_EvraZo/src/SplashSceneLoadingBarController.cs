@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 public class SplashSceneLoadingBarController : MonoBehaviour
 {
-	public static SplashSceneLoadingBarController Instance { get { return null; } }
+	public static SplashSceneLoadingBarController Instance { get { return instance; } }
 	private static SplashSceneLoadingBarController instance;
 	[SerializeField]
 	public Image loadingBarImage;
@@ -14,9 +14,31 @@ public class SplashSceneLoadingBarController : MonoBehaviour
 	private int i;
 	private const string loadingTextConst = "LOADING";
 	private float allowSceneTimer;
-	private void Awake() { }
-	private void Start() { }
-	private void Update() { }
-	public void ToTheNextScene() { }
-	private void ChangeLoadingText(int i) { }
+	private void Awake() { instance = this; }
+	private void Start()
+	{
+		loadingBarImage.fillAmount = 0f;
+		ChangeLoadingText(i);
+	}
+	private void Update()
+	{
+		timer += Time.deltaTime;
+		if (timer >= 0.25f)
+		{
+			timer = 0f;
+			i = (i + 1) % 4;
+			ChangeLoadingText(i);
+		}
+		allowSceneTimer += Time.deltaTime;
+		loadingBarImage.fillAmount = Mathf.Clamp01(allowSceneTimer / 5f);
+		if (loadingBarImage.fillAmount >= 1f && RemoteConfigController.Instance.FirebaseToNextScenePermission
+			&& GlobalVariables.WaitingReason == SecenePassingWaitingReason.NONE)
+			ToTheNextScene();
+	}
+	public void ToTheNextScene()
+	{
+		enabled = false;
+		SceneManager.LoadScene(1);
+	}
+	private void ChangeLoadingText(int i) { loadingText.text = loadingTextConst + new string('.', i); }
 }

@@ -3,7 +3,6 @@
  * property and balance data.
  */
 using System;
-using TheLion;
 using UnityEngine;
 using UnityEngine.Serialization;
 

@@ -185,7 +185,7 @@ public class RemoteConfigData
 [Serializable]
 public class RemoteTables
 {
-	public List<TableRemoteData> TableDatas;
+	public List<TableRemoteData> TableDatas = new List<TableRemoteData>();
 }
 
 public enum RentButtonType : int

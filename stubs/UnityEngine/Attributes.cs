@@ -16,3 +16,9 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)] public class SelectionBaseAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteAlways : Attribute { }
 }
+
+namespace UnityEngine.Serialization
+{
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string oldName) { } }
+}

@@ -138,6 +138,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "FixedUpdate");
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "Update");
             RunInvokes();
+            RunPosted();
             RunRoutines(false);
             Tick?.Invoke();
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "LateUpdate");
@@ -155,6 +156,19 @@ namespace UnityEngine
         {
             behaviours.RemoveAll(b => b.destroyed);
             return behaviours.Where(b => b.awoken && b.enabled && b.gameObject.activeInHierarchy).ToList();
+        }
+
+        // ---- work handed to the main thread (task continuations) ----
+        private static readonly Queue<Action> posted = new Queue<Action>();
+        public static void Post(Action action) { lock (posted) posted.Enqueue(action); }
+        private static void RunPosted()
+        {
+            while (true)
+            {
+                Action next;
+                lock (posted) { if (posted.Count == 0) return; next = posted.Dequeue(); }
+                try { next(); } catch (Exception ex) { Debug.LogException(ex); }
+            }
         }
 
         // ---- coroutines ----
@@ -293,6 +307,7 @@ namespace UnityEngine
         {
             foreach (GameObject g in Roots) Destroy(g);
             FlushDestroys();
+            lock (posted) posted.Clear();
             roots.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear(); laterDestroys.Clear();
             Tick = null; EndOfFrame = null;
             Time.ResetClock();

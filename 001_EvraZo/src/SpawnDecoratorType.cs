@@ -1,0 +1,5 @@
+public enum SpawnDecoratorType : byte
+{
+    ScaleUpAndDown,
+    TransitionFromPoint,
+}
