@@ -23,11 +23,14 @@ namespace Player
             if (g == null) return false;
             PointerEventData data = new PointerEventData { pointerPress = g };
             EventSystem.pointerOverUI = true;
-            foreach (IPointerDownHandler h in g.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
-            foreach (IPointerUpHandler h in g.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
-            foreach (IPointerClickHandler h in g.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);
-            Button button = g.GetComponent<Button>();
-            if (button != null && button.enabled && button.interactable) button.onClick.Invoke();
+            Engine.Execute(() =>
+            {
+                foreach (IPointerDownHandler h in g.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
+                foreach (IPointerUpHandler h in g.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
+                foreach (IPointerClickHandler h in g.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);
+                Button button = g.GetComponent<Button>();
+                if (button != null && button.enabled && button.interactable) button.onClick.Invoke();
+            });
             Engine.Frame();
             EventSystem.pointerOverUI = false;
             return true;

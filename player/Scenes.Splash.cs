@@ -27,7 +27,6 @@ namespace Player
             firebaseRemote.LoadDefaultLevels = defaults;
             firebaseRemote.LoadRemoteLevels = remote.AddComponent<LoadRemoteLevels>();
             remote.AddComponent<RemoteConfigController>();
-            remote.AddComponent<ABSanityTestController>();
             remote.AddComponent<IARManager>();
 
             GameObject sdk = Create("Sdk");

@@ -16,7 +16,7 @@ namespace Player
             SceneManager.ClearRegistry();
             SceneManager.Register("Splash", BuildSplash);
             SceneManager.Register("Game", BuildGame);
-            SceneManager.LoadNow(0);
+            Engine.Execute(() => SceneManager.LoadNow(0));
         }
 
         public static GameObject Create(string name, Transform parent = null)
@@ -39,6 +39,7 @@ namespace Player
             managers.AddComponent<GameStateManager>();
             managers.AddComponent<GameEventManager>();
             managers.AddComponent<LogManager>();
+            managers.AddComponent<ABSanityTestController>();
         }
     }
 }

@@ -10,7 +10,7 @@ public class CheckRemoteLevelData
     public TableRemoteData GetTableData(int tableLevel)
     {
         var tables = GlobalVariables.FirebaseRemoteConfigData.RemoteAllTables.TableDatas;
-        return tables.Find(table => table.TableIndex == tableLevel % tables.Count);
+        return tables.Find(table => table.TableIndex == tableLevel) ?? tables[tableLevel % tables.Count];
     }
 
     public LevelValuesVirtual CreateLevelClass(TableRemoteData data)

@@ -130,7 +130,8 @@ namespace UnityEngine
         }
 
         // ---- frame loop ----
-        public static void Frame()
+        public static void Frame() { Execute(FrameWork); }
+        private static void FrameWork()
         {
             Time.Advance(FrameTime);
             foreach (MonoBehaviour mb in Live())
@@ -139,6 +140,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "Update");
             RunInvokes();
             RunPosted();
+            mainThread.Pump();
             RunRoutines(false);
             Tick?.Invoke();
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "LateUpdate");

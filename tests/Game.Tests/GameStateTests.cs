@@ -7,6 +7,11 @@ namespace Game.Tests
 {
     public class GameStateTests : GameTestBase
     {
+        public GameStateTests()
+        {
+            LoadGameScene();
+        }
+
         [Fact]
         public void StateChangeReachesDataAndEvents()
         {

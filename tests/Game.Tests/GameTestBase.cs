@@ -18,6 +18,12 @@ namespace Game.Tests
             Player.Scenes.Start();
         }
 
+        /// <summary>Runs the splash until the game scene is loaded.</summary>
+        protected void LoadGameScene()
+        {
+            UnityEngine.Engine.Run(6f);
+        }
+
         /// <summary>Quits and starts the player again on the same data folder.</summary>
         protected void Restart()
         {
