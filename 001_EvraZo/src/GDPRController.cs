@@ -1,7 +1,5 @@
-using LionSdk.GDPR;
-using TMPro;
+using LionStudios.GDPR;
 using UnityEngine;
-using UnityEngine.Purchasing;
 using UnityEngine.UI;
 
 public class GDPRController : MonoBehaviour
@@ -9,21 +7,22 @@ public class GDPRController : MonoBehaviour
     public GameObject GDPRButton;
     private void Start()
     {
-        
+        BribeNor.Initialize(UserStatus.Applies);
+        BribeNor.Show();
     }
 
     public void OnDestroy()
     {
-        BribeNor.OnGDPROpened -= BribeNor_OnOpen;
-        BribeNor.OnGDPRClosed -= BribeNor_OnClosed;
+        BribeNor.OnOpen -= BribeNor_OnOpen;
+        BribeNor.OnClosed -= BribeNor_OnClosed;
     }
 
     public void GetGDPR()
     {
-        BribeNor.OnGDPROpened += BribeNor_OnOpen;
-        BribeNor.OnGDPRClosed += BribeNor_OnClosed;
+        BribeNor.OnOpen += BribeNor_OnOpen;
+        BribeNor.OnClosed += BribeNor_OnClosed;
         
-        BribeNor.SwitchPrivacyPage(TargetCountryManager.Instance.DefaultCountryCode);
+        BribeNor.GetGDPR().ShowPrompt(2);
     }
     
     private void BribeNor_OnOpen()

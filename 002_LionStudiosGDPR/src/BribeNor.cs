@@ -23,24 +23,36 @@ namespace LionStudios.GDPR
         {
             get
             {
-                return false;
+                return Status != UserStatus.DoesNotApply && !Completed;
             }
         }
 
         public static void Initialize(UserStatus userStatus)
         {
+            Status = userStatus;
+            _PrivacySettings = Settings.LoadLocal("privacy");
+            if (userStatus == UserStatus.DoesNotApply)
+                SetDoesNotApply();
+            else if (userStatus == UserStatus.Unknown && OnGDPRAppliesUnknown != null)
+                OnGDPRAppliesUnknown();
         }
 
         public static void Show()
         {
+            if (CanShowGdpr)
+                GetGDPR().ShowDynamic();
         }
 
         public static void HideBanner()
         {
+            if (_Singleton != null)
+                _Singleton._FixItBanner.SetActive(false);
         }
 
         private static void SetDoesNotApply()
         {
+            SetAnalyticsConsent(true);
+            SetAdConsent(true);
         }
 
         public static UserStatus Status { get; private set; }
@@ -49,7 +61,7 @@ namespace LionStudios.GDPR
         {
             get
             {
-                return false;
+                return _Singleton != null && _Singleton._Panels.activeSelf;
             }
         }
 
@@ -62,91 +74,148 @@ namespace LionStudios.GDPR
 
         public static BribeNor GetGDPR()
         {
-            return null;
+            if (_Singleton == null)
+            {
+                _Singleton = Instantiate(GDPRSettings.Get().gdprPrefab);
+                _Singleton.Init();
+            }
+            return _Singleton;
         }
 
         private void Init()
         {
+            if (_Initialized)
+                return;
+            _Initialized = true;
+            _AnalyticsConsentToggle.Init(() => AnalyticsConsentGranted, SetAnalyticsConsent);
+            _AdConsentToggle.Init(() => AdConsentGranted, SetAdConsent);
+            OnGameStart();
         }
 
         private void SetTitleName()
         {
+            foreach (UnityEngine.UI.Text text in GetComponentsInChildren<UnityEngine.UI.Text>(true))
+                text.text = text.text.Replace("{appName}", GDPRSettings.Get().appName);
         }
 
         private void OnGameStart()
         {
+            Localize();
+            UpdateFormatting();
         }
 
         private void ShowDynamic()
         {
+            ShowPrompt(0);
         }
 
         public void ShowPrompt(int prompt = 0)
         {
+            SetActivePrompt(prompt);
+            if (_Panels.activeSelf)
+                return;
+            _Panels.SetActive(true);
+            if (OnOpen != null)
+                OnOpen();
         }
 
         public void Awesome()
         {
+            SetAnalyticsConsent(true);
+            SetAdConsent(true);
+            Accept(true);
         }
 
         public void Accept(bool closePanel)
         {
+            SetGDPRCompleted();
+            if ((!AnalyticsConsentGranted || !AdConsentGranted) && GDPRSettings.Get().showFixItBannerOnDecline)
+                ShowPolicyBanner();
+            else
+                HideBanner();
+            if (closePanel)
+            {
+                _Panels.SetActive(false);
+                if (OnClosed != null)
+                    OnClosed();
+            }
         }
 
         public void ShowPolicyBanner()
         {
+            SetFixItBannerHeight();
+            _FixItBanner.SetActive(true);
         }
 
         private void SetFixItBannerHeight()
         {
+            RectTransform banner = _FixItBanner.GetComponent<RectTransform>();
+            banner.sizeDelta = new Vector2(banner.sizeDelta.x, GDPRSettings.Get().fixItBannerHeight);
         }
 
         public void Localize()
         {
+            GetComponentInChildren<GDPRLocalization>(true).ParseStrings();
+            SetTitleName();
         }
 
         public void UpdateFormatting()
         {
+            GetComponent<GDPRView>().UpdateFormatting();
         }
 
         private void SetActivePrompt(int index)
         {
+            for (int i = 0; i < _Prompts.Length; i++)
+                _Prompts[i].SetActive(i == index);
         }
 
         public static bool Completed
         {
             get
             {
-                return false;
+                return _PrivacySettings != null && _PrivacySettings.completed;
             }
         }
 
         private static void SetGDPRCompleted()
         {
+            _PrivacySettings.completed = true;
+            _PrivacySettings.SaveLocal();
+            if (OnCompleted != null)
+                OnCompleted();
         }
 
         public static bool AdConsentGranted
         {
             get
             {
-                return false;
+                return _PrivacySettings != null && _PrivacySettings.ads;
             }
         }
 
         private static void SetAdConsent(bool value)
         {
+            _PrivacySettings.ads = value;
+            _PrivacySettings.SaveLocal();
+            if (OnAdConsentUpdated != null)
+                OnAdConsentUpdated();
         }
 
         public static bool AnalyticsConsentGranted
         {
             get
             {
-                return false;
+                return _PrivacySettings != null && _PrivacySettings.analytics;
             }
         }
 
         private static void SetAnalyticsConsent(bool value)
         {
+            _PrivacySettings.analytics = value;
+            _PrivacySettings.SaveLocal();
+            if (OnAnalyticsConsentUpdated != null)
+                OnAnalyticsConsentUpdated();
         }
 
         public class Settings : PersistentData<Settings>

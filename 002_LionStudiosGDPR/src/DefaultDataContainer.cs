@@ -9,7 +9,7 @@ namespace LionStudios.GDPR
 
 		public IPersistentData GetData()
 		{
-			return null;
+			return data;
 		}
 	}
 }

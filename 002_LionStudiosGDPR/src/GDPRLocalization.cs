@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace LionStudios.GDPR
 {
@@ -9,6 +10,17 @@ namespace LionStudios.GDPR
 
         public void ParseStrings()
         {
+            SystemLanguage language = availableLanguages.Contains(Application.systemLanguage) ? Application.systemLanguage : SystemLanguage.English;
+            TextAsset strings = Resources.Load<TextAsset>("GDPRLocalization/" + language);
+            foreach (string line in strings.text.Split('\n'))
+            {
+                int split = line.IndexOf('=');
+                if (split < 0)
+                    continue;
+                Transform target = transform.Find(line.Substring(0, split).Trim());
+                if (target != null)
+                    target.GetComponent<Text>().text = line.Substring(split + 1).Trim();
+            }
         }
     }
 }

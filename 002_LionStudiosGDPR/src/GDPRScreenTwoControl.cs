@@ -12,14 +12,19 @@ namespace LionStudios.GDPR
 
         private void Start()
         {
+            EnforceScreen();
         }
 
         private void Update()
         {
+            EnforceScreen();
         }
 
         private void EnforceScreen()
         {
+            bool portrait = Screen.height >= Screen.width;
+            _vertical.gameObject.SetActive(portrait);
+            _horizontal.gameObject.SetActive(!portrait);
         }
     }
 }

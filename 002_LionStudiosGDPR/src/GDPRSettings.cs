@@ -39,11 +39,15 @@ namespace LionStudios.GDPR
 
         public static GDPRSettings Get()
         {
-            return null;
+            if (_Settings == null)
+                _Settings = Resources.Load<GDPRSettings>(nameof(GDPRSettings));
+            return _Settings;
         }
 
         public static void AddPrivacyLink(string link)
         {
+            if (!Get().privacyLinks.Contains(link))
+                Get().privacyLinks.Add(link);
         }
     }
 }

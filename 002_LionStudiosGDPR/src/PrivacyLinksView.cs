@@ -1,5 +1,6 @@
 /*
- * Unity component for the links view; its OnEnable hook runs nothing.
+ * Unity component for the links view; OnEnable lists GDPRSettings' privacy links, a PrivacyLink row
+ * each.
  */
 using UnityEngine;
 
@@ -9,6 +10,10 @@ namespace LionStudios.GDPR
     {
         void OnEnable()
         {
+            foreach (Transform row in transform)
+                Destroy(row.gameObject);
+            foreach (string link in GDPRSettings.Get().privacyLinks)
+                PrivacyLink.Create(transform, link);
         }
     }
 }

@@ -25,6 +25,7 @@ namespace LionStudios.GDPR
         {
             _GetState = GetState;
             _SetState = SetState;
+            _Initialized = true;
         }
 
         public void RefreshView()
@@ -34,9 +35,6 @@ namespace LionStudios.GDPR
 
         void OnEnable()
         {
-            // The flag is cleared on every enable, so the next click only sets it and changes
-            // nothing.
-            _Initialized = false;
             UpdateView(_GetState());
         }
 
@@ -58,7 +56,6 @@ namespace LionStudios.GDPR
         {
             if (_Initialized == false)
             {
-                _Initialized = true;
                 return;
             }
 
