@@ -40,6 +40,7 @@ namespace Player
             managers.AddComponent<GameEventManager>();
             managers.AddComponent<LogManager>();
             managers.AddComponent<ABSanityTestController>();
+            BuildGdpr();
         }
     }
 }

@@ -33,6 +33,7 @@ namespace Game.Tests
         public void Dispose()
         {
             UnityEngine.Engine.Reset();
+            Environment.SetEnvironmentVariable("GAME_REMOTE_CONFIG", null);
             try { Directory.Delete(DataDir, true); } catch (IOException) { }
         }
     }

@@ -33,12 +33,8 @@ namespace Game.Tests
                 "\\\"LevelTablePropertiesRemote\\\":{\\\"TargetList\\\":[{\\\"TargetCoinIndex\\\":9}],\\\"SlotInitialValues\\\":[]}," +
                 "\\\"BalanceData\\\":{\\\"FirstDealPrice\\\":42}}]}\"}");
             Environment.SetEnvironmentVariable("GAME_REMOTE_CONFIG", file);
-            try
-            {
-                Restart();
-                LoadGameScene();
-            }
-            finally { Environment.SetEnvironmentVariable("GAME_REMOTE_CONFIG", null); }
+            Restart();
+            LoadGameScene();
 
             var config = GlobalVariables.FirebaseRemoteConfigData;
             Assert.Equal(2, config.TutorialVersion);
