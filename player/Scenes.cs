@@ -38,6 +38,7 @@ namespace Player
             managers.AddComponent<GameStateManager>();
             managers.AddComponent<GameEventManager>();
             managers.AddComponent<LogManager>();
+            BuildAnalytics(managers);
         }
     }
 }

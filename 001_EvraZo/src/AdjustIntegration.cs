@@ -1,13 +1,54 @@
 using System;
+using com.adjust.sdk;
 using com.adjust.sdk.purchase;
+using LionStudios.Suite.Analytics.Events;
 using UnityEngine;
 using UnityEngine.Purchasing;
 
 public class AdjustIntegration : MonoBehaviour
 {
-	private void Awake() { }  // 0x21C409C
-	private void Start() { }  // 0x21C4108
-	private void InitAdjust(string adjustAppToken) { }  // 0x21C4148
-	public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs purchaseEventArgs, int userEarnMoney, string purchaseName) { return default; }  // 0x21C42EC
-	public void ValidateAndTrackPurchase(PurchaseEventArgs purchaseEventArgs, Action<ADJPVerificationState> resultCallback) { }  // 0x21C43C4
+	private static AdjustIntegration instance;
+	public static AdjustIntegration Instance { get { return instance; } }
+
+	public const string Purchase = "purchase";
+
+	[SerializeField] private string adjustAppToken;
+
+	private void Awake()  // 0x21C409C
+	{
+		instance = this;
+	}
+	private void Start()  // 0x21C4108
+	{
+		InitAdjust(adjustAppToken);
+	}
+	private void InitAdjust(string adjustAppToken)  // 0x21C4148
+	{
+		Adjust.start(new AdjustConfig(adjustAppToken, AdjustEnvironment.Production));
+	}
+	public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs purchaseEventArgs, int userEarnMoney, string purchaseName)  // 0x21C42EC
+	{
+		Product product = purchaseEventArgs.purchasedProduct;
+		ValidateAndTrackPurchase(purchaseEventArgs, state => EventManager.Instance.SendIAPOnlyLion((float)product.metadata.localizedPrice, userEarnMoney, purchaseName, "shop",
+			product.definition.id, product.transactionID,
+			state == ADJPVerificationState.ADJPVerificationStatePassed ? ReceiptStatus.Valid : state == ADJPVerificationState.ADJPVerificationStateFailed ? ReceiptStatus.Invalid : ReceiptStatus.NoValidation,
+			product.metadata.isoCurrencyCode));
+		return PurchaseProcessingResult.Complete;
+	}
+	public void ValidateAndTrackPurchase(PurchaseEventArgs purchaseEventArgs, Action<ADJPVerificationState> resultCallback)  // 0x21C43C4
+	{
+		Product product = purchaseEventArgs.purchasedProduct;
+		ADJPurchase.VerifyPurchase(product.definition.id, product.transactionID, product.receipt, (state, statusCode, message) =>
+		{
+			ADJPVerificationInfo info = new ADJPVerificationInfo() { StatusCode = statusCode, Message = message, VerificationState = state };
+			if (info.VerificationState != ADJPVerificationState.ADJPVerificationStateFailed)
+			{
+				AdjustEvent adjustEvent = new AdjustEvent(Purchase);
+				adjustEvent.setRevenue((double)product.metadata.localizedPrice, product.metadata.isoCurrencyCode);
+				adjustEvent.setTransactionId(product.transactionID);
+				Adjust.trackEvent(adjustEvent);
+			}
+			resultCallback(state);
+		});
+	}
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LionStudios.Suite.Analytics;
-using VELNOZO.Monetisation;
 using UnityEngine;
 
 public class EVentLevelSystem : MonoBehaviour
@@ -44,8 +43,7 @@ public class EVentLevelSystem : MonoBehaviour
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
         additionalData.Add("next_level_arrived_time", 0);
 
-        string result = "" + timeElapsed;
-        int rounded = int.Parse(result);
+        int rounded = Mathf.RoundToInt(timeElapsed);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnFirstLevelTarget,
             parameters: new Dictionary<string, object>(){
@@ -68,8 +66,7 @@ public class EVentLevelSystem : MonoBehaviour
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
         additionalData.Add("next_table_arrived_time", 0);
         
-        string result1 = "" + timeElapsedForTableLevel;
-        int rounded = int.Parse(result1);
+        int rounded = Mathf.RoundToInt(timeElapsedForTableLevel);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnFirstTableLevelTarget,
             parameters: new Dictionary<string, object>(){
@@ -88,10 +85,14 @@ public class EVentLevelSystem : MonoBehaviour
 
     void Update()
     {
+        timeElapsed += Time.deltaTime;
+        timeElapsedForTableLevel += Time.deltaTime;
     }
 
     public void SendLevelEvent()
     {
+        PlayerPrefs.SetFloat("levelTimer", timeElapsed);
+        EventManager.Instance.SendProgressionEvent(EventManager.ProgressionTypes.START, GameParams.Instance.currentLevelIndex + 1);
     }
 
     private void TimerLevel()
@@ -102,8 +103,7 @@ public class EVentLevelSystem : MonoBehaviour
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
         additionalData.Add("next_level_arrived_time", 0);
         
-        string result = "" + timeElapsed;
-        int rounded = int.Parse(result);
+        int rounded = Mathf.RoundToInt(timeElapsed);
         
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnLevelArrived,
             parameters: new Dictionary<string, object>(){
@@ -146,8 +146,7 @@ public class EVentLevelSystem : MonoBehaviour
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
         additionalData.Add("next_table_arrived_time", 0);
 
-        string result1 = "" + timeElapsedForTableLevel;
-        int rounded = int.Parse(result1);
+        int rounded = Mathf.RoundToInt(timeElapsedForTableLevel);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnTableArrived,
             parameters: new Dictionary<string, object>(){

@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Uimanager;
 using DG.Tweening;
-using FirebaseManager;
 
 public class EnergyRanOutRewardEnergyButton : RewardedAdButtonBase
 {

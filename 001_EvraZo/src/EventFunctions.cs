@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
- using BansheeGz.BGDatabase;
  using LionStudios.Suite.Analytics;
- using VELNOZO.Monetisation;
  using UnityEngine.Purchasing;
 
  public class EventFunctions : MonoBehaviour
@@ -15,6 +13,11 @@ using UnityEngine;
         {
             return instance;
         }
+    }
+
+    private void Awake()
+    {
+        instance = this;
     }
 
     public int GetLevelIndex()

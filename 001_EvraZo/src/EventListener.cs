@@ -1,6 +1,5 @@
 using LionStudios.Suite.Analytics;
 using System.Collections.Generic;
-using VELNOZO.Monetisation;
 using UnityEngine;
 using UnityEngine.Purchasing;
 
@@ -8,74 +7,74 @@ public class EventListener : MonoBehaviour
 {
     void OnEnable()
     {
-        // Subscribe to the event with the EventManager
-        EventManager.StartListening(CustomEventDefinitions.OnLowSlotWarningNotification,CustomLowSlotBroker);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstShuffleButtonClicked, CustomEventShuffle);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstInterstitialShowed, CustomEventInterstitialShowed);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstRewardedAdReceived, CustomRewardedAdReceived);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstRestartTime, CustomEventRestart);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstRestartButtonClicked, CustomEventRestartButtonClicked);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstNoMoreMoveClosed, CustomEventNoMoreMovesPanelClosed);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstNoMoreMovesShowed, CustomEventNoMoreMovesPanelOpened);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstShuffleButtonClicked, CustomEventShuffleButtonClicked);
-        EventManager.StartListening(CustomEventDefinitions.OnApplicationQuitComplete, CustomEventOnApplicationQuit);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstFullSlot, CustomEventSlotsAreFull);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstMergableBrokerFound, CustomSlotOpened);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstTargetReached, CustomTargetReached);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstIAPWindowOpen, CustomIAPPanelOpened);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstIAPPurchase, CustomIAPPurchase);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstTutorialStarted, CustomTutorialStarted);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstTutorialCompleted, CustomTutorialCompleted);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstMergeButtonClicked, CustomMergeButtonClicked);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstMerge, CustomMerge);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstInterstitialShowed, CustomInsterstitial);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstRewardedAdReceived, CustomRewarded);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstLevelStarted, CustomLevelStart);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstLevelComplete, CustomLevelComplete);
-        EventManager.StartListening(CustomEventDefinitions.OnFirstLevelStarted, CustomLevelInitializationComplete);
-        EventManager.StartListening(CustomEventDefinitions.OnAdsMonetization, CustomAdsMonetization);
-        EventManager.StartListening(CustomEventDefinitions.OnTableArrived, CustomTableChanged);
-        EventManager.StartListening(CustomEventDefinitions.OnShuffleShowedUp, CustomShuffleShowedUp);
+        // Subscribe to the event with the GameEventManager
+        GameEventManager.Instance.Subscribe(EventTypes.EMPTY_SLOT_COUNT,CustomLowSlotBroker);
+        GameEventManager.Instance.Subscribe(EventTypes.SHUFFLE_BUTTON_CLICKED, CustomEventShuffle);
+        GameEventManager.Instance.Subscribe(EventTypes.INTERSTITIAL_SHOWED, CustomEventInterstitialShowed);
+        GameEventManager.Instance.Subscribe(EventTypes.REWARDED_AD_RECEIVED, CustomRewardedAdReceived);
+        GameEventManager.Instance.Subscribe(EventTypes.RESTART, CustomEventRestart);
+        GameEventManager.Instance.Subscribe(EventTypes.RESTART_BUTTON_CLICKED, CustomEventRestartButtonClicked);
+        GameEventManager.Instance.Subscribe(EventTypes.NOMOREMOVESPANELCLOSED, CustomEventNoMoreMovesPanelClosed);
+        GameEventManager.Instance.Subscribe(EventTypes.NOMOREMOVESPANELOPENED, CustomEventNoMoreMovesPanelOpened);
+        GameEventManager.Instance.Subscribe(EventTypes.SHUFFLE_BUTTON_CLICKED, CustomEventShuffleButtonClicked);
+        GameEventManager.Instance.Subscribe(EventTypes.ONQUIT, CustomEventOnApplicationQuit);
+        GameEventManager.Instance.Subscribe(EventTypes.SLOTS_ARE_FULL, CustomEventSlotsAreFull);
+        GameEventManager.Instance.Subscribe(EventTypes.NEW_COIN_OPENED, CustomSlotOpened);
+        GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, CustomTargetReached);
+        GameEventManager.Instance.Subscribe(EventTypes.IAP_PANEL_OPENED, CustomIAPPanelOpened);
+        GameEventManager.Instance.Subscribe(EventTypes.IAP_PURCHEASE, CustomIAPPurchase);
+        GameEventManager.Instance.Subscribe(EventTypes.TUTORIAL_STARTED, CustomTutorialStarted);
+        GameEventManager.Instance.Subscribe(EventTypes.TUTORIAL_COMPLETED, CustomTutorialCompleted);
+        GameEventManager.Instance.Subscribe(EventTypes.MERGE_BUTTON_CLICKED_EVENT, CustomMergeButtonClicked);
+        GameEventManager.Instance.Subscribe(EventTypes.MERGE, CustomMerge);
+        GameEventManager.Instance.Subscribe(EventTypes.INTERSTITIAL_SHOWED, CustomInsterstitial);
+        GameEventManager.Instance.Subscribe(EventTypes.REWARDED_AD_RECEIVED, CustomRewarded);
+        GameEventManager.Instance.Subscribe(EventTypes.LEVEL_START, CustomLevelStart);
+        GameEventManager.Instance.Subscribe(EventTypes.LEVEL_COMPLETE, CustomLevelComplete);
+        GameEventManager.Instance.Subscribe(EventTypes.LEVEL_START, CustomLevelInitializationComplete);
+        GameEventManager.Instance.Subscribe(EventTypes.ADS_MONETIZATION, CustomAdsMonetization);
+        GameEventManager.Instance.Subscribe(EventTypes.TABLE_CHANGED, CustomTableChanged);
+        GameEventManager.Instance.Subscribe(EventTypes.SHUFFLE_SHOWED_UP, CustomShuffleShowedUp);
 
 
     }
 
     void OnDisable()
     {
-        EventManager.StopListening(CustomEventDefinitions.OnLowSlotWarningNotification, CustomLowSlotBroker);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstShuffleButtonClicked, CustomEventShuffle);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstInterstitialShowed, CustomEventInterstitialShowed);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstRewardedAdReceived, CustomRewardedAdReceived);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstRestartTime, CustomEventRestart);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstRestartButtonClicked, CustomEventRestartButtonClicked);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstNoMoreMovesShowed, CustomEventNoMoreMovesPanelOpened);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstNoMoreMoveClosed, CustomEventNoMoreMovesPanelClosed);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstShuffleButtonClicked, CustomEventShuffleButtonClicked);
-        EventManager.StopListening(CustomEventDefinitions.OnApplicationQuitComplete, CustomEventOnApplicationQuit);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstFullSlot, CustomEventSlotsAreFull);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstMergableBrokerFound, CustomSlotOpened);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstTargetReached, CustomTargetReached);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstIAPWindowOpen, CustomIAPPanelOpened);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstIAPPurchase, CustomIAPPurchase);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstTutorialStarted, CustomTutorialStarted);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstTutorialCompleted, CustomTutorialCompleted);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstMergeButtonClicked, CustomMergeButtonClicked);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstMerge, CustomMerge);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstInterstitialShowed, CustomInsterstitial);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstRewardedAdReceived, CustomRewarded);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstLevelStarted, CustomLevelStart);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstLevelComplete, CustomLevelComplete);
-        EventManager.StopListening(CustomEventDefinitions.OnFirstLevelStarted, CustomLevelInitializationComplete);
-        EventManager.StopListening(CustomEventDefinitions.OnAdsMonetization, CustomAdsMonetization);
-        EventManager.StopListening(CustomEventDefinitions.OnTableArrived, CustomTableChanged);
-        EventManager.StopListening(CustomEventDefinitions.OnShuffleShowedUp, CustomShuffleShowedUp);
+        GameEventManager.Instance.UnSubscribe(EventTypes.EMPTY_SLOT_COUNT, CustomLowSlotBroker);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SHUFFLE_BUTTON_CLICKED, CustomEventShuffle);
+        GameEventManager.Instance.UnSubscribe(EventTypes.INTERSTITIAL_SHOWED, CustomEventInterstitialShowed);
+        GameEventManager.Instance.UnSubscribe(EventTypes.REWARDED_AD_RECEIVED, CustomRewardedAdReceived);
+        GameEventManager.Instance.UnSubscribe(EventTypes.RESTART, CustomEventRestart);
+        GameEventManager.Instance.UnSubscribe(EventTypes.RESTART_BUTTON_CLICKED, CustomEventRestartButtonClicked);
+        GameEventManager.Instance.UnSubscribe(EventTypes.NOMOREMOVESPANELOPENED, CustomEventNoMoreMovesPanelOpened);
+        GameEventManager.Instance.UnSubscribe(EventTypes.NOMOREMOVESPANELCLOSED, CustomEventNoMoreMovesPanelClosed);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SHUFFLE_BUTTON_CLICKED, CustomEventShuffleButtonClicked);
+        GameEventManager.Instance.UnSubscribe(EventTypes.ONQUIT, CustomEventOnApplicationQuit);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SLOTS_ARE_FULL, CustomEventSlotsAreFull);
+        GameEventManager.Instance.UnSubscribe(EventTypes.NEW_COIN_OPENED, CustomSlotOpened);
+        GameEventManager.Instance.UnSubscribe(EventTypes.TARGET_REACHED, CustomTargetReached);
+        GameEventManager.Instance.UnSubscribe(EventTypes.IAP_PANEL_OPENED, CustomIAPPanelOpened);
+        GameEventManager.Instance.UnSubscribe(EventTypes.IAP_PURCHEASE, CustomIAPPurchase);
+        GameEventManager.Instance.UnSubscribe(EventTypes.TUTORIAL_STARTED, CustomTutorialStarted);
+        GameEventManager.Instance.UnSubscribe(EventTypes.TUTORIAL_COMPLETED, CustomTutorialCompleted);
+        GameEventManager.Instance.UnSubscribe(EventTypes.MERGE_BUTTON_CLICKED_EVENT, CustomMergeButtonClicked);
+        GameEventManager.Instance.UnSubscribe(EventTypes.MERGE, CustomMerge);
+        GameEventManager.Instance.UnSubscribe(EventTypes.INTERSTITIAL_SHOWED, CustomInsterstitial);
+        GameEventManager.Instance.UnSubscribe(EventTypes.REWARDED_AD_RECEIVED, CustomRewarded);
+        GameEventManager.Instance.UnSubscribe(EventTypes.LEVEL_START, CustomLevelStart);
+        GameEventManager.Instance.UnSubscribe(EventTypes.LEVEL_COMPLETE, CustomLevelComplete);
+        GameEventManager.Instance.UnSubscribe(EventTypes.LEVEL_START, CustomLevelInitializationComplete);
+        GameEventManager.Instance.UnSubscribe(EventTypes.ADS_MONETIZATION, CustomAdsMonetization);
+        GameEventManager.Instance.UnSubscribe(EventTypes.TABLE_CHANGED, CustomTableChanged);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SHUFFLE_SHOWED_UP, CustomShuffleShowedUp);
 
     }
 
     public void CustomEventDeal(object paramaters)
     {
     }
-    private void CustomLowSlotBroker()
+    private void CustomLowSlotBroker(object paramaters)
     {
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 using GameAnalyticsSDK;
-using LionAnalytics;
+using com.adjust.sdk;
 using LionStudios.Suite.Analytics.Events;
 
 public class EventManager : MonoBehaviour
@@ -36,6 +36,9 @@ public class EventManager : MonoBehaviour
 
     void Start()
     {
+        if (CheckInstallEventsToSend())
+            CheckNewInstall();
+        SendAttribution();
     }
 
     public void SendCustomEventsForAdjust(string EventName, int value)
@@ -202,11 +205,28 @@ public class EventManager : MonoBehaviour
 
     private bool CheckInstallEventsToSend()
     {
-        return true;
+        return PlayerPrefs.GetInt(_prefKeyNewInstallEvent, 0) == 0
+            || PlayerPrefs.GetString(_prefKeyUpgradeVersion, PlayerPrefs.GetString(_prefKeyNewInstallVersion)) != Application.version;
     }
 
     private void CheckNewInstall()
     {
+        string today = DateTime.UtcNow.ToString("yyyy-MM-dd");
+        if (PlayerPrefs.GetInt(_prefKeyNewInstallEvent, 0) == 0)
+        {
+            SendCustomEvent("new_install", new Dictionary<string, object>() { { "date", today }, { "version", Application.version } });
+            PlayerPrefs.SetInt(_prefKeyNewInstallEvent, 1);
+            PlayerPrefs.SetString(_prefKeyNewInstallDate, today);
+            PlayerPrefs.SetString(_prefKeyNewInstallVersion, Application.version);
+            return;
+        }
+
+        string from = PlayerPrefs.GetString(_prefKeyUpgradeVersion, PlayerPrefs.GetString(_prefKeyNewInstallVersion));
+        SendCustomEvent("upgrade", new Dictionary<string, object>() { { "date", today }, { "from", from }, { "version", Application.version } });
+        PlayerPrefs.SetInt(_prefKeyUpgradeEvent, 1);
+        PlayerPrefs.SetString(_prefKeyUpgradeDate, today);
+        PlayerPrefs.SetString(_prefKeyUpgradeFrom, from);
+        PlayerPrefs.SetString(_prefKeyUpgradeVersion, Application.version);
     }
 
     private void SendAttribution()
@@ -215,6 +235,12 @@ public class EventManager : MonoBehaviour
         {
             if (_attributionTryCount < _attributionTryLimit)
             {
+                _attributionTryCount++;
+                AdjustAttribution attribution = Adjust.getAttribution();
+                if (attribution == null)
+                    Invoke(nameof(SendAttributionRetry), _attributionTryWaitingTime);
+                else
+                    SendCustomEvent("attribution", new Dictionary<string, object>() { { "tracker", attribution.trackerName }, { "network", attribution.network }, { "campaign", attribution.campaign } });
             }
         }
         catch (Exception e)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using LionStudios.Suite.Analytics.Events;
 /// <summary>
 /// Custom event class for Lion analytics event scheme.
@@ -8,6 +9,18 @@ public class LionCustomGameEvent : LionGameEventBase
     /// Name of event we defined.
     /// </summary>
     public readonly string _eventName;
+
+    public LionCustomGameEvent(string eventName, int value)
+    {
+        _eventName = eventName;
+        additionalData = new Dictionary<string, object>() { { "value", value } };
+    }
+
+    public LionCustomGameEvent(string eventName, Dictionary<string, object> additionalData)
+    {
+        _eventName = eventName;
+        this.additionalData = additionalData;
+    }
 
     /// <summary>
     /// Return event name for adjust event scheme.

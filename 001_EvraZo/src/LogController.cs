@@ -36,7 +36,7 @@ public class LogController : MonoBehaviour
     private void Update()
     {
 
-        if (firebasefetchnotsuccessfull != null && !firebasefetchnotsuccessfullSendOnce)
+        if (!string.IsNullOrEmpty(firebasefetchnotsuccessfull) && !firebasefetchnotsuccessfullSendOnce)
         {
             firebasefetchnotsuccessfullSendOnce = true;
             SendByteBrewEvent("FirebaseNotSuccessfullFetch", null);
@@ -46,7 +46,7 @@ public class LogController : MonoBehaviour
             FirebaseAnalytics.LogEvent("FirebaseNotSuccessfullFetch", b);
 
         }
-        if (firebasefetchsuccessfull != null && !firebasefetchsuccessfullSendOnce)
+        if (!string.IsNullOrEmpty(firebasefetchsuccessfull) && !firebasefetchsuccessfullSendOnce)
         {
             firebasefetchsuccessfullSendOnce = true;
             SendByteBrewEvent("FirebaseSuccessfullFetch", null);
@@ -55,7 +55,7 @@ public class LogController : MonoBehaviour
             a.Add("FirebaseSuccessfullFetch", firebasefetchsuccessfull);
             FirebaseAnalytics.LogEvent("FirebaseSuccessfullFetch", a);
         }
-        if (userloadedfromdefault != null && !userloadedfromdefaultSendOnce)
+        if (!string.IsNullOrEmpty(userloadedfromdefault) && !userloadedfromdefaultSendOnce)
         {
             userloadedfromdefaultSendOnce = true;
             SendByteBrewEvent("UserLoadedFromDefault", null);
@@ -64,7 +64,7 @@ public class LogController : MonoBehaviour
             a.Add("UserLoadedFromDefault", userloadedfromdefault);
             FirebaseAnalytics.LogEvent("UserLoadedFromDefault", a);
         }
-        if (userloadedfromremote != null && !userloadedfromremoteSendOnce)
+        if (!string.IsNullOrEmpty(userloadedfromremote) && !userloadedfromremoteSendOnce)
         {
             userloadedfromremoteSendOnce = true;
             SendByteBrewEvent("UserLoadedFromFirebase", null);
@@ -86,6 +86,10 @@ public class LogController : MonoBehaviour
 
     void SendByteBrewEvent(string EventName, Dictionary<string, object> additionalData)
     {
+        ByteBrewEvent newEvent = new ByteBrewEvent();
+        newEvent.Type = EventName;
+        newEvent.EventID = additionalData != null ? ParseEventValuesForByteBrew(additionalData) : EventName;
+        ByteBrew.NewCustomEvent(new ByteBrewEvent[] { newEvent });
     }
 
     public string ParseEventValuesForByteBrew(Dictionary<string, object> values)

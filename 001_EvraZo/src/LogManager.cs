@@ -18,6 +18,7 @@ public class LogManager : MonoBehaviour
     
     public void DebugLog(string text)
     {
-    
+        if (Debug.isDebugBuild)
+            Debug.Log(text);
     }
 }

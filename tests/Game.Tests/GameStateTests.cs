@@ -30,7 +30,6 @@ namespace Game.Tests
         {
             foreach (GameStateFactory.GameStates state in Enum.GetValues(typeof(GameStateFactory.GameStates)))
             {
-                if (state == GameStateFactory.GameStates.SCENE_ENDING) continue;
                 Assert.Equal(state, GameStateFactory.GetGameState(state).MyState);
             }
         }
