@@ -11,17 +11,6 @@ namespace LionStudios.Suite.Analytics.Events
         Invalid
     }
 
-    public enum AdErrorType
-    {
-        Undefined,
-        Unknown,
-        Offline,
-        NoFill,
-        InternalError,
-        InvalidRequest,
-        UnableToPrecache
-    }
-
     public abstract class LionGameEventBase
     {
         public Dictionary<string, object> additionalData;
