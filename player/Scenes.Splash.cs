@@ -31,8 +31,10 @@ namespace Player
 
             GameObject sdk = Create("Sdk");
             sdk.AddComponent<SdkManager>();
+            sdk.AddComponent<FirebaseInit>();
             sdk.AddComponent<CrashlyticsInit>();
             sdk.AddComponent<AttPermissionRequest>();
+            sdk.AddComponent<SystemInfoController>();
         }
 
         /// <summary>Sets a serialized private field, as the scene file does.</summary>

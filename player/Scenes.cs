@@ -41,6 +41,7 @@ namespace Player
             managers.AddComponent<LogManager>();
             managers.AddComponent<ABSanityTestController>();
             BuildGdpr();
+            BuildAnalytics(managers);
         }
     }
 }

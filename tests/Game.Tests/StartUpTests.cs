@@ -22,6 +22,7 @@ namespace Game.Tests
             Assert.Equal("control", GlobalVariables.FirebaseRemoteConfigData.ABName);
             Assert.Equal(30, GlobalVariables.FirebaseRemoteConfigData.EnergySetup.EnergyInitialMaxAmount);
             Assert.Equal(3, GlobalVariables.FirebaseRemoteConfigData.RemoteAllTables.TableDatas.Count);
+            Assert.True(PlayerPrefs.HasKey("PushToken"));
         }
 
         [Fact]
@@ -73,6 +74,16 @@ namespace Game.Tests
             LoadGameScene();
 
             Assert.Equal("B", FirebaseRemoteController.Instance.remoteConfigData.ABName);
+        }
+
+        [Fact]
+        public void TrackingIsAskedAndDeviceInfoSentAtStart()
+        {
+            string[] lines = AnalyticsTests.Lines(() => { Restart(); Engine.Frame(); });
+
+            Assert.Contains(lines, l => l.StartsWith("[analytics] Firebase system_info") && l.Contains("device_model=Stand-in device"));
+            Assert.Equal(Unity.Advertisement.IosSupport.ATTrackingStatusBinding.AuthorizationTrackingStatus.AUTHORIZED,
+                Unity.Advertisement.IosSupport.ATTrackingStatusBinding.GetAuthorizationTrackingStatus());
         }
 
         [Fact]
