@@ -153,27 +153,23 @@ namespace UnityEngine
     public static partial class Input
     {
         private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-        private static readonly bool[] buttonDown = new bool[3], buttonUp = new bool[3], button = new bool[3];
+        private static readonly bool[] buttonDown = new bool[3];
         private static readonly List<Touch> touches = new List<Touch>();
         public static Vector3 mousePosition;
 
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static bool GetMouseButtonDown(int b) { return buttonDown[b]; }
-        public static bool GetMouseButtonUp(int b) { return buttonUp[b]; }
-        public static bool GetMouseButton(int b) { return button[b]; }
-        public static int touchCount { get { return touches.Count; } }
         public static Touch GetTouch(int index) { return touches[index]; }
 
         // Fed by the start for one frame at a time.
         public static void PressKey(KeyCode key) { down.Add(key); up.Add(key); }
-        public static void MouseDown(Vector3 position) { mousePosition = position; buttonDown[0] = button[0] = true; }
-        public static void MouseUp(Vector3 position) { mousePosition = position; buttonUp[0] = true; button[0] = false; }
-        public static void SetTouches(params Touch[] current) { touches.Clear(); touches.AddRange(current); }
+        public static void MouseDown(Vector3 position) { mousePosition = position; buttonDown[0] = true; }
+        public static void MouseUp(Vector3 position) { mousePosition = position; }
         internal static void EndFrame()
         {
             down.Clear(); up.Clear();
-            for (int i = 0; i < 3; i++) buttonDown[i] = buttonUp[i] = false;
+            for (int i = 0; i < 3; i++) buttonDown[i] = false;
         }
     }
 }
