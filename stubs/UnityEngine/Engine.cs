@@ -143,6 +143,7 @@ namespace UnityEngine
             mainThread.Pump();
             RunRoutines(false);
             Tick?.Invoke();
+            DG.Tweening.DOTween.Step();
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "LateUpdate");
             RunRoutines(true);
             FlushDestroys();
@@ -312,6 +313,7 @@ namespace UnityEngine
             lock (posted) posted.Clear();
             roots.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear(); laterDestroys.Clear();
             Tick = null; EndOfFrame = null;
+            DG.Tweening.DOTween.Clear();
             Time.ResetClock();
         }
 

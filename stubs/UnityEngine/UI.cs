@@ -7,7 +7,7 @@ using UnityEngine.Events;
 namespace UnityEngine
 {
     public partial class Sprite : Object { }
-    public partial class Material : Object { }
+    public partial class Material : Object { public Color color = Color.white; }
     public partial class Font : Object { }
 
     public partial class CanvasGroup : Behaviour
