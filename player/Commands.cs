@@ -1,4 +1,4 @@
-// What the start does for click, tap and screen: finds objects by name or path and plays the
+// What the start does for click, tap, drag and screen: finds objects by name or path and plays the
 // engine's input and display parts for them.
 using System.IO;
 using System.Linq;
@@ -45,6 +45,40 @@ namespace Player
             Input.MouseDown(point);
             Engine.Frame();
             Input.MouseUp(point);
+            Engine.Frame();
+            return true;
+        }
+
+        /// <summary>One finger down at (x, y) for a frame, moved by (dx, dy) over five frames, then lifted.</summary>
+        public static void Drag(float x, float y, float dx, float dy)
+        {
+            Touch touch = new Touch { position = new Vector2(x, y), phase = TouchPhase.Began };
+            Input.SetTouches(touch);
+            Engine.Frame();
+            for (int i = 1; i <= 5; i++)
+            {
+                Vector2 next = new Vector2(x + dx * i / 5f, y + dy * i / 5f);
+                touch.deltaPosition = next - touch.position;
+                touch.position = next;
+                touch.phase = TouchPhase.Moved;
+                Input.SetTouches(touch);
+                Engine.Frame();
+            }
+            touch.phase = TouchPhase.Ended;
+            touch.deltaPosition = Vector2.zero;
+            Input.SetTouches(touch);
+            Engine.Frame();
+            Input.SetTouches();
+        }
+
+        /// <summary>Drags the handle of the UI slider NAME by dx pixels along its track (its width).</summary>
+        public static bool DragSlider(string name, float dx)
+        {
+            GameObject g = Find(name);
+            Slider slider = g == null ? null : g.GetComponent<Slider>();
+            if (slider == null) return false;
+            float width = ((RectTransform)g.transform).sizeDelta.x;
+            Engine.Execute(() => slider.value += dx / width * (slider.maxValue - slider.minValue));
             Engine.Frame();
             return true;
         }

@@ -1,5 +1,6 @@
-// The start: builds scene 0 and runs the frame loop, reading one typed command a line
-// (wait S, click NAME, tap NAME, key K, screen, quit) until quit or the end of input.
+// The start: builds scene 0 and runs the frame loop, reading one typed command a line (wait S,
+// click NAME, tap NAME, drag X Y DX DY, drag NAME DX, key K, screen, quit) until quit or the end
+// of input.
 using System;
 using System.Globalization;
 using System.IO;
@@ -30,6 +31,8 @@ namespace Player
             }
         }
 
+        private static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
         public static void Execute(string line, TextWriter output)
         {
             int space = line.IndexOf(' ');
@@ -45,6 +48,12 @@ namespace Player
                     break;
                 case "tap":
                     if (!Commands.Tap(argument)) output.WriteLine("no active world object named " + argument);
+                    break;
+                case "drag":
+                    string[] a = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    if (a.Length == 4 && float.TryParse(a[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x))
+                        Commands.Drag(x, Number(a[1]), Number(a[2]), Number(a[3]));
+                    else if (!Commands.DragSlider(a[0], Number(a[1]))) output.WriteLine("no active slider named " + a[0]);
                     break;
                 case "key":
                     Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument));

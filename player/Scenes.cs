@@ -42,6 +42,8 @@ namespace Player
             managers.AddComponent<ABSanityTestController>();
             BuildGdpr();
             BuildAnalytics(managers);
+            BuildCamera(camera);
+            BuildEditor();
         }
     }
 }

@@ -3,11 +3,11 @@
  * zoom requests to a CameraFollow, which trails its target with the zoom applied. Single-touch
  * drags move the parent, which is then clamped to the bounds given to SetMoveBoundry. Two-finger
  * input goes through InputInterpretor, where a first-pinch flag raised by
- * ResetThePreviousTouchesDistance makes the next call skip zooming. When the game state becomes
- * IN_MAP, it also rearranges the UI and switches the editor camera.
+ * ResetThePreviousTouchesDistance makes the next call skip zooming.
  */
 using EvraZo.GameStatesFactory;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 public class CameraParentController : GameStateDependency
 {
@@ -37,10 +37,23 @@ public class CameraParentController : GameStateDependency
     public bool IsSettingsPanelEnable;
 
     private Vector3 _cameraForwardDirection;
+    [SerializeField] private bool _isDebugLogEnabled;
 
     private void Start()
     {
+        base.Start();
         SetCameraMoveFactor();
+    }
+
+    private bool IsPointerOverUIElement()
+    {
+        return EventSystem.current.IsPointerOverGameObject();
+    }
+
+    private void printDbg(string message)
+    {
+        if (_isDebugLogEnabled)
+            Debug.Log(message);
     }
 
     #region Zoom
@@ -314,22 +327,12 @@ public class CameraParentController : GameStateDependency
     }
 
     /// <summary>
-    /// Only IN_MAP is handled: it closes any special panel, hides the top UI, shows the bottom UI,
-    /// switches the editor camera to IN_MAP and turns off swiping and checkpoints. Every other
-    /// state is ignored.
+    /// The game has no map state, so every state is ignored.
     /// </summary>
     public override void OnStateChangeCallback(GameStateFactory.GameStates state)
     {
         switch (state)
         {
-            case GameStateFactory.GameStates.IN_MAP:
-                FacadeLocator.Instance.SpecialPanelManagerFacade.ForceClosePanel();
-                FacadeLocator.Instance.UIManagerFacade.InGameUIControlr.SetTopUI_ActiveFalse();
-                FacadeLocator.Instance.BottomUIController.SetActive(true);
-                FacadeLocator.Instance.EditorCameraController.ChangeCameraTo(EvraZo.CameraSystem.CameraManager.IN_MAP);
-                FacadeLocator.Instance.SwipeController.IsSwiperActive = false;
-                FacadeLocator.Instance.CheckPointsController.IsCheckPointAvailable = false;
-                break;
             default:
                 break;
         }

@@ -75,6 +75,21 @@ public partial class CircleOutline : ModifiedShadow
 		ListPool<UIVertex>.Release(list);
 	}
 
+	/// <summary>
+	/// A copy of the vertices, each moved by (x, y).
+	/// </summary>
+	protected List<UIVertex> CloneVerts(List<UIVertex> verts, float x, float y)
+	{
+		List<UIVertex> list = new List<UIVertex>(verts.Count);
+		foreach (UIVertex vertex in verts)
+		{
+			UIVertex copy = vertex;
+			copy.position = new Vector3(vertex.position.x + x, vertex.position.y + y, vertex.position.z);
+			list.Add(copy);
+		}
+		return list;
+	}
+
 	[SerializeField]
 	private int m_circleCount = 1;
 

@@ -28,12 +28,49 @@ public class ControlSettings : MonoBehaviour
     private int _coinTransitionSpeedType;
     private int _coinTransitionDelayForSlowCoin;
 
-    public void OnEnable() { }
-    public void OnDefaultCoinMovementTypeChanged(float value) { }
-    public void OnCoinTransitionDurationChanged(float value) { }
-    public void OnCoinTransitionHeightChanged(float value) { }
-    public void OnDefaultSpawnDecoratorTypeChanged(float value) { }
-    public void OnDefaultCoinTransitionSpeedTypeChanged(float value) { }
-    public void OnDefaultCoinTransitionSlowSpeedMultiplierChanged(float value) { }
-    public void OnResetButtonClicked() { }
+    public void OnEnable()
+    {
+        DefaultCoinMovementType.SetValue(_coinMovementType);
+        CoinTransitionDuration.SetValue(_coinTransitionDuration);
+        CoinTransitionHeight.SetValue(GlobalVariables.CoinTransitionHeight);
+        SpawnDecoratorType.SetValue(_spawnDecoratorType);
+        CoinTransitionSpeedType.SetValue((int)GlobalVariables.CoinTransitionSpeed);
+        CoinTransitionDelayForSlowCoin.SetValue(GlobalVariables.CoinTransitionDelay);
+    }
+    public void OnDefaultCoinMovementTypeChanged(float value)
+    {
+        _coinMovementType = (int)value;
+    }
+    public void OnCoinTransitionDurationChanged(float value)
+    {
+        _coinTransitionDuration = value;
+    }
+    public void OnCoinTransitionHeightChanged(float value)
+    {
+        _coinTransitionHeight = value;
+        GlobalVariables.CoinTransitionHeight = value;
+    }
+    public void OnDefaultSpawnDecoratorTypeChanged(float value)
+    {
+        _spawnDecoratorType = (int)value;
+    }
+    public void OnDefaultCoinTransitionSpeedTypeChanged(float value)
+    {
+        _coinTransitionSpeedType = (int)value;
+        GlobalVariables.CoinTransitionSpeed = (CoinTransitionSpeedType)_coinTransitionSpeedType;
+    }
+    public void OnDefaultCoinTransitionSlowSpeedMultiplierChanged(float value)
+    {
+        _coinTransitionDelayForSlowCoin = (int)value;
+        GlobalVariables.CoinTransitionDelay = _coinTransitionDelayForSlowCoin;
+    }
+    public void OnResetButtonClicked()
+    {
+        DefaultCoinMovementType.SetValue((int)CoinMovementType.StartFromBack);
+        CoinTransitionDuration.SetValue(1f);
+        CoinTransitionHeight.SetValue(5f);
+        SpawnDecoratorType.SetValue((int)global::SpawnDecoratorType.ScaleUpAndDown);
+        CoinTransitionSpeedType.SetValue((int)global::CoinTransitionSpeedType.Normal);
+        CoinTransitionDelayForSlowCoin.SetValue(0);
+    }
 }

@@ -1,5 +1,6 @@
 /*
- * Holds one shared sprite reference and tells whether a given sprite is that exact reference.
+ * Holds one shared empty sprite, made on first use, and tells whether a given sprite is that exact
+ * reference.
  */
 using UnityEngine;
 
@@ -9,11 +10,13 @@ public static class EmptySprite
 
     public static Sprite Get()
     {
+        if (instance == null)
+            instance = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
         return instance;
     }
 
     public static bool IsEmptySprite(Sprite s)
     {
-        return instance == s;
+        return Get() == s;
     }
 }

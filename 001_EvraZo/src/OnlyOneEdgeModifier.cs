@@ -40,31 +40,31 @@ public class OnlyOneEdgeModifier : ProceduralImageModifier
         {
             default:
             case ProceduralImageEdge.Top:
-                tl = new Vector4(min);
-                tr = new Vector4(min);
-                bl = new Vector4(0);
-                br = new Vector4(0);
+                tl = new Vector4(min, min, min, min);
+                tr = new Vector4(min, min, min, min);
+                bl = new Vector4(0, 0, 0, 0);
+                br = new Vector4(0, 0, 0, 0);
                 break;
 
             case ProceduralImageEdge.Bottom:
-                tl = new Vector4(0);
-                tr = new Vector4(0);
-                bl = new Vector4(min);
-                br = new Vector4(min);
+                tl = new Vector4(0, 0, 0, 0);
+                tr = new Vector4(0, 0, 0, 0);
+                bl = new Vector4(min, min, min, min);
+                br = new Vector4(min, min, min, min);
                 break;
 
             case ProceduralImageEdge.Left:
-                tl = new Vector4(min);
-                tr = new Vector4(0);
-                bl = new Vector4(min);
-                br = new Vector4(0);
+                tl = new Vector4(min, min, min, min);
+                tr = new Vector4(0, 0, 0, 0);
+                bl = new Vector4(min, min, min, min);
+                br = new Vector4(0, 0, 0, 0);
                 break;
 
             case ProceduralImageEdge.Right:
-                tl = new Vector4(0);
-                tr = new Vector4(min);
-                bl = new Vector4(0);
-                br = new Vector4(min);
+                tl = new Vector4(0, 0, 0, 0);
+                tr = new Vector4(min, min, min, min);
+                bl = new Vector4(0, 0, 0, 0);
+                br = new Vector4(min, min, min, min);
                 break;
         }
 
