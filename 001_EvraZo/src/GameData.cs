@@ -10,6 +10,7 @@ public class GameData : BaseData
     [SerializeField] public QualityData QualityData;
     [SerializeField] public string ReleaseVersion;
     [SerializeField] public int LevelNumber;
+    [SerializeField] public int UserMoneyAmount;
 
     public GameData() { }
     public GameData(

@@ -1,4 +1,5 @@
 using DG.Tweening;
+using EvraZo.SaveLoadManager;
 using UnityEngine;
 using UnityEngine.Events;
 public class MoneyManager : MonoBehaviour
@@ -13,12 +14,13 @@ public class MoneyManager : MonoBehaviour
     private void Awake()
     {
         instance = this;
+        GlobalVariables.GameData = new DataManagerFacade().Load<GameData>() ?? new GameData();
     }
 
     #region Tween
     private void Start()
     {
-        SetMoneyAmount((float)SaveDataManager.Instance.User.UserMoneyAmount);
+        SetMoneyAmount((float)GlobalVariables.GameData.UserMoneyAmount);
     }
     private void OnDisable()
     {
@@ -35,14 +37,15 @@ public class MoneyManager : MonoBehaviour
 
     public void ChangeMoneyAmount(float value)
     {
-        value = (float)SaveDataManager.Instance.User.UserMoneyAmount + value;
+        value = (float)GlobalVariables.GameData.UserMoneyAmount + value;
         SetMoneyAmount(value);
     }
 
     public void SetMoneyAmount(float value)
     {
-        SaveDataManager.Instance.User.UserMoneyAmount = (int)value;
-        SetMoneyAmountToResourceUI(SaveDataManager.Instance.User.UserMoneyAmount);
+        GlobalVariables.GameData.UserMoneyAmount = (int)value;
+        new DataManagerFacade().Save(GlobalVariables.GameData);
+        SetMoneyAmountToResourceUI(GlobalVariables.GameData.UserMoneyAmount);
 
     }
     void SetMoneyAmountToResourceUI(float money)
@@ -66,6 +69,7 @@ public class MoneyManager : MonoBehaviour
         {
             HandleFractionalAmount();
         }
+        GameEventManager.Instance.Raise(calculatedValue, EventTypes.UPDATE_MONEY_TEXT);
     }
 
     void HandleFractionalAmount()
