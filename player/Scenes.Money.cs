@@ -8,6 +8,7 @@ namespace Player
         private static void BuildMoney(GameObject managers)
         {
             managers.AddComponent<MoneyManager>();
+            managers.AddComponent<EnergyController>();
         }
     }
 }

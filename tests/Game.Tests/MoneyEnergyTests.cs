@@ -1,3 +1,5 @@
+using System;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -17,6 +19,67 @@ namespace Game.Tests
             Restart();
             LoadGameScene();
             Assert.Equal(69, GlobalVariables.GameData.UserMoneyAmount);
+        }
+
+        [Fact]
+        public void DealSpendsEnergyAndAPeriodRenewsOne()
+        {
+            LoadGameScene();
+            int renewed = 0;
+            GameEventManager.Instance.Subscribe(EventTypes.ENERGY_RENEW, _ => renewed++);
+            Assert.Equal(30, EnergyController.Instance.GetCurrentEnergyAmount());
+
+            EnergyController.Instance.ConsumeEnergy();
+            Assert.Equal(29, EnergyController.Instance.GetCurrentEnergyAmount());
+
+            Engine.Run(61f);
+            Assert.Equal(30, EnergyController.Instance.GetCurrentEnergyAmount());
+            Assert.Equal(1, renewed);
+        }
+
+        [Fact]
+        public void RenewalStopsAtTheMaximum()
+        {
+            LoadGameScene();
+            int renewed = 0;
+            GameEventManager.Instance.Subscribe(EventTypes.ENERGY_RENEW, _ => renewed++);
+            EnergyController.Instance.ConsumeEnergy();
+            EnergyController.Instance.ConsumeEnergy();
+
+            Engine.Run(181f);
+            Assert.Equal(30, EnergyController.Instance.GetCurrentEnergyAmount());
+            Assert.Equal(2, renewed);
+        }
+
+        [Fact]
+        public void TimeWhileClosedRenewsUpToTheMaximumAndTheGiftIsNotGivenAgain()
+        {
+            LoadGameScene();
+            for (int i = 0; i < 5; i++) EnergyController.Instance.ConsumeEnergy();
+            PlayerPrefs.SetString("EnergyLastRecordTime", DateTime.Now.AddSeconds(-130).ToBinary().ToString());
+
+            Restart();
+            LoadGameScene();
+            Assert.Equal(27, EnergyController.Instance.GetCurrentEnergyAmount());
+
+            PlayerPrefs.SetString("EnergyLastRecordTime", DateTime.Now.AddSeconds(-1000).ToBinary().ToString());
+            Restart();
+            LoadGameScene();
+            Assert.Equal(30, EnergyController.Instance.GetCurrentEnergyAmount());
+        }
+
+        [Fact]
+        public void SpendingTheLastEnergyRaisesRanOut()
+        {
+            LoadGameScene();
+            object ranOut = null;
+            GameEventManager.Instance.Subscribe(EventTypes.ENERGY_RAN_OUT, value => ranOut = value);
+            for (int i = 0; i < 29; i++) EnergyController.Instance.ConsumeEnergy();
+            Assert.Null(ranOut);
+
+            EnergyController.Instance.ConsumeEnergy();
+            Assert.Equal(0, ranOut);
+            Assert.True(EnergyController.Instance.HasEnergyRanOut());
         }
     }
 }
