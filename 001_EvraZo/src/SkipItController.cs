@@ -1,12 +1,12 @@
 using UnityEngine;
 public class SkipItController : MonoBehaviour
 {
-	public static SkipItController Instance { get { return null; } }
+	public static SkipItController Instance { get { return instance; } }
 	private static SkipItController instance;
 	[SerializeField]
 	private int skipItCouponCount;
 	private bool isSkipItActive;
-	private void Awake() { }
+	private void Awake() { instance = this; }
 	private void Start() { }
 	private void InitializeSkipItsActive() { }
 	public bool IsSkipItActive() { return false; }
