@@ -41,6 +41,11 @@ public class MoneyManager : MonoBehaviour
         SetMoneyAmount(value);
     }
 
+    public int GetMoneyAmount()
+    {
+        return GlobalVariables.GameData.UserMoneyAmount;
+    }
+
     public void SetMoneyAmount(float value)
     {
         GlobalVariables.GameData.UserMoneyAmount = (int)value;

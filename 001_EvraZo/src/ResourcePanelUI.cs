@@ -7,8 +7,6 @@ using DG.Tweening;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using static Constant;
-using static EventEnum;
 
 public class ResourcePanelUI : MonoBehaviour
 {
@@ -17,22 +15,30 @@ public class ResourcePanelUI : MonoBehaviour
     [SerializeField] private Transform SkipItsCouponBackground;
     private void Awake()
     {
-        MoneyText.text = PlayerPrefsWrapper.GetMoney().ToString();
-        SkipItsCouponText.text = PlayerPrefsWrapper.GetSkipItsCoupon().ToString();
+        MoneyText.text = MoneyManager.Instance.GetMoneyAmount().ToString();
+        SkipItsCouponText.text = SkipItController.Instance.GetSkipItCouponCount().ToString();
     }
     private void Start()
     {
         // The coupon event has two listeners, one for the text and one for the bounce; both are
         // removed in OnDisable.
-        EventManager.Instance.AddEventListener(EventTypes.UI.UpdateMoneyText, SetMoneyText);
-        EventManager.Instance.AddEventListener(EventTypes.UI.UpdateSkipItsCounterText, SetSkipItsCouponText);
-        EventManager.Instance.AddEventListener(EventTypes.UI.UpdateSkipItsCounterText, HandleSkipItsActivation);
+        GameEventManager.Instance.Subscribe(EventTypes.UPDATE_MONEY_TEXT, OnUpdateMoneyText);
+        GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, OnUpdateSkipItsCounterText);
+        GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, HandleSkipItsActivation);
     }
     private void OnDisable()
     {
-        EventManager.Instance.RemoveEventListener(EventTypes.UI.UpdateMoneyText, SetMoneyText);
-        EventManager.Instance.RemoveEventListener(EventTypes.UI.UpdateSkipItsCounterText, SetSkipItsCouponText);
-        EventManager.Instance.RemoveEventListener(EventTypes.UI.UpdateSkipItsCounterText, HandleSkipItsActivation);
+        GameEventManager.Instance.UnSubscribe(EventTypes.UPDATE_MONEY_TEXT, OnUpdateMoneyText);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, OnUpdateSkipItsCounterText);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, HandleSkipItsActivation);
+    }
+    private void OnUpdateMoneyText(object value)
+    {
+        SetMoneyText(0);
+    }
+    private void OnUpdateSkipItsCounterText(object value)
+    {
+        SetSkipItsCouponText(0);
     }
     private void HandleSkipItsActivation(object eventParameters)
     {
@@ -42,16 +48,16 @@ public class ResourcePanelUI : MonoBehaviour
     }
     /// <summary>
     /// The value argument is ignored in both setters. The text is always read again from
-    /// PlayerPrefsWrapper, so it matches the stored amount whatever the event carries.
+    /// MoneyManager and SkipItController, so it matches the stored amount whatever the event carries.
     /// </summary>
     public void SetMoneyText(float value)
     {
-        string parsedNumber = PlayerPrefsWrapper.GetMoney().ToString();
+        string parsedNumber = MoneyManager.Instance.GetMoneyAmount().ToString();
         MoneyText.text = parsedNumber;
     }
     public void SetSkipItsCouponText(float value)
     {
-        string parsedNumber = PlayerPrefsWrapper.GetSkipItsCoupon().ToString();
+        string parsedNumber = SkipItController.Instance.GetSkipItCouponCount().ToString();
 
         SkipItsCouponText.text = parsedNumber;
     }

@@ -6,19 +6,19 @@ namespace Game.Tests
 {
     public class MoneyEnergyTests : GameTestBase
     {
+        private static string MoneyText() { return Player.Commands.Find("MoneyText").GetComponent<TMPro.TMP_Text>().text; }
+
         [Fact]
-        public void MoneyChangesAndIsKeptAcrossStarts()
+        public void MoneyChangesShowsOnTheCounterAndIsKeptAcrossStarts()
         {
             LoadGameScene();
-            object shown = null;
-            GameEventManager.Instance.Subscribe(EventTypes.UPDATE_MONEY_TEXT, value => shown = value);
             MoneyManager.Instance.SetMoneyAmount(100);
             MoneyManager.Instance.ChangeMoneyAmount(-30.5f);
-            Assert.Equal(69f, shown);
+            Assert.Equal("69", MoneyText());
 
             Restart();
             LoadGameScene();
-            Assert.Equal(69, GlobalVariables.GameData.UserMoneyAmount);
+            Assert.Equal("69", MoneyText());
         }
 
         [Fact]
