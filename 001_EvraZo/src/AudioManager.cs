@@ -44,26 +44,22 @@ public class AudioManager : MonoBehaviour
 
     private void OnEnable()
     {
-        EventManager.StartListening(EventParameters.Merge, Merge);
-        EventManager.StartListening(EventParameters.Deal, Deal);
-        EventManager.StartListening(EventParameters.Shuffle, Shuffle);
-        EventManager.StartListening(EventParameters.TransferComplete, TransferComplete);
-        EventManager.StartListening(EventParameters.OpenSlot, OpenSlot);
-        EventManager.StartListening(EventParameters.TargetReached, TargetReached);
-        EventManager.StartListening(EventParameters.CollectMoney, CollectMoney);
-        EventManager.StartListening(EventParameters.Clicked, Click);
+        GameEventManager.Instance.Subscribe(EventTypes.MERGE, Merge);
+        GameEventManager.Instance.Subscribe(EventTypes.DEAL, Deal);
+        GameEventManager.Instance.Subscribe(EventTypes.SHUFFLE_COMPLETE, Shuffle);
+        GameEventManager.Instance.Subscribe(EventTypes.TRANSFER_COMPLETE, TransferComplete);
+        GameEventManager.Instance.Subscribe(EventTypes.SLOT_OPENED, OpenSlot);
+        GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, TargetReached);
     }
 
     private void OnDisable()
     {
-        EventManager.StopListening(EventParameters.Merge, Merge);
-        EventManager.StopListening(EventParameters.Deal, Deal);
-        EventManager.StopListening(EventParameters.Shuffle, Shuffle);
-        EventManager.StopListening(EventParameters.TransferComplete, TransferComplete);
-        EventManager.StopListening(EventParameters.OpenSlot, OpenSlot);
-        EventManager.StopListening(EventParameters.TargetReached, TargetReached);
-        EventManager.StopListening(EventParameters.CollectMoney, CollectMoney);
-        EventManager.StopListening(EventParameters.Clicked, Click);
+        GameEventManager.Instance.UnSubscribe(EventTypes.MERGE, Merge);
+        GameEventManager.Instance.UnSubscribe(EventTypes.DEAL, Deal);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SHUFFLE_COMPLETE, Shuffle);
+        GameEventManager.Instance.UnSubscribe(EventTypes.TRANSFER_COMPLETE, TransferComplete);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SLOT_OPENED, OpenSlot);
+        GameEventManager.Instance.UnSubscribe(EventTypes.TARGET_REACHED, TargetReached);
     }
 
     #region //EVENT HANDLERS
@@ -116,6 +112,11 @@ public class AudioManager : MonoBehaviour
             musicSource.clip = BackgroundMusic;
             musicSource.Play();
         }
+    }
+
+    public void PlaySoundSpawn()
+    {
+        PlaySound(SoundTypes.DEAL);
     }
 
     public void PlaySound(SoundTypes soundType, float volume = 0.3f)

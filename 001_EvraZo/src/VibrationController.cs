@@ -17,9 +17,11 @@ public class VibrationController : MonoBehaviour
 
     public void SelectionHaptic()
     {
+        Haptic(HapticPatterns.PresetType.Selection);
     }
 
     public void RigidImpactHaptic()
     {
+        Haptic(HapticPatterns.PresetType.RigidImpact);
     }
 }
