@@ -43,6 +43,7 @@ namespace Player
             BuildGdpr();
             BuildAnalytics(managers);
             BuildMoney(managers);
+            BuildSettings(managers);
         }
     }
 }
