@@ -194,7 +194,7 @@ namespace DG.Tweening
             if (complete && !float.IsInfinity(t.Full)) t.Goto(t.Full);
             t.Kill();
         }
-        public static void Pause(this Tween t) { t.playing = false; }
+        public static T Pause<T>(this T t) where T : Tween { t.playing = false; return t; }
         public static void Play(this Tween t) { if (t.active) t.playing = true; }
         public static void Restart(this Tween t)
         {
