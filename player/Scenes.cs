@@ -44,6 +44,7 @@ namespace Player
             BuildAnalytics(managers);
             BuildMoney(managers);
             BuildSettings(managers);
+            BuildBoard(managers);
         }
     }
 }

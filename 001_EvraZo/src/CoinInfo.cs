@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 [Serializable]
@@ -9,4 +10,30 @@ public class CoinInfo : BaseData
     public bool HasOpened;
     public bool HasClosed;
     public bool test_bool;
+    public OfferRewardInfo OfferReward = new OfferRewardInfo();
+
+    public int Index => coinIndex;
+    public int CoinType => coinIndex;
+
+    [Serializable]
+    public class OfferRewardInfo
+    {
+        public List<OfferCondition> offerConditions = new List<OfferCondition>();
+    }
+
+    [Serializable]
+    public class OfferCondition
+    {
+        public MergeConditionType MergeConditionType;
+        public MergeConditionType mergeType => MergeConditionType;
+        public float GiveBonusChance;
+        public Offer offer = new Offer();
+    }
+
+    [Serializable]
+    public class Offer
+    {
+        public OfferCoinType offerType;
+        public float bonusMoney;
+    }
 }

@@ -1,5 +1,4 @@
 using System.Collections;
-using Lofelt.NiceVibrations;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
@@ -241,5 +240,10 @@ public partial class CoinMovement : MonoBehaviour
   {
     transform.DOScale(transform.localScale * value, 0.3f)
             .SetEase(Ease.InOutQuad).SetLoops(2, LoopType.Yoyo);
+  }
+
+  private void Vibrate()
+  {
+    VibrationController.Instance.RigidImpactHaptic();
   }
 }

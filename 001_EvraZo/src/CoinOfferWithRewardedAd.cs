@@ -2,7 +2,6 @@
  * Data holder for a coin offer. Its getters hand out the coin type and the stored coin list
  * itself, not a copy.
  */
-using KnifeSlice.BaseSystems.FreeAdSystem;
 using System.Collections.Generic;
 
 public class CoinOfferWithRewardedAd

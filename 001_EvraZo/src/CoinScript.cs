@@ -1,8 +1,6 @@
 using DG.Tweening;
-using Lofelt.NiceVibrations;
 using TMPro;
 using UnityEngine;
-using Lion.Analytics;
 using System;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
@@ -11,7 +9,7 @@ public partial class CoinScript : MonoBehaviour
 {
   public CoinMovement CoinMovement;
 
-  [SerializeField] private CoinUsageType coinUsageType;
+  [SerializeField] public CoinUsageType coinUsageType;
   [SerializeField] private OfferCoinType offerCoinType;
 
   [Header("Coinin uzerindeki textNumber - 1")]
@@ -37,6 +35,85 @@ public partial class CoinScript : MonoBehaviour
 
   [SerializeField]
   public FreeAdController AttachedAdIconController;
+
+  public CoinSpawnReason coinSpawnReason;
+  public CoinDataController coinDataController;
+  public CoinVisualController coinVisualController;
+  public Transform SpawnTransform;
+  public int BundleCount;
+  public float MoveTime = 0.3f;
+  private float shadowValue;
+
+  [Serializable]
+  public class CoinDataController
+  {
+    public SpawnableValue SpawnableCoin = new SpawnableValue();
+    public int wasntSpawnableCoin;
+    public string guiid;
+  }
+
+  [Serializable]
+  public class SpawnableValue
+  {
+    public bool Value;
+  }
+
+  [Serializable]
+  public class CoinVisualController
+  {
+    public bool BlockEnabled;
+
+    public void EnableBlock(bool value, float duration, float delay)
+    {
+      BlockEnabled = value;
+    }
+  }
+
+  public int Index => coinIndex;
+  public string Guid => guiid;
+  public float Price => UtilsMethod.ExtendedSeq.CalculateMoneyForCoin(coinIndex);
+  public CoinDataType SataType => coinUsageType == CoinUsageType.HiddenCoin ? CoinDataType.Hidden : CoinDataType.Normal;
+
+  public void Initialize(int index, SlotCoinType slotCoinType, int spawnableCoinIndex)
+  {
+    SetAllValuesOfCoin(CoinUsageType.InGameCoin, spawnableCoinIndex + 1);
+  }
+
+  public void SetSpawnedCoinInformation(Vector3 position, ref Vector3 velocity, SlotSystem slotSystem, SlotPlacePoint slotPlacePoint, float moveTime)
+  {
+    MoveTime = moveTime;
+    transform.position = position;
+    slotPlacePoint.SetAttachedCoin(this);
+    SetMemberOfSlotPlacePoint(slotPlacePoint);
+    transform.SetParent(slotPlacePoint.transform);
+    transform.DOMove(slotPlacePoint.transform.position, moveTime);
+  }
+
+  public bool GetIsClickable() => coinUsageType != CoinUsageType.HiddenCoin;
+
+  public void SetShadowObject(float value, float delay = 0) => shadowValue = value;
+
+  public void MovePosition(Vector3 localPosition, float duration, Ease ease) => transform.DOLocalMove(localPosition, duration).SetEase(ease);
+
+  public void MovePosition(Vector3 localPosition, float duration, float delay) => transform.DOLocalMove(localPosition, duration).SetDelay(delay);
+
+  public void SetHidden(float price, bool value)
+  {
+    coinUsageType = value ? CoinUsageType.HiddenCoin : CoinUsageType.InGameCoin;
+  }
+
+  public void SetActive(bool value) => gameObject.SetActive(value);
+
+  public void ShowVisibleCoin() => meshRenderer.enabled = true;
+
+  public void DestroyYourself()
+  {
+    if (MemberOfSlotPlacePoint != null)
+      RemoveFromSlot(false);
+    Destroy(gameObject);
+  }
+
+  private void FlipRotate() => CoinMovement.FlipRotate(new Vector3(0, 360, 0), FlipType.Left, 0.8f);
 
   #region MonoBehaviour
 
@@ -138,7 +215,7 @@ public partial class CoinScript : MonoBehaviour
   /// <param name="rotateAround">If the coin will rotate aroun its x coordinate during its movement</param>
   public System.Collections.IEnumerator MoveCoinToCenterOfScreen(bool spawnVirtualMoney = true, bool targetChange = true, bool collectCoins = false, bool rotateAround = false)
   {
-    if (coinUsageType == CoinUsageType.NotHesabettiIt || coinUsageType == CoinUsageType.DontHesapIt)
+    if (coinUsageType == CoinUsageType.None || coinUsageType == CoinUsageType.None)
       spawnVirtualMoney = false;
 
     var canvasHolder = MBoxController.Instance.transform;
@@ -187,7 +264,7 @@ public partial class CoinScript : MonoBehaviour
     FlipRotate();
     if (spawnVirtualMoney || collectCoins)
     {
-      coinUsageType = CoinUsageType.DontHesapIt;
+      coinUsageType = CoinUsageType.None;
       if (transform.localPosition.x > 0)
       {
         transform.SetParent(WinningUIController.instance.holderCoin);
@@ -248,7 +325,7 @@ public partial class CoinScript : MonoBehaviour
     CoinScript coinScript = obj.GetComponent<CoinScript>();
     coinScript.meshRenderer.enabled = false;
     coinScript.coinIndex = 0;
-    coinScript.coinUsageType = CoinUsageType.DontHesapIt;
+    coinScript.coinUsageType = CoinUsageType.None;
     coinScript.offerCoinType = OfferCoinType.SkinCoin;
     coinScript.ResetLocalScale();
 
@@ -451,7 +528,7 @@ public partial class CoinScript : MonoBehaviour
   /// </summary>
   private void ConvertingToIngameCoin()
   {
-    coinUsageType = CoinUsageType.NotHesabettiIt;
+    coinUsageType = CoinUsageType.None;
     var ingameMaterials = IgConsts.IngameCoinMaterial[PlayerDataManager.currentWorldIndex];
     meshRenderer.material = ingameMaterials;
   }

@@ -7,4 +7,7 @@ public enum CoinUsageType : byte
     TransparentForAdsCoin = 1,
     HiddenCoin = 2,
     None = 3,
+    FROZEN_COIN_OFFER_NORMAL_COIN = 4,
+    FROZEN_COIN_OFFER_SPECIAL_COIN = 5,
+    FROZEN_COIN_OFFER_CLAIMED_COIN = 6,
 }

@@ -107,13 +107,34 @@ public class FreeAdController : MonoBehaviour
             SetTimerInitialValue(Constants.REWARDED_COOLDOWN); });
     }
 
+    public void ShowFreeAdsIcon(Transform hiddenCoin)
+    {
+        transform.position = hiddenCoin.position;
+        gameObject.SetActive(true);
+    }
+
+    public void SetImageRotation(Quaternion rotation)
+    {
+        timerImage.transform.rotation = rotation;
+    }
+
+    public void SetCoverImageActiveStatus(bool value)
+    {
+        timerImage.gameObject.SetActive(value);
+    }
+
+    public void OfferCoinArrived(float delay)
+    {
+        DOVirtual.DelayedCall(delay, () => gameObject.SetActive(false));
+    }
+
     private void HandleIcon()
     {
         if (rewardedIcon)
-            rewardedIcon.gameObject.SetActive(!KnifeSliceFreeAdManager.SkipItPreferences.GetSkipIt() && true);
+            rewardedIcon.gameObject.SetActive(!SkipItController.Instance.IsSkipItActive() && true);
 
         // The coupon icon must be assigned, while rewardedIcon is optional. The two icons always
         // show opposite states.
-        skipItCouponIcon.gameObject.SetActive(KnifeSliceFreeAdManager.SkipItPreferences.GetSkipIt());
+        skipItCouponIcon.gameObject.SetActive(SkipItController.Instance.IsSkipItActive());
     }
 }

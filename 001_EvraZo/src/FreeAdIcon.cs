@@ -1,12 +1,8 @@
 using DG.Tweening;
-using Gameplay.GameState.Data;
 using TMPro;
 using UnityEngine;
-using UI;
-using UI.MainMenuScene.MiniRentASlot;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Uimanager;
 
 public class FreeAdIcon : RewardedAdButtonBase
 {

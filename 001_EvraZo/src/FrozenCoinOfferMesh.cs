@@ -8,6 +8,7 @@ public class FrozenCoinOfferMesh : MonoBehaviour
 {
     [SerializeField] private Transform FrozenMeshParent;
     [SerializeField] private ParticlePlayer FrozenSmokeParticle;
+    public Transform whiteBGImage;
 
     void Awake()
     {

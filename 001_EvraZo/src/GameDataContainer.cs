@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AYellowpaper.SerializedCollections;
 using DG.Tweening;
-using LionSdk.Message;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

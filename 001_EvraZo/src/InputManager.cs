@@ -41,6 +41,12 @@ public class InputManager : MonoBehaviour
     }
     private void InputEditorUpdate()
     {
+        if (!Input.GetMouseButtonDown(0) || UnClickableCondition()) return;
+        var ray = mainCam.ScreenPointToRay(Input.mousePosition);
+        int slotLayerMask = SlotOpenedLayerMask | SlotClosedLayerMask | SlotRentableLayerMask | SlotInactiveLayerMask;
+        if (!Physics.Raycast(ray, out RaycastHit hit, 100f, slotLayerMask)) return;
+        var clickSlot = hit.collider.GetComponent<IClickSlot>();
+        if (clickSlot != null && clickSlot.GetIsClickable()) clickSlot.ClickOnSlot();
     }
 
     public bool IsPointerOverUIObject()

@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
+using EvraZo.SaveLoadManager;
 public class LevelManager : MonoBehaviour
 {
 
@@ -39,7 +40,7 @@ public class LevelManager : MonoBehaviour
         instance = this;
         if (Instance.LevelEditor != null) Instance.LevelEditor.gameObject.SetActive(true);
         ChangeBuildType();
-        _levelNumber = SaveDataManager.Instance.User.LevelNumber;
+        _levelNumber = new PlayerPrefManagerFacade().LoadLevelProgress();
     }
     public void Start()
     {
@@ -55,10 +56,10 @@ public class LevelManager : MonoBehaviour
         ElreNix.Utils.FirebaseAnalytics.LogEvent("level_fail", new Dictionary<string, object>() { { "Level_Number", _levelNumber } });
         ++_levelNumber;
         SetLevelIndex(_levelNumber);
-        SaveDataManager.Instance.NextLevel();
+        new PlayerPrefManagerFacade().SaveLevelProgress(_levelNumber);
 
         LogManager.Instance.DebugLog("Level Number: " + _levelNumber);
-        LogManager.Instance.DebugLog("Level Start Count: " + SaveDataManager.Instance.User.LevelStartCount);
+        LogManager.Instance.DebugLog("Level Start Count: " + new PlayerPrefManagerFacade().LoadLevelProgress());
         LogManager.Instance.DebugLog("Level Index: " + _levelIndex);
         ResetTheScene();
     }
@@ -73,7 +74,7 @@ public class LevelManager : MonoBehaviour
         SetLevelIndex(levelNumber);
         LoadLevel();
         _levelNumber = levelNumber.ToInt();
-        SaveDataManager.Instance.LoadSpecificLevel(levelNumber.ToInt());
+        new PlayerPrefManagerFacade().SaveLevelProgress(levelNumber.ToInt());
 
     }
     public void LoadLevel()

@@ -2,6 +2,7 @@
  * Sets the text of the label that shows the next table's target value, and moves that label to one
  * of three preset anchor points chosen by how many slots the table has.
  */
+using DG.Tweening;
 using TMPro;
 using UnityEngine;
 
@@ -11,6 +12,24 @@ public class NextTableBoardTargetUI : MonoBehaviour
     [SerializeField] private Transform bigSizePlacementPosition;
     [SerializeField] private Transform mediumSizePlacementPosition;
     [SerializeField] private Transform smallSizePlacementPosition;
+    private static NextTableBoardTargetUI instance;
+    public static NextTableBoardTargetUI Instance { get { return instance; } }
+    public Transform targetPoint;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    public void ResetTargetPosition()
+    {
+        transform.position = targetPoint.position;
+    }
+
+    public void PlayAnims()
+    {
+        transform.DOPunchScale(Vector3.one * 0.2f, 0.5f);
+    }
 
     public void SetNextTableTargetValueText(string value)
     {

@@ -134,18 +134,20 @@ public class PlayerData : BaseData
 	[Address(RVA = "0x204A62C", Offset = "0x204A62C", VA = "0x204A62C")]
 	public LevelValuesVirtual GetCurrentLevelValuesVirtual()
 	{
-		return null;
+		return SlotVirtuals[LevelManager.Instance._levelIndex];
 	}
 
 	[Token(Token = "0x6000293")]
 	[Address(RVA = "0x2043A14", Offset = "0x2043A14", VA = "0x2043A14")]
 	public void SetCurrentLevelValuesVirtual(LevelValuesVirtual value)
 	{
+		SlotVirtuals[LevelManager.Instance._levelIndex] = value;
 	}
 
 	[Token(Token = "0x6000294")]
 	[Address(RVA = "0x204B50C", Offset = "0x204B50C", VA = "0x204B50C")]
 	public PlayerData()
 	{
+		SlotVirtuals = new Dictionary<int, LevelValuesVirtual>();
 	}
 }

@@ -4,7 +4,6 @@
  */
 using DG.Tweening;
 using UnityEngine;
-using static GameManager;
 
 public class QuestionMark : MonoBehaviour
 {
@@ -12,6 +11,14 @@ public class QuestionMark : MonoBehaviour
     private Vector3 initialScale;
 
     [SerializeField] private ParticlePlayer disappearingParticle;
+    public bool CanBeDestroyed;
+    public bool isQuestionMarkAlive => gameObject.activeInHierarchy;
+
+    private void Awake()
+    {
+        initialScale = transform.localScale;
+        transform.localScale = Vector3.zero;
+    }
 
     private void OnEnable()
     {

@@ -12,7 +12,10 @@ public class SlotBase : MonoBehaviour,ISlotSave,IClickSlot
 
     protected void Start() {}
     
-    public void SetSlotSystemIndex(int SlotIndex) {}
+    public void SetSlotSystemIndex(int SlotIndex)
+    {
+        this.SlotIndex = SlotIndex;
+    }
     
     public virtual void OnSlotSave() {}
     
@@ -20,18 +23,21 @@ public class SlotBase : MonoBehaviour,ISlotSave,IClickSlot
 
     public virtual bool GetIsClickable()
     {
-        return default;
+        return IsClickable;
     }
 
-    public virtual void SetIsClickable(bool value) {}
+    public virtual void SetIsClickable(bool value)
+    {
+        IsClickable = value;
+    }
 
     public int[] GetGridIndex()
     {
-        return default;
+        return new[] { x, y };
     }
 
     public virtual int GetClickedSlotIndex()
     {
-        return default;
+        return SlotIndex;
     }
 }

@@ -4,8 +4,12 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class SlotCoinInfo
+public class SlotCoinInfo : CoinInfo
 {
+    public new int Index;
+    public float RewardMultiplier;
+    public float CoinBonusValue;
+    public ParticlePlayer LevelUpParticleObject;
     public List<int> PlacedCoinIndexes;
     public List<CoinUsageType> CoinUsageTypes;
     public List<string> GUUIDList;

@@ -16,6 +16,9 @@ public class SlotController : MonoBehaviour
     public UnityAction<int> DiscountAndIndicateGivenFirstLockedSlotEvent;
     public UnityAction<int> DeleteAllGivenCoinTypeEvent;
 
+    public SlotController spawnableSlotDataController => this;
+    public List<CoinScript> SpawnableObjects => GetAllCoinsInTheGame();
+
     private void Awake()
     {
 
@@ -69,12 +72,12 @@ public class SlotController : MonoBehaviour
 
     public SlotSystem GetFirstLockedSlot()
     {
-        return null;
+        return SlotSystems.Find(x => x.IsValidSlotType(SlotType.SlotLocked));
     }
 
     public SlotSystem GetFirstInactiveSlot()
     {
-        return null;
+        return SlotSystems.Find(x => x.IsValidSlotType(SlotType.SlotInactive));
     }
 
     public SlotSystem GetTwoNextSlot()
@@ -92,7 +95,7 @@ public class SlotController : MonoBehaviour
     }
     public SlotSystem GetLastOpenedSlotSystem()
     {
-        return null;
+        return SlotSystems.FindLast(x => x.IsValidSlotType(SlotType.SlotOpened));
     }
 
     public SlotRentable GetRentedSlot()
@@ -107,11 +110,11 @@ public class SlotController : MonoBehaviour
 
     public int GetSlotSystemIndexByGivenSlotSystem(SlotSystem slotSystem)
     {
-        return default;
+        return SlotSystems.IndexOf(slotSystem);
     }
     public bool HasAnyEmptySlotByGivenSlotType(params SlotType[] slotTypes)
     {
-        return default;
+        return SlotSystems.Exists(x => x.IsValidSlotType(slotTypes) && x.IsValidSlotType(SlotType.SlotOpened) && !x.GetSlotOpened().IsFullAllSlots());
     }
 
     public bool HasAnyEmptyPointOnOpenedSlotExceptThis(int index)
@@ -126,7 +129,7 @@ public class SlotController : MonoBehaviour
     }
     public int GetGivenSpesificTypeSlotCount(params SlotType[] slotType)
     {
-        return default;
+        return SlotSystems.FindAll(x => x.IsValidSlotType(slotType)).Count;
     }
 
     public void SetClosedSlotPriceAfterCoinOpened()
@@ -136,7 +139,7 @@ public class SlotController : MonoBehaviour
 
     public void FetchSaveableSlotsList()
     {
-
+        SlotSystems.ForEach(x => x.GetCurrentActiveSlot().OnSlotSave());
     }
     public List<SlotSystem> DetectEmptySlotPointsOnSlotOpened()
     {
@@ -153,7 +156,9 @@ public class SlotController : MonoBehaviour
     }
     public List<CoinScript> GetAllCoinsInTheGame()
     {
-        return null;
+        var coins = new List<CoinScript>();
+        SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).ForEach(x => coins.AddRange(x.GetSlotOpened().GetAllAttachedCoins()));
+        return coins;
     }
 
     private void OnDeleteAllGivenCoinType(int deleteableCoinIndex)

@@ -10,11 +10,17 @@ public class SlotInactive : SlotBase
     
     public override bool GetIsClickable()
     {
-        return default;
+        return IsClickable;
     }
 
-    public override void SetIsClickable(bool value) {}
+    public override void SetIsClickable(bool value)
+    {
+        IsClickable = value;
+    }
 
     public override void ClickOnSlot() {}
-    public override void OnSlotSave() {}
+    public override void OnSlotSave()
+    {
+        OnSlotSaveAction?.Invoke();
+    }
 }

@@ -34,16 +34,38 @@ public class SlotLocked : SlotBase
     private Tween tutorialHandTween;
     
     public UnityAction OnCheckAndFetchLockedSlotOpenableIndicators;
-    private void Awake() {}
+    private void Awake()
+    {
+        OnPlayOpenableSequence += slotLockedDecorator.OnPlayOpenableSequence;
+        OnPlayNotOpenableSequence += slotLockedDecorator.OnPlayNotOpenableSequence;
+        OnPlayOpenSequence += slotLockedDecorator.OnPlayOpenSequence;
+        OnPlayNotEnoughMoneySequence += slotLockedDecorator.OnPlayNotEnoughMoneySequence;
+    }
     
     private void Start() {}
     
-    private void OnEnable() {}
-    private void OnDisable() {}
+    private void OnEnable()
+    {
+        MoneyManager.Instance.CheckAndFetchLockedSlotOpenableIndicators.AddListener(OnFetchAndCheckOpenableSlot);
+        SetIsClickable(true);
+        OnFetchAndCheckOpenableSlot();
+    }
+    private void OnDisable()
+    {
+        MoneyManager.Instance.CheckAndFetchLockedSlotOpenableIndicators.RemoveListener(OnFetchAndCheckOpenableSlot);
+        tutorialHandTween?.Kill();
+    }
 
-    public void SetInitialSlotOpenPrice(float value) {}
+    public void SetInitialSlotOpenPrice(float value)
+    {
+        SlotOpenPrice = value;
+    }
 
-    public void SetSlotCurrentPrice(float value) {}
+    public void SetSlotCurrentPrice(float value)
+    {
+        CurrentSlotOpenPrice = value;
+        SetPriceText(value);
+    }
 
     private void SetPriceText(float value)
     {
@@ -52,46 +74,98 @@ public class SlotLocked : SlotBase
 
     public int GetCurrentSlotPrice()
     {
-        return default;
+        return (int)CurrentSlotOpenPrice;
     }
 
     public int GetSlotOpenPrice()
     {
-        return default;
+        return (int)SlotOpenPrice;
     }
 
     private bool CheckHasAmountMoneyToOpenSlot()
     {
-        return default;
+        return GlobalVariables.GameData.UserMoneyAmount >= CurrentSlotOpenPrice;
     }
 
-    public void TutorialHandActivation(bool value, float delayTime) {}
+    public void TutorialHandActivation(bool value, float delayTime)
+    {
+        tutorialHandTween?.Kill();
+        tutorialHandTween = DOVirtual.DelayedCall(delayTime, () => TutorialHandParent.SetActiveTutorialHand(value));
+    }
 
     
-    public void PlayOpenSequence() {}
+    public void PlayOpenSequence()
+    {
+        OnPlayOpenSequence?.Invoke();
+    }
 
-    public void PlayNotEnoughMoneySequence() {}
+    public void PlayNotEnoughMoneySequence()
+    {
+        OnPlayNotEnoughMoneySequence?.Invoke();
+    }
     
-    private void SetOpenableVisuals() {}
+    private void SetOpenableVisuals()
+    {
+        LockedSlotState = LockedSlotState.HaveEnoughMoneyToOpen;
+        SlotLockedSpriteRenderer.sprite = HasAmountMoneyNormalSprite;
+        SlotLockedSpriteRenderer.color = HasAmountMoneyToOpenColor;
+        OnPlayOpenableSequence?.Invoke();
+    }
 
-    private void SetNotOpenableVisuals() {}
+    private void SetNotOpenableVisuals()
+    {
+        LockedSlotState = LockedSlotState.HaveNotEnoughMoneyToOpen;
+        SlotLockedSpriteRenderer.sprite = HasNotAmountMoneyFlatSprite;
+        SlotLockedSpriteRenderer.color = HasNotAmountMoneyToOpenColor;
+        OnPlayNotOpenableSequence?.Invoke();
+    }
     
-    private void RaiseSlotOpenedEvent() {}
+    private void RaiseSlotOpenedEvent()
+    {
+        GameEventManager.Instance.Raise(new SlotOpenedEventParameters { SlotIndex = SlotIndex }, EventTypes.SLOT_OPENED);
+    }
     
-    private void OnFetchAndCheckOpenableSlot() {}
+    private void OnFetchAndCheckOpenableSlot()
+    {
+        if (CheckHasAmountMoneyToOpenSlot()) SetOpenableVisuals();
+        else SetNotOpenableVisuals();
+        OnCheckAndFetchLockedSlotOpenableIndicators?.Invoke();
+    }
     
     #region Overrided
 
     public override bool GetIsClickable()
     {
-        return default;
+        return IsClickable;
     }
 
-    public override void SetIsClickable(bool value) {}
+    public override void SetIsClickable(bool value)
+    {
+        IsClickable = value;
+    }
 
-    public override void ClickOnSlot() {}
+    public override void ClickOnSlot()
+    {
+        if (!GetIsClickable()) return;
+        if (CheckHasAmountMoneyToOpenSlot())
+        {
+            SetIsClickable(false);
+            MoneyManager.Instance.ChangeMoneyAmount(-CurrentSlotOpenPrice);
+            PlayOpenSequence();
+            RaiseSlotOpenedEvent();
+            GetComponentInParent<SlotSystem>().ChangeSlotType(SlotType.SlotOpened, true, false);
+            MoneyManager.Instance.CheckAndFetchLockedSlotOpenableIndicators.Invoke();
+        }
+        else
+        {
+            PlayNotEnoughMoneySequence();
+        }
+    }
     
-    public override void OnSlotSave() {}
+    public override void OnSlotSave()
+    {
+        OnSlotSaveAction?.Invoke();
+    }
     
     #endregion
 }

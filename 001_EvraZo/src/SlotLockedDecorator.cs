@@ -10,12 +10,34 @@ public class SlotLockedDecorator : MonoBehaviour
     private Tween openableSequence;
     [SerializeField] private TextMeshPro PriceText;
 
-    private void OnDisable() {}
+    private void OnDisable()
+    {
+        openSequence?.Kill();
+        notEnoughMoneySequence?.Kill();
+        notOpenableSequence?.Kill();
+        openableSequence?.Kill();
+    }
 
-    public void OnPlayOpenableSequence() {}
+    public void OnPlayOpenableSequence()
+    {
+        openableSequence?.Kill();
+        openableSequence = PriceText.transform.DOPunchScale(Vector3.one * 0.2f, 0.5f);
+    }
 
-    public void OnPlayOpenSequence() {}
+    public void OnPlayOpenSequence()
+    {
+        openSequence?.Kill();
+        openSequence = transform.DOScale(Vector3.zero, 0.3f);
+    }
 
-    public void OnPlayNotEnoughMoneySequence() {}
-    public void OnPlayNotOpenableSequence() {}
+    public void OnPlayNotEnoughMoneySequence()
+    {
+        notEnoughMoneySequence?.Kill();
+        notEnoughMoneySequence = PriceText.transform.DOShakeScale(0.3f, 0.3f);
+    }
+    public void OnPlayNotOpenableSequence()
+    {
+        notOpenableSequence?.Kill();
+        notOpenableSequence = PriceText.transform.DOScale(Vector3.one, 0.2f);
+    }
 }

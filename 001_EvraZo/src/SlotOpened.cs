@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using Uiman;
-using Lofelt.NiceVibrations;
 using UnityEngine;
 using UnityEngine.Events;
 using Random = UnityEngine.Random;
@@ -31,6 +29,8 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    public UnityAction<bool, float> TutorialHandActivationAction;
    private Tween moveForDisappearTween;
    private bool isMerging = false;
+   [SerializeField] private OptionalShadow optionalShadow;
+   [SerializeField] private CoinInfo coinInfo;
 
    private void Awake() {
       // Awake method is execute by frame order. If it is not null when the awake is called last onwards
@@ -43,7 +43,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    // Executes the first registered methods on scene load
    private void OnEnable() {
       Tween waitForcreateIndicatorMerge = UtilsMethod.CreateWaitForTweenBaseOnTimeScale(1);
-      LofeltHaptic.Instance.PlayTransitionHaptic(1.5f, 1);
+      VibrationController.Instance.RigidImpactHaptic();
       slotOpenedDecorator.DisableVisibleCoin();
       parentSlotSystem.UICoinController.DoCanvasGroupAlpha(0);
       optionalShadow.SetVisible();
@@ -66,7 +66,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       if (!GetIsClickable())
          return;
       if (Manager.Instance.gameManager.GetAllowForSlotSaveOnDisable()) {
-         if(SplashScreenUI.Instance.onSplashScreen == false) {
+         if(SplashSceneLoadingBarController.Instance == null) {
             Merge(0.5f);
          }
          moveForDisappearTween?.Kill();
@@ -81,6 +81,14 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    private void Start() {
       LogTable(LogTableType.MergeSlotsSaveAndReload);
    }
+   private void LogTable(LogTableType logTableType) {
+      Extensions.Log(logTableType + " " + parentSlotSystem.name);
+   }
+
+   private void RaiseSlotOpenedOnEnableEvent() {
+      GameEventManager.Instance.Raise(new SlotOpenActivateEventParameters { SlotIndex = SlotIndex }, EventTypes.SLOT_OPEN_ACTIVATE);
+   }
+
    #region Slot Mergeable Controller
    public void StopMergeableParticle() {
       OnStopMergeable?.Invoke();
@@ -384,7 +392,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
             case OfferCoinType.Normal:
                parentSlotSystem.ExtraCoinOfferController.DeleteVirtualRewardNormal();
                break;
-            case OfferCoinType.FrozenTime:
+            case OfferCoinType.Frozen:
                parentSlotSystem.ExtraCoinOfferController.DeleteVirtualRewardFrozen();
                break;
          }
@@ -400,7 +408,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    IEnumerator GivingClaimedCoinRewardNormal() {
       var slotController = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo();
       slots[0].SetVisiblePoint(false);
-      slotController.RewardMultiplier = SaveManager.SM.userdata.MergeExtraCoinOfferMultiValue;
+      slotController.RewardMultiplier = GlobalVariables.CurrentLevelData.GetMultiMergeRewardMultiplier();
       SpawnCoinsAfterMerge(slotController.Index, Mathf.RoundToInt(slotController.RewardMultiplier));
       slotController.RewardMultiplier = 0;
       yield return new WaitForSeconds(1);
@@ -420,7 +428,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       RaiseExtraCoinOfferRemovedEvent();
    }
 
-   private void GiveCoinOfferBonusMoney(SlotController slotController) {
+   private void GiveCoinOfferBonusMoney(SlotCoinInfo slotController) {
       UtilsMethod.GiveMoney(UtilsMethod.ExtendedSeq.CalculateMoneyForCoin(slotController.Index) * slotController.CoinBonusValue);
       parentSlotSystem.RaiseShowMoneyForMergeBonusEvent(slotController.CoinBonusValue);
       slotController.CoinBonusValue = 0;
@@ -459,11 +467,11 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
                UtilsMethod.GiveMoney(calculatedPrice * usingCurrentOffer.offer.bonusMoney);
                parentSlotSystem.RaiseShowMoneyForMergeBonusEvent(usingCurrentOffer.offer.bonusMoney);
                break;
-            case OfferCoinType.FrozenTime:
+            case OfferCoinType.Frozen:
                parentSlotSystem.RaiseFreezeTimeEvent(8);
                break;
             case OfferCoinType.Vibrate:
-               LofeltHaptic.Instance.PlaySelectionHaptic();
+               VibrationController.Instance.SelectionHaptic();
                break;
          }
       }
@@ -473,7 +481,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    #region ICoinOffer - OfferPart: GinveCoin Offers Type Fill-Logic
    private void CoinOfferStandard(int coinIndex, int coinCount) {
       if (parentSlotSystem.ExtraCoinOfferController.GetIsCoinOfferActivation() == false 
-          && SaveManager.SM.userdata.trackExtraCoinOfferCount <= 0) {
+          && GlobalVariables.GameData.Player.ExtraCoinCount <= 0) {
          if (Manager.Instance.baseGame.GetCalculateChance(parentSlotSystem.offerSlotCoinConditionGiveChanceOperator, 100)) {
             parentSlotSystem.ExtraCoinOfferController.DoInitializedHandTutImg(true);
             if(UtilsMethod.IsRewardedAdsForCoinOfferRemoteSwitch(RewardedAdCoinConditionTypes.EveryRoundStart) == false)
@@ -501,7 +509,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
 
    private void CoinOfferFreezeType(int coinIndex, int coinCount) {
       if (parentSlotSystem.ExtraCoinOfferController.GetIsCoinOfferActivation() == false 
-          && SaveManager.SM.userdata.trackExtraCoinOfferCount <= 0  
+          && GlobalVariables.GameData.Player.ExtraCoinCount <= 0  
           && parentSlotSystem.coinSpawner.GetHasFreezeInMerge() == false) {
          parentSlotSystem.ExtraCoinOfferController.DoInitializedHandTutImg(true);
          if(UtilsMethod.IsRewardedAdsForCoinOfferRemoteSwitch(RewardedAdCoinConditionTypes.EveryRoundStart) == false)
@@ -530,14 +538,14 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       this.parentSlotSystem.RaiseAlertMoneyTybeLabelEvent(IsCombo == 1 ? UtilsMethod.MoneyEfectType.Combo : UtilsMethod.MoneyEfectType.Mergeable);
       if (IsCombo == 1) {
          this.parentSlotSystem.RaiseComboMergeEvent(1);
-         LofeltHaptic.Instance.PlaySelectionHaptic();
+         VibrationController.Instance.SelectionHaptic();
          UtilsMethod.GiveMoney(UtilsMethod.ExtendedSeq.CalculateMoneyForCoin(coinIndex + 1) * 3);
          this.parentSlotSystem.RaiseShowMoneyForMergeBonusEvent(3,
             parentSlotSystem.dataProcess.comboIndexText());
       }
       else {
          this.parentSlotSystem.RaiseComboMergeEvent(0);
-         LofeltHaptic.Instance.PlaySelectionHaptic();
+         VibrationController.Instance.SelectionHaptic();
          UtilsMethod.GiveMoney(UtilsMethod.ExtendedSeq.CalculateMoneyForCoin(coinIndex + 1) * 3);
          this.parentSlotSystem.RaiseShowMoneyForMergeBonusEvent(3);
       }
@@ -555,11 +563,11 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
 
    #region ISlotProperties ~~ func(GetIsClickable, SetIsClickable, ClickOnActivateSlot)
    public override bool GetIsClickable() {
-      return isClickable;
+      return IsClickable;
    }
 
    public override void SetIsClickable(bool value) {
-      isClickable = value;
+      IsClickable = value;
    }
    public override void ClickOnSlot() {
       base.ClickOnSlot();

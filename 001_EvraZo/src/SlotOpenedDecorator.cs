@@ -14,13 +14,30 @@ public class SlotOpenedDecorator : MonoBehaviour
 
     [SerializeField] TutorialHandParent3D TutorialHandParent;
     private Tween tutorialHandActivation;
+    private SlotOpened slotOpened;
 
     void Awake()
     {
+        slotOpened = GetComponent<SlotOpened>();
     }
 
     void Start()
     {
+        slotOpened.OnMergeable += OnPlayMergeableParticle;
+        slotOpened.OnStopMergeable += OnStopMergeableParticle;
+        slotOpened.OnPlayDisappearParticle += OnPlayDisappearingParticle;
+        slotOpened.TutorialHandActivationAction += TutorialHandActivation;
+        GetComponentInParent<SlotSystem>().SlotOpenedPlayOpenSequence.AddListener(OnPlayOpenSequence);
+    }
+
+    public void DisableVisibleCoin()
+    {
+        GetComponent<SlotOpened>().GetAllAttachedCoins().ForEach(x => x.meshRenderer.enabled = false);
+    }
+
+    public void ShowVisibleCoin()
+    {
+        GetComponent<SlotOpened>().GetAllAttachedCoins().ForEach(x => x.meshRenderer.enabled = true);
     }
 
     private void OnDestroy()

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using TheLion.Common;
 
 public abstract class SpawnWithDealCoinBase
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using Lofelt.NiceVibrations;
 using Random = UnityEngine.Random;
 using TMPro;
 using UnityEngine;
@@ -97,12 +96,12 @@ public class SpawnManager : MonoBehaviour
 
         for (var i = 1; i <= coinCount; i++)
         {
-            var spawnedCoin = SpawnCoin(CoinUsageType.TRANSPARENT_COIN, coinSpawnReason, spawnableCoinIndex,
+            var spawnedCoin = SpawnCoin(CoinUsageType.TransparentForAdsCoin, coinSpawnReason, spawnableCoinIndex,
                 TagStrings.Generic_GUIID_Tags.TransparentCoinGUIID, slotSystem.SlotPlacePoint);
             
             spawnableCoinsForAds.Add(spawnedCoin);
 
-            spawnedCoin.transform.parent = slotSystem.SlotPlacePoint;
+            spawnedCoin.transform.parent = slotSystem.SlotPlacePoint.transform;
         }
         
         NormalCoinOfferUI.Instance.SyncTransparentCoinsForRewardedAdsNormal(spawnableCoinsForAds);
@@ -120,12 +119,12 @@ public class SpawnManager : MonoBehaviour
 
         for (var i = 1; i <= coinCount; i++)
         {
-            var spawnedCoin = SpawnCoin(CoinUsageType.TRANSPARENT_COIN, coinSpawnReason, spawnableCoinIndex,
+            var spawnedCoin = SpawnCoin(CoinUsageType.TransparentForAdsCoin, coinSpawnReason, spawnableCoinIndex,
                 TagStrings.Generic_GUIID_Tags.TransparentCoinGUIID, slotSystem.SlotPlacePoint);
             
             spawnableCoinsForAds.Add(spawnedCoin);
 
-            spawnedCoin.transform.parent = slotSystem.SlotPlacePoint;
+            spawnedCoin.transform.parent = slotSystem.SlotPlacePoint.transform;
         }
         
         NewFrozenCoinOfferUI.Instance.SyncTransparentCoinsForRewardedAdsFrozen(spawnableCoinsForAds);
@@ -138,7 +137,7 @@ public class SpawnManager : MonoBehaviour
     private CoinScript SpawnCoin(CoinUsageType coinUsageType, CoinSpawnReason coinSpawnReason,
         int spawnableCoinIndex, string guiid, SlotPlacePoint slotPlacePoint)
     {
-        var perfectPoint = slotPlacePoint.transform.parent.GetComponent<SlotController>();
+        var perfectPoint = slotPlacePoint.transform.parent.GetComponentInParent<SlotController>();
         
         var _spawnableCoin = Instantiate(spawnableCoin, perfectPoint.transform);
         
@@ -151,7 +150,7 @@ public class SpawnManager : MonoBehaviour
 
         switch (coinUsageType)
         {
-            case CoinUsageType.NORMAL_COIN: 
+            case CoinUsageType.InGameCoin: 
                 _spawnableCoin.transform.parent = slotPlacePoint.SlotColumnCoinsParent;
                 _spawnableCoin.transform.position = GetCoinSpawnPosition(slotPlacePoint);
                 _spawnableCoin.transform.localRotation = new Quaternion(0,0,0,0);
@@ -168,12 +167,12 @@ public class SpawnManager : MonoBehaviour
                 
                 break;
             
-            case CoinUsageType.TRANSPARENT_COIN:
+            case CoinUsageType.TransparentForAdsCoin:
                 _spawnableCoin.transform.position = slotPlacePoint.SlotColumnCoinsParent.position;
 
                 break;
             
-            case CoinUsageType.QUESTION_MARK_COIN:
+            case CoinUsageType.HiddenCoin:
                 _spawnableCoin.transform.position = slotPlacePoint.SlotColumnCoinsParent.position;
 
                 break;
@@ -190,7 +189,7 @@ public class SpawnManager : MonoBehaviour
         var _spawnableCoin = Instantiate(spawnableCoin, slotPlacePoint.SlotColumnCoinsParent);
 
         _spawnableCoin.coinUsageType = CoinUsageType.FROZEN_COIN_OFFER_CLAIMED_COIN;
-        _spawnableCoin.coinSpawnReason = CoinSpawnReason.PURCHASE;
+        _spawnableCoin.coinSpawnReason = CoinSpawnReason.ByClaimedRewardCoin;
         _spawnableCoin.coinDataController.SpawnableCoin.Value = true;
         _spawnableCoin.coinDataController.wasntSpawnableCoin = spawnableCoinIndex;
         _spawnableCoin.coinDataController.guiid = guiid;
@@ -214,14 +213,14 @@ public class SpawnManager : MonoBehaviour
         {
             switch (spawnedCoin.coinUsageType)
             {
-                case CoinUsageType.NORMAL_COIN:
+                case CoinUsageType.InGameCoin:
                     spawnedCoin.coinVisualController.EnableBlock(true, 0.25f, 0f);                    
                     
                     slotSystem.SlotPlacePoint.AddObjectToList(spawnedCoin);
                     
                     break;
                 
-                case CoinUsageType.TRANSPARENT_COIN:
+                case CoinUsageType.TransparentForAdsCoin:
                     spawnedCoin.coinVisualController.EnableBlock(true, 0.25f, 0f);                    
 
                     if (spawnedCoin.coinDataController.guiid == TagStrings.Generic_GUIID_Tags.TransparentCoinGUIID)
@@ -297,7 +296,7 @@ public class SpawnManager : MonoBehaviour
         {
             var coin = (CoinScript)spawnableObject;
 
-            if (coin.coinUsageType == CoinUsageType.QUESTION_MARK_COIN
+            if (coin.coinUsageType == CoinUsageType.HiddenCoin
                 && coin.coinDataController.wasntSpawnableCoin == i)
             {
                 allHiddenCoinsInSlot.Add(coin);

@@ -27,12 +27,42 @@ public class TableController : MonoBehaviour
 	[Space(10f)]
 	public Transform TableFakeShadow2For15Slot;
 	public Transform TableFakeShadow2For10Slot;
+	public TableDataController tableDataController;
 	private void Awake() { }
 	private void Start() { }
-	public SlotController GetSlotController() { return null; }
-	public void SetIsSingleTable(bool value) { }
-	public void SetSizeAndPosition(TableSizeType tableSizeType) { }
-	public void DeleteExcessSlots(int totalSlotCount) { }
+	public SlotController GetSlotController() { return slotController; }
+	public void SetIsSingleTable(bool value) { tableExtend.gameObject.SetActive(!value); }
+	public void SetSizeAndPosition(TableSizeType tableSizeType)
+	{
+		switch (tableSizeType)
+		{
+			case TableSizeType.Big: TableMain.position = BigSizeTableInitialPosition.position; break;
+			case TableSizeType.Medium: TableMain.position = MediumSizeTableInitialPosition.position; break;
+			case TableSizeType.Small: TableMain.position = SmallSizeTableInitialPosition.position; break;
+		}
+	}
+	public void DeleteExcessSlots(int totalSlotCount)
+	{
+		for (int i = slotController.SlotSystems.Count - 1; i >= totalSlotCount; i--)
+		{
+			Destroy(slotController.SlotSystems[i].gameObject);
+			slotController.SlotSystems.RemoveAt(i);
+		}
+	}
+
+	[System.Serializable]
+	public class TableDataController
+	{
+		public ValueHolder<TableController> Table = new ValueHolder<TableController>();
+		public ValueHolder<bool> CurrentActiveTable = new ValueHolder<bool>();
+		public ValueHolder<bool> PreviousActiveTable = new ValueHolder<bool>();
+	}
+
+	[System.Serializable]
+	public class ValueHolder<T>
+	{
+		public T Value;
+	}
 	public void SetShadowsFor15Slot() { }
 	public void SetShadowsFor10Slot() { }
 	public void ActivationMovementFromClickTutorialObject(bool value) { }

@@ -39,7 +39,19 @@ public class TableManager : MonoBehaviour
         }
     }
 
-    private void Start() { }
+    private void Start()
+    {
+        var levelIndex = LevelManager.Instance._levelIndex;
+        var player = GlobalVariables.GameData.Player ??= new PlayerData();
+        if (!player.SlotVirtuals.ContainsKey(levelIndex))
+        {
+            player.SetCurrentLevelValuesVirtual(new CheckRemoteLevelData().GetLevelData(levelIndex));
+            MoneyManager.Instance.SetMoneyAmount(player.GetCurrentLevelValuesVirtual().GetStartMoneyAmount());
+        }
+        GlobalVariables.CurrentLevelData = player.GetCurrentLevelValuesVirtual();
+        var table = SpawnFirstTable();
+        table.DeleteExcessSlots(GlobalVariables.CurrentLevelData.CurrentTableSlotCount);
+    }
 
     public TableController SpawnFirstTable()
     {

@@ -7,7 +7,11 @@ public enum OfferCoinType : byte
 {
 	None = 0,
 	Normal = 1,
-	Frozen = 2
+	Frozen = 2,
+	Money = 3,
+	Vibrate = 4,
+	SkinCoin = 5,
+	InGameCoin = 6
 }
 
 public class OnQuitEventParameters
@@ -46,6 +50,16 @@ public class PlacedCoinsOnSlot
 	public CoinUsageType coinUsageType;
 	[HideInInspector]
 	public string guiid;
+
+	public PlacedCoinsOnSlot() { }
+
+	public PlacedCoinsOnSlot(CoinScript coin, SlotPlacePoint slotPlacePoint)
+	{
+		coinIndex = coin.Index + 1;
+		count = 1;
+		coinUsageType = coin.GetCoinUsageType();
+		guiid = coin.Guid;
+	}
 }
 
 [Serializable]

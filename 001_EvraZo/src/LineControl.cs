@@ -1,0 +1,4 @@
+public static class LineControl
+{
+    public static int placePointDivider = 3;
+}

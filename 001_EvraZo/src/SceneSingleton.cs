@@ -1,0 +1,4 @@
+public static class SceneSingleton
+{
+    public static bool isTargetReached;
+}

@@ -1,0 +1,36 @@
+using DG.Tweening;
+using UnityEngine;
+
+public static class UtilsMethod
+{
+    public enum MoneyEfectType : byte
+    {
+        Mergeable,
+        Combo
+    }
+
+    public static class ExtendedSeq
+    {
+        public static float CalculateMoneyForCoin(int coinIndex)
+        {
+            return Mathf.Pow(10, coinIndex);
+        }
+    }
+
+    public static Tween CreateWaitForTweenBaseOnTimeScale(float duration)
+    {
+        return DOVirtual.DelayedCall(duration, () => { });
+    }
+
+    public static void GiveMoney(float amount)
+    {
+        MoneyManager.Instance.ChangeMoneyAmount(amount);
+    }
+
+    public static RewardedAdCoinConditionTypes RewardedAdsForCoinOfferSwitch = RewardedAdCoinConditionTypes.None;
+
+    public static bool IsRewardedAdsForCoinOfferRemoteSwitch(RewardedAdCoinConditionTypes conditionType)
+    {
+        return RewardedAdsForCoinOfferSwitch == conditionType;
+    }
+}
