@@ -42,6 +42,9 @@ namespace Player
             managers.AddComponent<ABSanityTestController>();
             BuildGdpr();
             BuildAnalytics(managers);
+            BuildMoney(managers);
+            BuildSettings(managers);
+            BuildBoard(managers);
             BuildCamera(camera);
             BuildEditor();
         }
