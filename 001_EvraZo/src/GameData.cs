@@ -12,7 +12,7 @@ public class GameData : BaseData
     [SerializeField] public int LevelNumber;
     [SerializeField] public int UserMoneyAmount;
 
-    public GameData() { }
+    public GameData() { Settings = new SettingsData(); }
     public GameData(
         float freeCameraCameraMoveFactor,
         float freeCameraMoveFactor,

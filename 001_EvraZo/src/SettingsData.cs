@@ -116,6 +116,9 @@ public class SettingsData : BaseData
 	[Address(RVA = "0x204BB1C", Offset = "0x204BB1C", VA = "0x204BB1C")]
 	public SettingsData()
 	{
+		Sounds = true;
+		Musics = true;
+		Vibration = true;
 	}
 
 	[Token(Token = "0x60002A1")]
