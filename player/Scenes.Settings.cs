@@ -1,6 +1,9 @@
-// The game scene's settings objects: the sound (music and effects sources with their clips) and the
-// haptics.
+// The game scene's settings objects: the sound (music and effects sources with their clips), the
+// haptics, the quality by device tier with its light and render pipeline assets, the themes, and the
+// settings hub with its panels and the sound toggle.
 using UnityEngine;
+using UnityEngine.Rendering.Universal;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -15,6 +18,74 @@ namespace Player
             foreach (string clip in new[] { "BackgroundMusic", "MergeClip", "DealClip", "ShuffleClip", "TransferCompleteClip", "OpenSlotClip", "TargetReachedClip", "CollectMoneyClip", "ClickClip" })
                 SetField(audioManager, clip, new AudioClip { name = clip });
             Create("VibrationController", managers.transform).AddComponent<VibrationController>();
+
+            GameObject quality = Create("QualitySettings", managers.transform);
+            quality.AddComponent<QualitySettingsIos>();
+            quality.AddComponent<QualitySettingsAndroid>();
+            QualitySettingsGeneral general = quality.AddComponent<QualitySettingsGeneral>();
+            general.directionalLight = Create("Directional Light").AddComponent<Light>();
+            general.VeryLowUniversalRenderPipelineAsset = RenderPipelineAsset("VeryLow");
+            general.LowUniversalRenderPipelineAsses = RenderPipelineAsset("Low");
+            general.MediumUniversalRenderPipelineAsset = RenderPipelineAsset("Medium");
+            general.HighUniversalRenderPipelineAsset = RenderPipelineAsset("High");
+            general.QualityManagerAvailable = true;
+
+            GameObject canvas = Create("SettingsCanvas");
+            canvas.AddComponent<Canvas>();
+            ThemeManager themes = Create("ThemeManager", managers.transform).AddComponent<ThemeManager>();
+            SetField(themes, "TopShadowUIImage", Create("TopShadow", canvas.transform).AddComponent<Image>());
+            SetField(themes, "FloorPlane", Create("Floor").AddComponent<MeshRenderer>());
+            themes.ThemeList = new System.Collections.Generic.List<Theme>();
+            for (int index = 0; index < 2; index++)
+                themes.ThemeList.Add(new Theme { ThemeIndex = index, TopShadowSprite = new Sprite { name = "TopShadow" + index }, FloorMaterial = new Material { name = "Floor" + index } });
+
+            SettingsPanelController hub = canvas.AddComponent<SettingsPanelController>();
+            hub.SettingsPanel = Create("SettingsPanel", canvas.transform);
+            hub.SettingsPanel.SetActive(false);
+            ToggleButton sound = Create("SoundToggle", hub.SettingsPanel.transform).AddComponent<ToggleButton>();
+            sound.Button = sound.gameObject.AddComponent<Button>();
+            sound.OnState = Create("On", sound.transform);
+            Create("Label", sound.OnState.transform).AddComponent<Text>().text = "Sound on";
+            sound.OffState = Create("Off", sound.transform);
+            Create("Label", sound.OffState.transform).AddComponent<Text>().text = "Sound off";
+            hub.CameraSettings = Object.FindObjectOfType<CameraSettings>(true);
+            hub.CameraSettingsPanel = hub.CameraSettings.gameObject;
+            hub.ControlSettingsPanel = Object.FindObjectOfType<ControlSettings>(true).gameObject;
+            hub.QualitySettingsPanel = Create("QualitySettingsPanel", canvas.transform);
+            hub.EnergySettingsPanel = Create("EnergySettingsPanel", canvas.transform);
+            SettingsButton("CameraButton", hub.SettingsPanel.transform, hub.OnCameraSettingsButtonClicked);
+            SettingsButton("ControlButton", hub.SettingsPanel.transform, hub.OnControlSettingsButtonClicked);
+            SettingsButton("QualityButton", hub.SettingsPanel.transform, hub.OnQualitySettingsButtonClicked);
+            SettingsButton("EnergyButton", hub.SettingsPanel.transform, hub.OnEnergySettingsButtonClicked);
+            SettingsButton("ResetGameButton", hub.SettingsPanel.transform, hub.OnResetGameButtonClicked);
+            SettingsButton("CloseButton", hub.SettingsPanel.transform, hub.OnSettingsButtonClosed);
+        }
+
+        private static UniversalRenderPipelineAsset RenderPipelineAsset(string name)
+        {
+            UniversalRenderPipelineAsset asset = ScriptableObject.CreateInstance<UniversalRenderPipelineAsset>();
+            asset.name = name;
+            return asset;
+        }
+
+        private static void SettingsButton(string name, Transform panel, UnityEngine.Events.UnityAction onClick)
+        {
+            GameObject button = Create(name, panel);
+            button.AddComponent<Button>().onClick.AddListener(onClick);
+            Create("Label", button.transform).AddComponent<Text>().text = name.Replace("Button", "");
+        }
+
+        /// <summary>The remote config's quality values by device tier (very low, low, normal, high), as
+        /// the splash scene's RemoteConfigController holds them.</summary>
+        private static RemoteConfig QualityRemoteConfig()
+        {
+            return new RemoteConfig
+            {
+                ToggleShadowForAll = 100, ToggleShadowForVeryLowEnd = 0, ToggleShadowForLowEnd = 0, ToggleShadowForNormalLevel = 100, ToggleShadowForHighEnd = 100,
+                QualityIndexForVeryLowEnd = 0, QualityIndexForLowEnd = 1, QualityIndexForNormalLevel = 2, QualityIndexForHighEnd = 3,
+                RenderScaleForVeryLowEnd = 0.5f, RenderScaleForLowEnd = 0.7f, RenderScaleForNormalLevel = 0.85f, RenderScaleForHighEnd = 1f,
+                AndroidRamValues = "2048,4096,8192",
+            };
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Player
             FirebaseRemoteController firebaseRemote = remote.AddComponent<FirebaseRemoteController>();
             firebaseRemote.LoadDefaultLevels = defaults;
             firebaseRemote.LoadRemoteLevels = remote.AddComponent<LoadRemoteLevels>();
-            remote.AddComponent<RemoteConfigController>();
+            remote.AddComponent<RemoteConfigController>().RemoteConfigData = QualityRemoteConfig();
             remote.AddComponent<IARManager>();
 
             GameObject sdk = Create("Sdk");

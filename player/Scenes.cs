@@ -43,10 +43,10 @@ namespace Player
             BuildGdpr();
             BuildAnalytics(managers);
             BuildMoney(managers);
-            BuildSettings(managers);
             BuildBoard(managers);
             BuildCamera(camera);
             BuildEditor();
+            BuildSettings(managers);
         }
     }
 }

@@ -1,3 +1,4 @@
+using EvraZo.SaveLoadManager;
 using UnityEngine;
 
 public class AudioManager : MonoBehaviour
@@ -17,6 +18,7 @@ public class AudioManager : MonoBehaviour
     public static AudioManager Instance;
 
     public bool IsAudioActive = true;
+    public bool IsMusicActive = true;
 
     [SerializeField] private AudioSource musicSource;
     [SerializeField] private AudioSource soundSource;
@@ -35,6 +37,9 @@ public class AudioManager : MonoBehaviour
     private void Awake()
     {
         Instance = this;
+        GlobalVariables.GameData = new DataManagerFacade().Load<GameData>() ?? new GameData();
+        IsAudioActive = GlobalVariables.GameData.Settings.Sounds;
+        IsMusicActive = GlobalVariables.GameData.Settings.Musics;
     }
 
     void Start()
@@ -107,11 +112,16 @@ public class AudioManager : MonoBehaviour
     #region //PUBLIC METHODS
     public void PlayMusic()
     {
-        if (IsAudioActive)
+        if (IsAudioActive && IsMusicActive)
         {
             musicSource.clip = BackgroundMusic;
             musicSource.Play();
         }
+    }
+
+    public void StopMusic()
+    {
+        musicSource.Stop();
     }
 
     public void PlaySoundSpawn()

@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Scripting;
 using Random = UnityEngine.Random;
 
 public class QualitySettingsGeneral : MonoBehaviour
@@ -25,29 +24,33 @@ public class QualitySettingsGeneral : MonoBehaviour
 
     private void Start()
     {
-        this._toggleShadowForAll = FirebaseRemoteController.Instance.remoteConfigData.ToggleShadowForAll;
-        this._toggleShadowForVeryLowEnd = FirebaseRemoteController.Instance.remoteConfigData.ToggleShadowForVeryLowEnd;
-        this._toggleShadowForLowEnd = FirebaseRemoteController.Instance.remoteConfigData.ToggleShadowForLowEnd;
-        this._toggleShadowForNormalLevel = FirebaseRemoteController.Instance.remoteConfigData.ToggleShadowForNormalLevel;
-        this._toggleShadowForHighEnd = FirebaseRemoteController.Instance.remoteConfigData.ToggleShadowForHighEnd;
-        this._qualityIndexForVeryLowEnd = FirebaseRemoteController.Instance.remoteConfigData.QualityIndexForVeryLowEnd;
-        this._qualityIndexForLowEnd = FirebaseRemoteController.Instance.remoteConfigData.QualityIndexForLowEnd;
-        this._qualityIndexForNormalLevel = FirebaseRemoteController.Instance.remoteConfigData.QualityIndexForNormalLevel;
-        this._qualityIndexForHighEnd = FirebaseRemoteController.Instance.remoteConfigData.QualityIndexForHighEnd;
-        this._renderScaleForVeryLowEnd = FirebaseRemoteController.Instance.remoteConfigData.RenderScaleForVeryLowEnd;
-        this._renderScaleForLowEnd = FirebaseRemoteController.Instance.remoteConfigData.RenderScaleForLowEnd;
-        this._renderScaleForNormalLevel = FirebaseRemoteController.Instance.remoteConfigData.RenderScaleForNormalLevel;
-        this._renderScaleForHighEnd = FirebaseRemoteController.Instance.remoteConfigData.RenderScaleForHighEnd;
+        this._toggleShadowForAll = RemoteConfigController.Instance.RemoteConfigData.ToggleShadowForAll;
+        this._toggleShadowForVeryLowEnd = RemoteConfigController.Instance.RemoteConfigData.ToggleShadowForVeryLowEnd;
+        this._toggleShadowForLowEnd = RemoteConfigController.Instance.RemoteConfigData.ToggleShadowForLowEnd;
+        this._toggleShadowForNormalLevel = RemoteConfigController.Instance.RemoteConfigData.ToggleShadowForNormalLevel;
+        this._toggleShadowForHighEnd = RemoteConfigController.Instance.RemoteConfigData.ToggleShadowForHighEnd;
+        this._qualityIndexForVeryLowEnd = RemoteConfigController.Instance.RemoteConfigData.QualityIndexForVeryLowEnd;
+        this._qualityIndexForLowEnd = RemoteConfigController.Instance.RemoteConfigData.QualityIndexForLowEnd;
+        this._qualityIndexForNormalLevel = RemoteConfigController.Instance.RemoteConfigData.QualityIndexForNormalLevel;
+        this._qualityIndexForHighEnd = RemoteConfigController.Instance.RemoteConfigData.QualityIndexForHighEnd;
+        this._renderScaleForVeryLowEnd = RemoteConfigController.Instance.RemoteConfigData.RenderScaleForVeryLowEnd;
+        this._renderScaleForLowEnd = RemoteConfigController.Instance.RemoteConfigData.RenderScaleForLowEnd;
+        this._renderScaleForNormalLevel = RemoteConfigController.Instance.RemoteConfigData.RenderScaleForNormalLevel;
+        this._renderScaleForHighEnd = RemoteConfigController.Instance.RemoteConfigData.RenderScaleForHighEnd;
         this.SetQualityIndex();
         this.SetRenderScale();
-        this.QualityManagerAvailable = FirebaseRemoteController.Instance.remoteConfigData.QualityManagerAvailable;
-        PlayerData.RealPlayerData.Instance.SetDensities();
+        this.AndroidRamValues = RemoteConfigController.Instance.RemoteConfigData.AndroidRamValues;
         this.EnableQualityManager();
     }
 
     private void SetVariables()
     {
         int num = PlayerPrefs.GetInt("quality_device_type", -1);
+        if (num == -1)
+        {
+            num = Array.FindAll(this.AndroidRamValues.Split(','), ram => SystemInfo.systemMemorySize >= int.Parse(ram)).Length;
+            PlayerPrefs.SetInt("quality_device_type", num);
+        }
         if (num != -1)
         {
             this.CurrentDeviceCapability = (QualitySettingsGeneral.DeviceCapabilities)num;
@@ -202,7 +205,7 @@ public class QualitySettingsGeneral : MonoBehaviour
             return;
         }
         this.SetVariables();
-        this.HandleShadowsForAll();
+        this._isShadowsOn = this.HandleShadowsForAll();
         if (this._isShadowsOn)
         {
             switch (this.CurrentDeviceCapability)
@@ -222,6 +225,10 @@ public class QualitySettingsGeneral : MonoBehaviour
                 default:
                     this.SetShadowForNormalLevel();
                     break;
+            }
+            if (!this._isShadowsOn)
+            {
+                this.directionalLight.shadows = LightShadows.None;
             }
         }
         else

@@ -16,6 +16,10 @@ public class QualitySettingsIos : MonoBehaviour
 
     public void QualitySettingsOnEnable()
     {
+        if (ElreNix.Utils.SessionCache.isDesktop)
+        {
+            Camera.main.focalLength = 40;
+        }
     }
 
     private void Update()

@@ -13,7 +13,7 @@ public class SettingsPanel : MonoBehaviour {
 
     public static SettingsPanel Instance {
         get {
-            return null;
+            return instance;
         }
     }
 
@@ -72,30 +72,50 @@ public class SettingsPanel : MonoBehaviour {
     private float timer = 0f;
 
     private void Awake() {
+        instance = this;
+        ActivateRestoreButtonAction += OnActiveRestoreButton;
     }
 
     private void Start() {
     }
 
     private void OnEnable() {
+        ChangeMusicSprite(AudioManager.Instance.IsMusicActive ? MusicEnableSprite : MusicDisableSprite);
+        ChangeSoundSprite(AudioManager.Instance.IsAudioActive ? SoundEnableSprite : SoundDisableSprite);
+        ChangeVibrationSprite(VibrationController.Instance.IsVibrationActive ? VibrationEnableSprite : VibrationDisableSprite);
     }
 
     private void Update() {
     }
 
     public void OnClickCloseButton() {
+        gameObject.SetActive(false);
     }
 
     public void OnClickMusicButton() {
+        AudioManager.Instance.IsMusicActive = !AudioManager.Instance.IsMusicActive;
+        GlobalVariables.GameData.Settings.Musics = AudioManager.Instance.IsMusicActive;
+        new EvraZo.SaveLoadManager.DataManagerFacade().Save(GlobalVariables.GameData);
+        if (AudioManager.Instance.IsMusicActive) AudioManager.Instance.PlayMusic(); else AudioManager.Instance.StopMusic();
+        ChangeMusicSprite(AudioManager.Instance.IsMusicActive ? MusicEnableSprite : MusicDisableSprite);
     }
 
     public void OnClickSoundButton() {
+        AudioManager.Instance.IsAudioActive = !AudioManager.Instance.IsAudioActive;
+        GlobalVariables.GameData.Settings.Sounds = AudioManager.Instance.IsAudioActive;
+        new EvraZo.SaveLoadManager.DataManagerFacade().Save(GlobalVariables.GameData);
+        ChangeSoundSprite(AudioManager.Instance.IsAudioActive ? SoundEnableSprite : SoundDisableSprite);
     }
 
     public void OnClickVibrationButton() {
+        VibrationController.Instance.IsVibrationActive = !VibrationController.Instance.IsVibrationActive;
+        GlobalVariables.GameData.Settings.Vibration = VibrationController.Instance.IsVibrationActive;
+        new EvraZo.SaveLoadManager.DataManagerFacade().Save(GlobalVariables.GameData);
+        ChangeVibrationSprite(VibrationController.Instance.IsVibrationActive ? VibrationEnableSprite : VibrationDisableSprite);
     }
 
     public void OnClickRestartButton() {
+        RestartController.OnClickConfirmButton();
     }
 
     public void OnClickRestoreButton() {
@@ -111,23 +131,31 @@ public class SettingsPanel : MonoBehaviour {
     }
 
     private void OnActiveRestoreButton(bool value) {
+        RestoreButton.interactable = value;
+        ChangeRestoreSprite(value ? RestoreEnableSprite : RestoreDisableSprite);
     }
 
     private void ChangeMusicSprite(Sprite value) {
+        MusicButton.image.sprite = value;
     }
 
     private void ChangeSoundSprite(Sprite value) {
+        SoundButton.image.sprite = value;
     }
 
     private void ChangeVibrationSprite(Sprite value) {
+        VibrationButton.image.sprite = value;
     }
 
     private void ChangeRestartSprite(Sprite value) {
+        RestartButton.image.sprite = value;
     }
 
     private void ChangeRestoreSprite(Sprite value) {
+        RestoreButton.image.sprite = value;
     }
 
     public void OpenUrl(string url) {
+        Application.OpenURL(url);
     }
 }

@@ -30,9 +30,15 @@ public class ThemeManager : MonoBehaviour
         }
     }
 
-    private void Start() { }
+    private void Start()
+    {
+        ChangeTheme(0);
+    }
 
     public void ChangeTheme(int themeNumber)
     {
+        Theme theme = ThemeList.Find(item => item.ThemeIndex == themeNumber);
+        TopShadowUIImage.sprite = theme.TopShadowSprite;
+        FloorPlane.material = theme.FloorMaterial;
     }
 }

@@ -1,18 +1,23 @@
+using EvraZo.SaveLoadManager;
 using UnityEngine;
 using Lofelt.NiceVibrations;
 
 public class VibrationController : MonoBehaviour
 {
     public static VibrationController Instance;
+    public bool IsVibrationActive = true;
 
     public void Awake()
     {
         Instance = this;
+        GlobalVariables.GameData = new DataManagerFacade().Load<GameData>() ?? new GameData();
+        IsVibrationActive = GlobalVariables.GameData.Settings.Vibration;
     }
 
     public void Haptic(HapticPatterns.PresetType hapticType)
     {
-        HapticPatterns.PlayPreset(hapticType);
+        if (IsVibrationActive)
+            HapticPatterns.PlayPreset(hapticType);
     }
 
     public void SelectionHaptic()

@@ -11,6 +11,7 @@ namespace UnityEngine
         public AudioClip lastOneShot { get; private set; }
         public float lastOneShotVolume { get; private set; }
         public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
         public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; lastOneShotVolume = volumeScale; }
     }
 }
