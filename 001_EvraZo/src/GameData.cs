@@ -12,7 +12,7 @@ public class GameData : BaseData
     [SerializeField] public int LevelNumber;
     [SerializeField] public int UserMoneyAmount;
 
-    public GameData() { Settings = new SettingsData(); }
+    public GameData() { Settings = new SettingsData(); QualityData = new QualityData(); }
     public GameData(
         float freeCameraCameraMoveFactor,
         float freeCameraMoveFactor,

@@ -40,5 +40,7 @@ public class QualityData : BaseData
 	[Address(RVA = "0x204B284", Offset = "0x204B284", VA = "0x204B284")]
 	public QualityData()
 	{
+		RenderScale = 1f;
+		FPS = 60;
 	}
 }
