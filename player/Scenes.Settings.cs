@@ -1,6 +1,6 @@
 // The game scene's settings objects: the sound (music and effects sources with their clips), the
 // haptics, the quality by device tier with its light and render pipeline assets, the themes, and the
-// settings hub with its panels and the sound toggle.
+// settings hub with its panels, the quality panel's sliders and the sound toggle.
 using UnityEngine;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.UI;
@@ -52,6 +52,13 @@ namespace Player
             hub.CameraSettingsPanel = hub.CameraSettings.gameObject;
             hub.ControlSettingsPanel = Object.FindObjectOfType<ControlSettings>(true).gameObject;
             hub.QualitySettingsPanel = Create("QualitySettingsPanel", canvas.transform);
+            hub.QualitySettingsPanel.SetActive(false);
+            QualitySettingsPanel qualityPanel = hub.QualitySettingsPanel.AddComponent<QualitySettingsPanel>();
+            qualityPanel.AntiAlising = DebugSlider("AntiAlising", hub.QualitySettingsPanel.transform, 0f, 8f, true, qualityPanel.OnAntiAlisingChange);
+            qualityPanel.RenderScale = DebugSlider("RenderScale", hub.QualitySettingsPanel.transform, 0.1f, 2f, false, qualityPanel.OnRenderScaleChange);
+            qualityPanel.FPS = DebugSlider("FPS", hub.QualitySettingsPanel.transform, 15f, 120f, true, qualityPanel.OnFPSChange);
+            SettingsButton("ResetButton", hub.QualitySettingsPanel.transform, qualityPanel.OnResetButtonClicked);
+            SettingsButton("CloseButton", hub.QualitySettingsPanel.transform, hub.OnQualitySettingsPanelClosed);
             hub.EnergySettingsPanel = Create("EnergySettingsPanel", canvas.transform);
             SettingsButton("CameraButton", hub.SettingsPanel.transform, hub.OnCameraSettingsButtonClicked);
             SettingsButton("ControlButton", hub.SettingsPanel.transform, hub.OnControlSettingsButtonClicked);

@@ -1,7 +1,9 @@
 /*
  * Graphics tuning panel that pairs anti-aliasing, render scale and frame-rate SliderBinder
- * references with private cached values, float change handlers and a reset handler.
+ * references with private cached values, float change handlers and a reset handler; QualityData
+ * keeps the values chosen.
  */
+using EvraZo.SaveLoadManager;
 using UnityEngine;
 
 public class QualitySettingsPanel : MonoBehaviour
@@ -13,9 +15,42 @@ public class QualitySettingsPanel : MonoBehaviour
     private int _antiAlising;
     private float _renderScale;
     private int _fps;
-    private void OnEnable() { }
-    public void OnAntiAlisingChange(float value) { }
-    public void OnRenderScaleChange(float value) { }
-    public void OnFPSChange(float value) { }
-    public void OnResetButtonClicked() { }
+    private void OnEnable()
+    {
+        _antiAlising = GlobalVariables.GameData.QualityData.AntiAlising;
+        _renderScale = GlobalVariables.GameData.QualityData.RenderScale;
+        _fps = GlobalVariables.GameData.QualityData.FPS;
+        AntiAlising.SetValue(_antiAlising);
+        RenderScale.SetValue(_renderScale);
+        FPS.SetValue(_fps);
+    }
+    public void OnAntiAlisingChange(float value)
+    {
+        _antiAlising = (int)value;
+        QualitySettings.antiAliasing = _antiAlising;
+        GlobalVariables.GameData.QualityData.AntiAlising = _antiAlising;
+        new DataManagerFacade().Save(GlobalVariables.GameData);
+    }
+    public void OnRenderScaleChange(float value)
+    {
+        _renderScale = value;
+        QualitySettingsGeneral general = QualitySettingsGeneral.Instance;
+        new[] { general.VeryLowUniversalRenderPipelineAsset, general.LowUniversalRenderPipelineAsses, general.MediumUniversalRenderPipelineAsset, general.HighUniversalRenderPipelineAsset }[(int)general.CurrentDeviceCapability].renderScale = _renderScale;
+        GlobalVariables.GameData.QualityData.RenderScale = _renderScale;
+        new DataManagerFacade().Save(GlobalVariables.GameData);
+    }
+    public void OnFPSChange(float value)
+    {
+        _fps = (int)value;
+        Application.targetFrameRate = _fps;
+        GlobalVariables.GameData.QualityData.FPS = _fps;
+        new DataManagerFacade().Save(GlobalVariables.GameData);
+    }
+    public void OnResetButtonClicked()
+    {
+        QualityData defaults = new QualityData();
+        AntiAlising.SetValue(defaults.AntiAlising);
+        RenderScale.SetValue(defaults.RenderScale);
+        FPS.SetValue(defaults.FPS);
+    }
 }

@@ -59,6 +59,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void QualityPanelSliderChangesRenderScaleAndIsKeptAcrossStarts()
+        {
+            LoadGameScene();
+            UnityEngine.Object.FindObjectOfType<SettingsPanelController>().OnSettingsButtonClicked();
+            Player.Commands.Find("QualityButton").GetComponent<Button>().onClick.Invoke();
+            Player.Commands.Find("RenderScale").GetComponent<Slider>().value = 0.6f;
+            QualitySettingsGeneral general = QualitySettingsGeneral.Instance;
+            UniversalRenderPipelineAsset[] assets = { general.VeryLowUniversalRenderPipelineAsset, general.LowUniversalRenderPipelineAsses, general.MediumUniversalRenderPipelineAsset, general.HighUniversalRenderPipelineAsset };
+            Assert.Equal(0.6f, assets[(int)general.CurrentDeviceCapability].renderScale);
+
+            Restart();
+            LoadGameScene();
+            UnityEngine.Object.FindObjectOfType<SettingsPanelController>().OnQualitySettingsButtonClicked();
+            Assert.Equal(0.6f, Player.Commands.Find("RenderScale").GetComponent<Slider>().value);
+        }
+
+        [Fact]
         public void ThemeChangePutsItsShadowAndFloorInPlace()
         {
             LoadGameScene();
