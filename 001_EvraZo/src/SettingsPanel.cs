@@ -2,7 +2,6 @@ using DG.Tweening;
 using Firebase;
 using Firebase.RemoteConfig;
 using Lofelt.NiceVibrations;
-using LionAnalytics;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

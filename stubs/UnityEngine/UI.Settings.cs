@@ -1,0 +1,18 @@
+// Part of the Unity engine stand-in for the settings panel: a button's image (the Image on its
+// object, as the editor assigns it), and opening a URL, which has no browser here: it keeps the URL.
+namespace UnityEngine
+{
+    public static partial class Application
+    {
+        public static string lastOpenedURL { get; private set; }
+        public static void OpenURL(string url) { lastOpenedURL = url; }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public partial class Selectable
+    {
+        public Image image { get { return GetComponent<Image>(); } }
+    }
+}
