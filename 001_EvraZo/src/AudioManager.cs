@@ -37,7 +37,7 @@ public class AudioManager : MonoBehaviour
     private void Awake()
     {
         Instance = this;
-        GlobalVariables.GameData = new DataManagerFacade().Load<GameData>() ?? new GameData();
+        GlobalVariables.GameData ??= new DataManagerFacade().Load<GameData>() ?? new GameData();
         IsAudioActive = GlobalVariables.GameData.Settings.Sounds;
         IsMusicActive = GlobalVariables.GameData.Settings.Musics;
     }

@@ -10,7 +10,7 @@ public class VibrationController : MonoBehaviour
     public void Awake()
     {
         Instance = this;
-        GlobalVariables.GameData = new DataManagerFacade().Load<GameData>() ?? new GameData();
+        GlobalVariables.GameData ??= new DataManagerFacade().Load<GameData>() ?? new GameData();
         IsVibrationActive = GlobalVariables.GameData.Settings.Vibration;
     }
 

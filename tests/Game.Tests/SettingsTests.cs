@@ -56,6 +56,7 @@ namespace Game.Tests
             Assert.Equal(new[] { 0.5f, 0.7f, 0.85f, 1f }[tier], assets[tier].renderScale);
             Assert.Equal(tier, PlayerPrefs.GetInt("quality_device_type", -1));
             if (tier < 2) Assert.Equal(LightShadows.None, general.directionalLight.shadows);
+            Assert.Equal(ApplicationChrome.States.Hidden, ApplicationChrome.navigationBarState);
         }
 
         [Fact]
