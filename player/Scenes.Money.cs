@@ -25,6 +25,39 @@ namespace Player
             SetField(resources, "SkipItsCouponBackground", couponBackground);
             SetField(resources, "SkipItsCouponText", Create("SkipItsCouponText", couponBackground).AddComponent<TextMeshProUGUI>());
             panel.SetActive(true);
+
+            BuildMoneyVirtualController();
+        }
+
+        // The flying money, energy and coupon icons: a prefab loaded from Resources, with its icon
+        // prefabs and the points they fly to (the counters' places on the canvas).
+        private static void BuildMoneyVirtualController()
+        {
+            GameObject prefabs = Create("MoneyVirtualPrefabs");
+            prefabs.SetActive(false);
+            GameObject controller = new GameObject("MoneyVirtualController", typeof(RectTransform));
+            controller.transform.SetParent(prefabs.transform, false);
+            controller.AddComponent<Canvas>();
+            ((RectTransform)controller.transform).sizeDelta = new Vector2(1080f, 1920f);
+            MoneyVirtualController virtuals = controller.AddComponent<MoneyVirtualController>();
+
+            GameObject money = Create("MoneyVirtual", prefabs.transform);
+            ConsumableMoneyVirtual moneyVirtual = money.AddComponent<ConsumableMoneyVirtual>();
+            SetField(moneyVirtual, "moneyCountText", Create("Count", money.transform).AddComponent<TextMeshProUGUI>());
+            SetField(virtuals, "moneyVirtualPrefab", moneyVirtual);
+            SetField(virtuals, "energyVirtualPrefab", Create("EnergyVirtual", prefabs.transform).AddComponent<ConsumableEnergyVirtual>());
+            SetField(virtuals, "skipItCouponVirtualPrefab", Create("SkipItCouponVirtual", prefabs.transform).AddComponent<ConsumableCouponVirtual>());
+            SetField(virtuals, "spreadDistance", 50f);
+            Transform moneyPoint = Create("MoneyPoint", controller.transform).transform;
+            moneyPoint.localPosition = new Vector3(-400f, 900f, 0f);
+            Transform energyPoint = Create("EnergyPoint", controller.transform).transform;
+            energyPoint.localPosition = new Vector3(0f, -800f, 0f);
+            Transform couponPoint = Create("SkipItCouponPoint", controller.transform).transform;
+            couponPoint.localPosition = new Vector3(400f, 900f, 0f);
+            SetField(virtuals, "moneyTransformPoint", moneyPoint);
+            SetField(virtuals, "energyTransformPoint", energyPoint);
+            SetField(virtuals, "skipItCouponTransformPoint", couponPoint);
+            Resources.Register("Prefabs/MoneyVirtualController", controller);
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
- * Abstract MonoBehaviour whose subclasses implement MoveTo, and which holds a protected DOTween
- * tween.
+ * Abstract MonoBehaviour for the flying pickups: set up by MoneyVirtualController, it spreads from
+ * its spawn point and flies to its counter; subclasses implement MoveTo with the protected tween.
  */
 using DG.Tweening;
 using UnityEngine;
@@ -8,6 +8,34 @@ using UnityEngine;
 public abstract class ConsumableVirtualBase : MonoBehaviour
 {
     protected Tween moveTween;
+    protected Transform targetTransform;
+    protected float spreadDistance = 1f;
+
+    public void SetMovementsSort()
+    {
+        transform.SetAsLastSibling();
+    }
+
+    public void SetTransformPoint(Transform value)
+    {
+        targetTransform = value;
+    }
+
+    public void SetSpreadDistance(float value)
+    {
+        spreadDistance = value;
+    }
+
+    public void ScaleMoneyMovements(Vector3 value)
+    {
+        transform.localScale = value;
+    }
+
+    protected virtual void Start()
+    {
+        Vector3 spreadPosition = transform.localPosition + new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), 0f) * spreadDistance;
+        MoveTo(spreadPosition, targetTransform, 0.3f);
+    }
 
     public abstract void MoveTo(Vector3 spreadPosition, Transform targetTransform, float delay);
 }

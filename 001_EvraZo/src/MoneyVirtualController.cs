@@ -3,11 +3,10 @@
  * sent to a target point on the interface. As with the level panel, the instance is created on
  * demand from a Resources prefab under the object tagged "Canvases". The money spawns credit the
  * amount immediately, before the animation plays: to BackgroundImageController's plus-money text
- * when its static Hit flag is set, otherwise to the stored player money through DatabaseManager.
+ * when its static Hit flag is set, otherwise to the stored player money through MoneyManager.
  * The world-space money spawn converts a world position to canvas-local coordinates. The canvas
  * spawns copy the spawn point's local position directly.
  */
-using DG.Tweening;
 using UnityEngine;
 
 public class MoneyVirtualController : MonoBehaviour
@@ -77,7 +76,7 @@ public class MoneyVirtualController : MonoBehaviour
         }
         else
         {
-            DatabaseManager.Instance.ChangeUserPlayerMoneyAmount(count);
+            MoneyManager.Instance.ChangeMoneyAmount(count);
         }
 
         // Maps viewport 0–1 onto the canvas size, centred on the origin: x = vx·w − w/2. On a
@@ -137,7 +136,7 @@ public class MoneyVirtualController : MonoBehaviour
         }
         else
         {
-            DatabaseManager.Instance.ChangeUserPlayerMoneyAmount(count);
+            MoneyManager.Instance.ChangeMoneyAmount(count);
         }
 
         var moneyVirtual = (ConsumableMoneyVirtual)Instantiate(moneyVirtualPrefab, transform);

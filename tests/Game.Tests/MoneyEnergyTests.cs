@@ -22,6 +22,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FlyingMoneyCreditsAndFliesToTheCounter()
+        {
+            LoadGameScene();
+            Transform spawnPoint = Player.Scenes.Create("SpawnPoint").transform;
+            MoneyVirtualController.Instance.SpawnMoneyVirtualAndSetForCanvas(spawnPoint, 20, null);
+            Assert.Equal("20", MoneyText());
+            Assert.Equal("+20", Player.Commands.Find("MoneyVirtual(Clone)/Count").GetComponent<TMPro.TMP_Text>().text);
+
+            Engine.Run(1f);
+            Assert.Null(Player.Commands.Find("MoneyVirtual(Clone)"));
+        }
+
+        [Fact]
         public void DealSpendsEnergyAndAPeriodRenewsOne()
         {
             LoadGameScene();
