@@ -2,6 +2,7 @@
 // HUD (money and skip-it coupons).
 using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -27,6 +28,34 @@ namespace Player
             panel.SetActive(true);
 
             BuildMoneyVirtualController();
+            BuildEnergySettingsPanel(canvas.transform);
+        }
+
+        // The debug energy panel (opened from the settings): a slider per energy setting and a reset.
+        private static void BuildEnergySettingsPanel(Transform canvas)
+        {
+            GameObject panel = Create("EnergySettingsPanel", canvas);
+            panel.SetActive(false);
+            EnergySettingsPanel settings = panel.AddComponent<EnergySettingsPanel>();
+            settings.MaxEnergyAmount = CreateSliderBinder("MaxEnergyAmount", panel.transform, 1f, 100f, settings.OnMaxEnergyAmountChange);
+            settings.RenewableEnergyAmount = CreateSliderBinder("RenewableEnergyAmount", panel.transform, 0f, 100f, null);
+            settings.RemainingMaxTimeToGiveEnergy = CreateSliderBinder("RemainingMaxTimeToGiveEnergy", panel.transform, 1f, 600f, settings.OnRemainingTimeToGiveEnergyChange);
+            settings.EnergySystemType = CreateSliderBinder("EnergySystemType", panel.transform, 0f, 2f, settings.EnergySystemTypeChange);
+            Button reset = Create("ResetButton", panel.transform).AddComponent<Button>();
+            reset.onClick.AddListener(settings.OnResetButtonClicked);
+        }
+
+        private static SliderBinder CreateSliderBinder(string name, Transform parent, float min, float max, UnityEngine.Events.UnityAction<float> onChange)
+        {
+            GameObject g = Create(name, parent);
+            Slider slider = g.AddComponent<Slider>();
+            slider.minValue = min;
+            slider.maxValue = max;
+            if (onChange != null) slider.onValueChanged.AddListener(onChange);
+            SliderBinder binder = g.AddComponent<SliderBinder>();
+            binder.Slider = slider;
+            binder.ValueText = Create("Value", g.transform).AddComponent<TextMeshProUGUI>();
+            return binder;
         }
 
         // The flying money, energy and coupon icons: a prefab loaded from Resources, with its icon

@@ -367,6 +367,11 @@ public class EnergyController : MonoBehaviour
 		return currentEnergyAmount <= 0;
 	}
 
+	public int GetMaxRemainingTimeToGiveEnergy()
+	{
+		return remainingTimeToGiveEnergyMaxValue;
+	}
+
 	public void ConsumeEnergy()
 	{
 		if (energySystemType == EnergySystemType.Closed)

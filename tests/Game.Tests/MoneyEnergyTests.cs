@@ -82,6 +82,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EnergySettingsSlidersChangeTheEnergySettingsAndResetPutsBackTheRemoteOnes()
+        {
+            LoadGameScene();
+            GameObject panel = UnityEngine.Object.FindObjectOfType<EnergySettingsPanel>(true).gameObject;
+            panel.SetActive(true);
+            Assert.Equal("30", Player.Commands.Find("MaxEnergyAmount/Value").GetComponent<TMPro.TMP_Text>().text);
+
+            panel.GetComponent<EnergySettingsPanel>().MaxEnergyAmount.Slider.value = 40f;
+            panel.GetComponent<EnergySettingsPanel>().RemainingMaxTimeToGiveEnergy.Slider.value = 10f;
+            Assert.Equal(40, EnergyController.Instance.GetMaxEnergyAmount());
+            Assert.Equal("10", Player.Commands.Find("RenewableEnergyAmount/Value").GetComponent<TMPro.TMP_Text>().text);
+            Engine.Run(11f);
+            Assert.Equal(31, EnergyController.Instance.GetCurrentEnergyAmount());
+
+            Player.Commands.Click("ResetButton");
+            Assert.Equal(30, EnergyController.Instance.GetMaxEnergyAmount());
+            Assert.Equal("60", Player.Commands.Find("RemainingMaxTimeToGiveEnergy/Value").GetComponent<TMPro.TMP_Text>().text);
+        }
+
+        [Fact]
         public void SpendingTheLastEnergyRaisesRanOut()
         {
             LoadGameScene();
