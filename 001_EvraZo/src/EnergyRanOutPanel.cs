@@ -39,7 +39,7 @@ public class EnergyRanOutPanel : MonoBehaviour
 
     void OnEnable()
     {
-        SetRefillTextValue(ResourceUtils.EnergyRefillTime + "s");
+        SetRefillTextValue(EnergyController.Instance.GetRemainingTimeValueForEnergyPopUp() + "s");
     }
 
     private void OnDisable()
@@ -54,17 +54,17 @@ public class EnergyRanOutPanel : MonoBehaviour
     {
         // With energy at 1 or more nothing runs. When the countdown reaches zero, one energy is
         // added and the panel hides, which fires OnDisable.
-        if (ResourceUtils.CurrentEnergyValue < 1)
+        if (EnergyController.Instance.GetCurrentEnergyAmount() < 1)
         {
-            var remainingTime = ResourceUtils.GetRemainingTimeForEnergy();
+            var remainingTime = EnergyController.Instance.GetRemainingTimeToGiveEnergy();
 
             if (remainingTime <= 0)
             {
-                ResourceUtils.AddEnergyValue(1);
+                EnergyController.Instance.ChangeCurrentEnergyAmount(1, true);
                 gameObject.SetActive(false);
             }
 
-            SetRefillTextValue(ResourceUtils.EnergyRefillTime + "s");
+            SetRefillTextValue(EnergyController.Instance.GetRemainingTimeValueForEnergyPopUp() + "s");
         }
     }
 
