@@ -2,6 +2,7 @@
 // HUD (money and skip-it coupons).
 using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -25,6 +26,67 @@ namespace Player
             SetField(resources, "SkipItsCouponBackground", couponBackground);
             SetField(resources, "SkipItsCouponText", Create("SkipItsCouponText", couponBackground).AddComponent<TextMeshProUGUI>());
             panel.SetActive(true);
+
+            BuildMoneyVirtualController();
+            BuildEnergySettingsPanel(canvas.transform);
+        }
+
+        // The debug energy panel (opened from the settings): a slider per energy setting and a reset.
+        private static void BuildEnergySettingsPanel(Transform canvas)
+        {
+            GameObject panel = Create("EnergySettingsPanel", canvas);
+            panel.SetActive(false);
+            EnergySettingsPanel settings = panel.AddComponent<EnergySettingsPanel>();
+            settings.MaxEnergyAmount = CreateSliderBinder("MaxEnergyAmount", panel.transform, 1f, 100f, settings.OnMaxEnergyAmountChange);
+            settings.RenewableEnergyAmount = CreateSliderBinder("RenewableEnergyAmount", panel.transform, 0f, 100f, null);
+            settings.RemainingMaxTimeToGiveEnergy = CreateSliderBinder("RemainingMaxTimeToGiveEnergy", panel.transform, 1f, 600f, settings.OnRemainingTimeToGiveEnergyChange);
+            settings.EnergySystemType = CreateSliderBinder("EnergySystemType", panel.transform, 0f, 2f, settings.EnergySystemTypeChange);
+            Button reset = Create("ResetButton", panel.transform).AddComponent<Button>();
+            reset.onClick.AddListener(settings.OnResetButtonClicked);
+        }
+
+        private static SliderBinder CreateSliderBinder(string name, Transform parent, float min, float max, UnityEngine.Events.UnityAction<float> onChange)
+        {
+            GameObject g = Create(name, parent);
+            Slider slider = g.AddComponent<Slider>();
+            slider.minValue = min;
+            slider.maxValue = max;
+            if (onChange != null) slider.onValueChanged.AddListener(onChange);
+            SliderBinder binder = g.AddComponent<SliderBinder>();
+            binder.Slider = slider;
+            binder.ValueText = Create("Value", g.transform).AddComponent<Text>();
+            return binder;
+        }
+
+        // The flying money, energy and coupon icons: a prefab loaded from Resources, with its icon
+        // prefabs and the points they fly to (the counters' places on the canvas).
+        private static void BuildMoneyVirtualController()
+        {
+            GameObject prefabs = Create("MoneyVirtualPrefabs");
+            prefabs.SetActive(false);
+            GameObject controller = new GameObject("MoneyVirtualController", typeof(RectTransform));
+            controller.transform.SetParent(prefabs.transform, false);
+            controller.AddComponent<Canvas>();
+            ((RectTransform)controller.transform).sizeDelta = new Vector2(1080f, 1920f);
+            MoneyVirtualController virtuals = controller.AddComponent<MoneyVirtualController>();
+
+            GameObject money = Create("MoneyVirtual", prefabs.transform);
+            ConsumableMoneyVirtual moneyVirtual = money.AddComponent<ConsumableMoneyVirtual>();
+            SetField(moneyVirtual, "moneyCountText", Create("Count", money.transform).AddComponent<TextMeshProUGUI>());
+            SetField(virtuals, "moneyVirtualPrefab", moneyVirtual);
+            SetField(virtuals, "energyVirtualPrefab", Create("EnergyVirtual", prefabs.transform).AddComponent<ConsumableEnergyVirtual>());
+            SetField(virtuals, "skipItCouponVirtualPrefab", Create("SkipItCouponVirtual", prefabs.transform).AddComponent<ConsumableCouponVirtual>());
+            SetField(virtuals, "spreadDistance", 50f);
+            Transform moneyPoint = Create("MoneyPoint", controller.transform).transform;
+            moneyPoint.localPosition = new Vector3(-400f, 900f, 0f);
+            Transform energyPoint = Create("EnergyPoint", controller.transform).transform;
+            energyPoint.localPosition = new Vector3(0f, -800f, 0f);
+            Transform couponPoint = Create("SkipItCouponPoint", controller.transform).transform;
+            couponPoint.localPosition = new Vector3(400f, 900f, 0f);
+            SetField(virtuals, "moneyTransformPoint", moneyPoint);
+            SetField(virtuals, "energyTransformPoint", energyPoint);
+            SetField(virtuals, "skipItCouponTransformPoint", couponPoint);
+            Resources.Register("Prefabs/MoneyVirtualController", controller);
         }
     }
 }

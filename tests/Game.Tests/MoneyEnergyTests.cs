@@ -22,6 +22,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FlyingMoneyCreditsAndFliesToTheCounter()
+        {
+            LoadGameScene();
+            Transform spawnPoint = Player.Scenes.Create("SpawnPoint").transform;
+            int before = int.Parse(MoneyText());
+            MoneyVirtualController.Instance.SpawnMoneyVirtualAndSetForCanvas(spawnPoint, 20, null);
+            Assert.Equal((before + 20).ToString(), MoneyText());
+            Assert.Equal("+20", Player.Commands.Find("MoneyVirtual(Clone)/Count").GetComponent<TMPro.TMP_Text>().text);
+
+            Engine.Run(1f);
+            Assert.Null(Player.Commands.Find("MoneyVirtual(Clone)"));
+        }
+
+        [Fact]
         public void DealSpendsEnergyAndAPeriodRenewsOne()
         {
             LoadGameScene();
@@ -66,6 +80,26 @@ namespace Game.Tests
             Restart();
             LoadGameScene();
             Assert.Equal(30, EnergyController.Instance.GetCurrentEnergyAmount());
+        }
+
+        [Fact]
+        public void EnergySettingsSlidersChangeTheEnergySettingsAndResetPutsBackTheRemoteOnes()
+        {
+            LoadGameScene();
+            GameObject panel = UnityEngine.Object.FindObjectOfType<EnergySettingsPanel>(true).gameObject;
+            panel.SetActive(true);
+            Assert.Equal("30", Player.Commands.Find("MaxEnergyAmount/Value").GetComponent<UnityEngine.UI.Text>().text);
+
+            panel.GetComponent<EnergySettingsPanel>().MaxEnergyAmount.Slider.value = 40f;
+            panel.GetComponent<EnergySettingsPanel>().RemainingMaxTimeToGiveEnergy.Slider.value = 10f;
+            Assert.Equal(40, EnergyController.Instance.GetMaxEnergyAmount());
+            Assert.Equal("10", Player.Commands.Find("RenewableEnergyAmount/Value").GetComponent<UnityEngine.UI.Text>().text);
+            Engine.Run(11f);
+            Assert.Equal(31, EnergyController.Instance.GetCurrentEnergyAmount());
+
+            Player.Commands.Click("ResetButton");
+            Assert.Equal(30, EnergyController.Instance.GetMaxEnergyAmount());
+            Assert.Equal("60", Player.Commands.Find("RemainingMaxTimeToGiveEnergy/Value").GetComponent<UnityEngine.UI.Text>().text);
         }
 
         [Fact]
