@@ -29,6 +29,7 @@ namespace Player
             remote.AddComponent<RemoteConfigController>();
             remote.AddComponent<IARManager>();
 
+            BuildAds();
             GameObject sdk = Create("Sdk");
             sdk.AddComponent<SdkManager>();
             sdk.AddComponent<FirebaseInit>();

@@ -81,6 +81,11 @@ public partial class AdsManager : MonoBehaviour
 		MaxSdk.InitializeSdk();
 	}
 
+	private void InititalizeAmazon()
+	{
+		Amazon.Initialize(AdsManager.AmazonANDROIDAppId);
+	}
+
 	private void SetAudienceNetwork(bool flag)
 	{
 		FB.Mobile.SetAdvertiserTracking(flag);
@@ -96,7 +101,7 @@ public partial class AdsManager : MonoBehaviour
 
 	public void LoadAds(AdsManager.AdsTypes adsTypes)
 	{
-		if (this.IsNoAdsBought())
+		if (this.IsNoAdsBought() && adsTypes != AdsManager.AdsTypes.REWARD)
 		{
 			return;
 		}
@@ -120,7 +125,7 @@ public partial class AdsManager : MonoBehaviour
 		{
 			LionSdkAnalyticsTask.Instance.SendAdImpression(placementName);
 		}
-		if (this.IsNoAdsBought())
+		if (this.IsNoAdsBought() && adsTypes != AdsManager.AdsTypes.REWARD)
 		{
 			return;
 		}
@@ -145,13 +150,13 @@ public partial class AdsManager : MonoBehaviour
 
 	public bool IsNoAdsBought()
 	{
-		return GameManager.Instance.pShopListData.products[0].state == 5;
+		return false; // the no-ads purchase is IAPManager.HasPurchasedProduct(ProductTypes.NOADS), not in the build yet
 	}
 
 	public bool IsAdsReady(AdsManager.AdsTypes adsTypes)
 	{
 		bool result = false;
-		if (this.IsNoAdsBought())
+		if (this.IsNoAdsBought() && adsTypes != AdsManager.AdsTypes.REWARD)
 		{
 			return result;
 		}

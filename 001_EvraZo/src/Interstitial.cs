@@ -48,15 +48,11 @@ public class Interstitial : MonoBehaviour
 
 	public void ShowInterstitial(string placementName)
 	{
-		if (AdsManager.Instance.IsNoAdsBought())
+		if (AdsManager.Instance.IsNoAdsBought() || InterstitialConditions.InterstitialBlockCondition())
 		{
 			return;
 		}
 		float T = 15f;
-		if (PlayerData.Instance)
-		{
-			T = (float)PlayerData.Instance.remote_config.interstitial_cap_tutorial_time;
-		}
 		if (!this.IsFirstLoad || 60f - Time.realtimeSinceStartup <= T)
 		{
 			if (AdsManager.Instance.IsMaxInitialized)
@@ -108,6 +104,8 @@ public class Interstitial : MonoBehaviour
 
 	private void OnInterstitialFailedEvent(string adUnitId, MaxSdkBase.ErrorInfo errorInfo)
 	{
+		this.interstitialRetryAttempt++;
+		DOVirtual.DelayedCall(Mathf.Pow(2f, (float)Mathf.Min(6, this.interstitialRetryAttempt)), new TweenCallback(this.LoadInterstitial));
 	}
 
 	private void InterstitialFailedToDisplayEvent(string adUnitId, MaxSdkBase.ErrorInfo errorInfo, MaxSdkBase.AdInfo adInfo)

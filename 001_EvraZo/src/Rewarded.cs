@@ -30,10 +30,6 @@ public class Rewarded : MonoBehaviour
 
 	public void LoadRewardedAd()
 	{
-		if (AdsManager.Instance.IsNoAdsBought())
-		{
-			return;
-		}
 		if (this.IsRewardedReady())
 		{
 			return;
@@ -48,15 +44,7 @@ public class Rewarded : MonoBehaviour
 
 	public void ShowRewardedAd(string placementName)
 	{
-		if (AdsManager.Instance.IsNoAdsBought())
-		{
-			return;
-		}
 		float T = 15f;
-		if (PlayerData.Instance)
-		{
-			T = (float)PlayerData.Instance.remote_config.interstitial_cap_tutorial_time;
-		}
 		if (!this.IsFirstLoad || 60f - Time.realtimeSinceStartup <= T)
 		{
 			if (AdsManager.Instance.IsMaxInitialized)
@@ -145,10 +133,6 @@ public class Rewarded : MonoBehaviour
 	{
 		this.LoadRewardedAd();
 		this.TrackAdRevenue(adInfo);
-		if (BillingManager.Instance)
-		{
-			BillingManager.Instance.IniContest();
-		}
 		UnityEvent onRewardedDismissed = AdsManager.Instance.OnRewardedDismissed;
 		if (onRewardedDismissed != null)
 		{

@@ -33,6 +33,8 @@ public class SdkManager : MonoBehaviour
 
     private void OnInitComplete()
     {        
+                AdsManager.Instance.LoadAds(AdsManager.AdsTypes.REWARD);
+        
                 RemoteConfigController.Instance.FirebaseToNextScenePermission = true;             
     }
 

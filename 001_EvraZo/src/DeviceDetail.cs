@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public static class DeviceDetail
+{
+	public static int ScreenWidth
+	{
+		get
+		{
+			return Screen.width;
+		}
+	}
+}
