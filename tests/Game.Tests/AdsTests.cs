@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class AdsTests : GameTestBase
+    {
+        private const string Setup = "\"InterstitialAdsSetup\": \"{\\\"MaxIdleTimer\\\":30,\\\"PassedTimeAfterLastAdShowLimit\\\":60,\\\"RequiredMergeCountAfterAdShowInterstitial\\\":[3,5],\\\"RequiredTimePassAfterLastAdShow\\\":[60,90]}\"";
+
+        private void StartWithRemoteConfig(string json)
+        {
+            string file = Path.Combine(DataDir, "remote.json");
+            Directory.CreateDirectory(DataDir);
+            File.WriteAllText(file, json);
+            Environment.SetEnvironmentVariable("GAME_REMOTE_CONFIG", file);
+            Restart();
+            LoadGameScene();
+        }
+
+        [Fact]
+        public void RewardedAdIsCappedAtFirstThenGivesItsReward()
+        {
+            LoadGameScene();
+            int rewards = 0;
+            AdsManager.Instance.OnRewardedReceivedReward.AddListener(() => rewards++);
+
+            string[] capped = AnalyticsTests.Lines(() => AdsManager.Instance.ShowAds(AdsManager.AdsTypes.REWARD, "test"));
+            Assert.Contains("[analytics] Firebase RAd_Capping", capped);
+            Assert.Equal(0, rewards);
+
+            AdsManager.Instance.ShowAds(AdsManager.AdsTypes.REWARD, "test");
+            Assert.Equal(1, rewards);
+            Assert.True(AdsManager.Instance.IsAdsReady(AdsManager.AdsTypes.REWARD));
+        }
+
+        [Fact]
+        public void InterstitialIsHeldBackInTheFirstMinuteThenShows()
+        {
+            StartWithRemoteConfig("{\"IsInterstitialActive\": \"true\", " + Setup + "}");
+            string[] early = AnalyticsTests.Lines(() => AdsManager.Instance.ShowAds(AdsManager.AdsTypes.INTERSTITIAL, "merge"));
+            Assert.Contains("[analytics] Firebase IAd_Capping", early);
+            Assert.DoesNotContain(early, l => l.Contains("adFormat=INTER"));
+
+            string[] later = AnalyticsTests.Lines(() => Engine.Run(55f));
+            Assert.Single(later, l => l.StartsWith("[analytics] Facebook AppLovin_AdRevenue") && l.Contains("adFormat=INTER"));
+
+            string[] again = AnalyticsTests.Lines(() => AdsManager.Instance.ShowAds(AdsManager.AdsTypes.INTERSTITIAL, "merge"));
+            Assert.Single(again, l => l.Contains("adFormat=INTER"));
+        }
+
+        [Fact]
+        public void InterstitialIsNotShownWhenBlocked()
+        {
+            StartWithRemoteConfig("{\"IsInterstitialActive\": \"false\", " + Setup + "}");
+            Engine.Run(60f);
+            string[] lines = AnalyticsTests.Lines(() => { AdsManager.Instance.ShowAds(AdsManager.AdsTypes.INTERSTITIAL, "merge"); Engine.Run(60f); });
+
+            Assert.True(InterstitialConditions.InterstitialBlockCondition());
+            Assert.DoesNotContain(lines, l => l.Contains("adFormat=INTER") || l.Contains("IAd_Capping"));
+        }
+
+        [Fact]
+        public void ShowConditionsFollowTheSetupThresholds()
+        {
+            StartWithRemoteConfig("{\"IsInterstitialActive\": \"true\", " + Setup + "}");
+            Assert.False(InterstitialConditions.InterstitialBlockCondition());
+
+            Assert.False(InterstitialConditions.GetInterstitialShowFirstCondition(0, 2, false));
+            Assert.True(InterstitialConditions.GetInterstitialShowFirstCondition(0, 3, false));
+            Assert.False(InterstitialConditions.GetInterstitialShowFirstCondition(1, 4, false));
+            Assert.True(InterstitialConditions.GetInterstitialShowFirstCondition(7, 5, false));
+
+            Assert.False(InterstitialConditions.GetInterstitialShowSecondCondition(1, 89f, false));
+            Assert.True(InterstitialConditions.GetInterstitialShowSecondCondition(1, 90f, false));
+            Assert.False(InterstitialConditions.GetInterstitialShowThirdCondition(1, 59f, false));
+            Assert.True(InterstitialConditions.GetInterstitialShowThirdCondition(1, 60f, false));
+
+            Assert.True(InterstitialConditions.GetInterstitialShowFourthCondition(0, 0, false));
+            Assert.False(InterstitialConditions.GetInterstitialShowFourthCondition(0, 2, false));
+
+            Assert.False(InterstitialConditions.GetInterstitialShowFifthCondition(0, 29f, false, false));
+            Assert.True(InterstitialConditions.GetInterstitialShowFifthCondition(0, 30f, false, false));
+            Assert.True(InterstitialConditions.GetInterstitialShowFifthCondition(0, 1f, true, false));
+        }
+
+        [Fact]
+        public void BannerIsCreatedAtStart()
+        {
+            LoadGameScene();
+            Assert.True(AdsManager.Instance.IsAdsReady(AdsManager.AdsTypes.BANNER));
+        }
+    }
+}
