@@ -117,6 +117,11 @@ public class Interstitial : MonoBehaviour
 	{
 		this.LoadInterstitial();
 		this.CheckAndRestartGame();
+		UnityEvent onInterstitialDismissed = AdsManager.Instance.OnInterstitialDismissed;
+		if (onInterstitialDismissed != null)
+		{
+			onInterstitialDismissed.Invoke();
+		}
 	}
 
 	private void OnInterstitialRevenuePaidEvent(string adUnitId, MaxSdkBase.AdInfo adInfo)

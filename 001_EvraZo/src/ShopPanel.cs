@@ -148,7 +148,7 @@ public class ShopPanel : MonoBehaviour
 
         mySequence.AppendCallback(() =>
             {
-                RewardAdsManager.Instance.ShowRewardedAds(result.additional.placement);
+                AdsManager.Instance.ShowAds(AdsManager.AdsTypes.REWARD, result.additional.placement);
             })
             .AppendInterval(0.8f)
             .AppendCallback(() => { gameObject.SetActive(false); });
