@@ -1,6 +1,8 @@
 // The ad objects: AdsManager with its rewarded, interstitial and banner parts, kept from the splash
-// on into the game scene.
+// on into the game scene; and, in the game scene, the rewarded-ad buttons.
+using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -15,6 +17,27 @@ namespace Player
             SetField(manager, "interstitial", Create("Interstitial", ads.transform).AddComponent<Interstitial>());
             SetField(manager, "banner", Create("Banner", ads.transform).AddComponent<Banner>());
             ads.SetActive(true);
+        }
+
+        private static void BuildRewardedButtons()
+        {
+            GameObject canvas = Create("RewardedButtonsCanvas");
+            canvas.AddComponent<Canvas>();
+
+            GameObject doubleMoney = Create("EarnDoubleMoneyButton", canvas.transform);
+            doubleMoney.SetActive(false);
+            EarnDoubleMoneyButton earn = doubleMoney.AddComponent<EarnDoubleMoneyButton>();
+            SetField(earn, "placementName", "EarnDoubleMoney");
+            SetField(earn, "Get2xRewardButtonImage", doubleMoney.AddComponent<Image>());
+            GameObject timerBackground = Create("TimerBackground", doubleMoney.transform);
+            SetField(earn, "timerBackground", timerBackground.transform);
+            SetField(earn, "timerImage", Create("TimerImage", timerBackground.transform).AddComponent<Image>());
+            SetField(earn, "timerTextValue", Create("TimerText", timerBackground.transform).AddComponent<TextMeshProUGUI>());
+            SetField(earn, "currentMultiplierText", Create("MultiplierText", doubleMoney.transform).AddComponent<TextMeshProUGUI>());
+            SetField(earn, "WatchAndGet60secSprite", new Sprite { name = "WatchAndGet60sec" });
+            SetField(earn, "YouGot60secSprite", new Sprite { name = "YouGot60sec" });
+            doubleMoney.AddComponent<Button>().onClick.AddListener(earn.OnRewardedButtonClicked);
+            doubleMoney.SetActive(true);
         }
     }
 }

@@ -42,6 +42,7 @@ namespace Player
             managers.AddComponent<ABSanityTestController>();
             BuildGdpr();
             BuildAnalytics(managers);
+            BuildRewardedButtons();
         }
     }
 }

@@ -1,9 +1,5 @@
 using DG.Tweening;
-using Gameplay.GameState.Data;
 using TMPro;
-using Uimanager;
-using UI;
-using UI.MainMenuScene;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;
@@ -36,21 +32,104 @@ public class EarnDoubleMoneyButton : RewardedAdButtonBase
 	private Tween spriteChangeTween;
 	private int lastRewardedCountForEvent;
 
-	protected void Awake() { }
-	protected void Start() { }
-	private void Update() { }
-	private void OnDisable() { }
-	private void SetTimerValueToText(int value) { }
-	private void SetTimerVisualValue() { }
-	private void ResetTimerVisualValue() { }
-	private void TimerCompleted() { }
-	public override void OnRewardedCompleted() { }
+	protected void Awake()
+	{
+		this.timerInitialValue = 60f;
+	}
+	protected void Start()
+	{
+		this.SetEarningMultiplierValue(1f);
+		this.ResetTimerVisualValue();
+	}
+	private void Update()
+	{
+		if (!this.isCounting)
+		{
+			return;
+		}
+		this.timer -= Time.deltaTime;
+		this.SetTimerVisualValue();
+		if (this.timer <= 0f)
+		{
+			this.TimerCompleted();
+		}
+	}
+	private void OnDisable()
+	{
+		this.spriteChangeTween.Kill(true);
+	}
+	private void SetTimerValueToText(int value)
+	{
+		this.timerTextValue.text = value.ToString();
+	}
+	private void SetTimerVisualValue()
+	{
+		this.timerImage.fillAmount = Mathf.Max(0f, this.timer) / this.timerInitialValue;
+		this.SetTimerValueToText(Mathf.CeilToInt(Mathf.Max(0f, this.timer)));
+	}
+	private void ResetTimerVisualValue()
+	{
+		this.timerBackground.gameObject.SetActive(false);
+		this.timerImage.fillAmount = 1f;
+		this.SetTimerValueToText((int)this.timerInitialValue);
+	}
+	private void TimerCompleted()
+	{
+		this.isCounting = false;
+		this.SetEarningMultiplierValue(1f);
+		this.ResetTimerVisualValue();
+		this.ChangeSprite(this.WatchAndGet60secSprite, true);
+		this.RaiseMoney2xDeactivatedEvent();
+	}
+	public override void OnRewardedCompleted()
+	{
+		this.timer = this.timerInitialValue;
+		this.isCounting = true;
+		this.timerBackground.gameObject.SetActive(true);
+		this.SetTimerVisualValue();
+		this.SetEarningMultiplierValue(2f);
+		this.ChangeSprite(this.YouGot60secSprite, true);
+		this.RaiseMoney2xActivatedEvent();
+	}
 	public override void OnRewardedDenied() { }
 	public override void OnRewardedClosed() { }
-	public override void OnRewardedButtonClicked() { }
-	private void SetEarningMultiplierValue(float value) { }
-	private void OnSpriteChange() { }
-	private void ChangeSprite(UnityEngine.Sprite value, bool animation) { }
-	private void RaiseMoney2xDeactivatedEvent() { }
-	private void RaiseMoney2xActivatedEvent() { }
+	public override void OnRewardedButtonClicked()
+	{
+		if (this.isCounting)
+		{
+			return;
+		}
+		base.OnRewardedButtonClicked();
+	}
+	private void SetEarningMultiplierValue(float value)
+	{
+		GlobalVariables.EarningMoneyMultiplierValue = value;
+		this.currentMultiplierText.text = "x" + value;
+	}
+	private void OnSpriteChange()
+	{
+		this.spriteChangeTween = this.Get2xRewardButtonImage.transform.DOScale(1f, 0.15f);
+	}
+	private void ChangeSprite(UnityEngine.Sprite value, bool animation)
+	{
+		this.spriteChangeTween.Kill(true);
+		if (!animation)
+		{
+			this.Get2xRewardButtonImage.sprite = value;
+			return;
+		}
+		this.spriteChangeTween = this.Get2xRewardButtonImage.transform.DOScale(0f, 0.15f).OnComplete(delegate
+		{
+			this.Get2xRewardButtonImage.sprite = value;
+			this.OnSpriteChange();
+		});
+	}
+	private void RaiseMoney2xDeactivatedEvent()
+	{
+		GameEventManager.Instance.Raise(null, EventTypes.MONEY_2X_DEACTIVATED);
+	}
+	private void RaiseMoney2xActivatedEvent()
+	{
+		GameEventManager.Instance.Raise(null, EventTypes.MONEY_2X_ACTIVATED);
+	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Player;
 using UnityEngine;
 using Xunit;
 
@@ -84,6 +85,27 @@ namespace Game.Tests
             Assert.False(InterstitialConditions.GetInterstitialShowFifthCondition(0, 29f, false, false));
             Assert.True(InterstitialConditions.GetInterstitialShowFifthCondition(0, 30f, false, false));
             Assert.True(InterstitialConditions.GetInterstitialShowFifthCondition(0, 1f, true, false));
+        }
+
+        [Fact]
+        public void DoubleMoneyButtonDoublesEarningsForSixtySeconds()
+        {
+            LoadGameScene();
+            Engine.Run(40f);
+            int activated = 0, deactivated = 0;
+            GameEventManager.Instance.Subscribe(EventTypes.MONEY_2X_ACTIVATED, p => activated++);
+            GameEventManager.Instance.Subscribe(EventTypes.MONEY_2X_DEACTIVATED, p => deactivated++);
+
+            Assert.True(Commands.Click("EarnDoubleMoneyButton"));
+            Assert.Equal(2f, GlobalVariables.EarningMoneyMultiplierValue);
+            Assert.Equal(1, activated);
+            Engine.Run(30f);
+            Assert.True(Commands.Click("EarnDoubleMoneyButton"));
+            Assert.Equal(1, activated);
+
+            Engine.Run(31f);
+            Assert.Equal(1f, GlobalVariables.EarningMoneyMultiplierValue);
+            Assert.Equal(1, deactivated);
         }
 
         [Fact]
