@@ -43,6 +43,8 @@ namespace Player
             BuildGdpr();
             BuildAnalytics(managers);
             BuildRewardedButtons();
+            BuildCamera(camera);
+            BuildEditor();
         }
     }
 }
