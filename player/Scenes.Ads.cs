@@ -38,6 +38,14 @@ namespace Player
             SetField(earn, "YouGot60secSprite", new Sprite { name = "YouGot60sec" });
             doubleMoney.AddComponent<Button>().onClick.AddListener(earn.OnRewardedButtonClicked);
             doubleMoney.SetActive(true);
+
+            GameObject free100 = Create("Free100CoinsButton", canvas.transform);
+            free100.SetActive(false);
+            Free100CoinController free100Controller = free100.AddComponent<Free100CoinController>();
+            SetField(free100Controller, "getFree100CoinImage", free100.AddComponent<Image>());
+            SetField(free100Controller, "getFree100CoinWithRewardedAd", new Sprite { name = "Free100CoinWithRewardedAd" });
+            SetField(free100Controller, "getFree100CoinWithSkipIts", new Sprite { name = "Free100CoinWithSkipIts" });
+            free100.SetActive(true);
         }
     }
 }

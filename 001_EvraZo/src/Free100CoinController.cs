@@ -19,19 +19,23 @@ public partial class Free100CoinController : MonoBehaviour
 
     void Awake()
     {
+        GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_SYSTEM_ACTIVATION, HandleSkipItsActivation);
+        GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, HandleSkipItsCouponChange);
     }
 
     private void OnDisable()
     {
+        GameEventManager.Instance.UnSubscribe(EventTypes.SKIPITS_SYSTEM_ACTIVATION, HandleSkipItsActivation);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, HandleSkipItsCouponChange);
     }
 
     void HandleSkipItsActivation(object parameters)
     {
-        var skipItsCoupon = (int)parameters;
+        var skipItsCoupon = ((SkipItsActivationEventParameters)parameters).SkipItsCouponCount;
 
         // The button stays visible only when both the passed coupon value and the stored count are
         // zero; any other combination hides it.
-        if (skipItsCoupon == 0 && CurrentSkipItsCouponCount.Value == 0)
+        if (skipItsCoupon == 0 && SkipItController.Instance.GetSkipItCouponCount() == 0)
         {
         }
         else
@@ -42,7 +46,7 @@ public partial class Free100CoinController : MonoBehaviour
 
     void HandleSkipItsCouponChange(object parameters)
     {
-        var coupon = (int)parameters;
+        var coupon = ((SkipItsCouponAmountChangedEventParameters)parameters).SkipItsCouponCount;
 
         if(coupon > 0)
         {

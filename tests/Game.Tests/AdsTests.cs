@@ -109,6 +109,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FreeCoinsButtonHidesWhenSkipItCouponsArrive()
+        {
+            LoadGameScene();
+            GameObject button = Commands.Find("Free100CoinsButton");
+            GameEventManager.Instance.Raise(new SkipItsCouponAmountChangedEventParameters { IsSkipItsSystemActive = true, SkipItsCouponCount = 0 }, EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED);
+            Assert.True(button.activeSelf);
+
+            GameEventManager.Instance.Raise(new SkipItsCouponAmountChangedEventParameters { IsSkipItsSystemActive = true, SkipItsCouponCount = 2 }, EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED);
+            Assert.False(button.activeSelf);
+            Assert.Equal("Free100CoinWithSkipIts", button.GetComponent<UnityEngine.UI.Image>().sprite.name);
+        }
+
+        [Fact]
         public void BannerIsCreatedAtStart()
         {
             LoadGameScene();
