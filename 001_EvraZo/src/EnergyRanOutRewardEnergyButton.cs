@@ -1,10 +1,5 @@
-using Gameplay.GameState.Data;
-using UI;
-using UI.Gameplay.State;
-using UI.MainMenuScene;
 using UnityEngine;
 using UnityEngine.UI;
-using Uimanager;
 using DG.Tweening;
 
 public class EnergyRanOutRewardEnergyButton : RewardedAdButtonBase
@@ -26,15 +21,52 @@ public class EnergyRanOutRewardEnergyButton : RewardedAdButtonBase
 
 	protected void Awake() { }
 	protected void Start() { }
-	private void OnEnable() { }
-	private void OnDisable() { }
+	private void OnEnable()
+	{
+		GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_SYSTEM_ACTIVATION, this.HandleSkipItsActivation);
+		GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, this.HandleSkipItsCouponChange);
+	}
+	private void OnDisable()
+	{
+		GameEventManager.Instance.UnSubscribe(EventTypes.SKIPITS_SYSTEM_ACTIVATION, this.HandleSkipItsActivation);
+		GameEventManager.Instance.UnSubscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, this.HandleSkipItsCouponChange);
+	}
 	private void Update() { }
-	public override void OnRewardedCompleted() { }
+	public override void OnRewardedCompleted()
+	{
+		EnergyController.Instance.ChangeCurrentEnergyAmount(GlobalVariables.FirebaseRemoteConfigData.EnergySetup.EnergyRefillRV, false);
+		this.SendRewardedEvent();
+	}
 	public override void OnRewardedDenied() { }
 	public override void OnRewardedClosed() { }
 	public override void OnRewardedButtonClicked() { }
-	private void SendRewardedEvent() { }
-	private void HandleSkipItsActivation(object parameters) { }
-	private void HandleSkipItsCouponChange(object parameters) { }
-	public void SetRewardedButtonSprite(RewardButtonType rewardedButtonTypes) { }
+	private void SendRewardedEvent()
+	{
+		GameEventManager.Instance.Raise(null, EventTypes.REWARDED_AD_RECEIVED);
+	}
+	private void HandleSkipItsActivation(object parameters)
+	{
+		SkipItsActivationEventParameters skipIts = (SkipItsActivationEventParameters)parameters;
+		this.SetRewardedButtonSprite(skipIts.IsSkipItsSystemActive && skipIts.SkipItsCouponCount > 0 ? RewardButtonType.SkipIts : RewardButtonType.WatchAd);
+	}
+	private void HandleSkipItsCouponChange(object parameters)
+	{
+		SkipItsCouponAmountChangedEventParameters skipIts = (SkipItsCouponAmountChangedEventParameters)parameters;
+		this.SetRewardedButtonSprite(skipIts.IsSkipItsSystemActive && skipIts.SkipItsCouponCount > 0 ? RewardButtonType.SkipIts : RewardButtonType.WatchAd);
+	}
+	public void SetRewardedButtonSprite(RewardButtonType rewardedButtonTypes)
+	{
+		switch (rewardedButtonTypes)
+		{
+		case RewardButtonType.Free:
+			this.rewardedButton.sprite = this.freeRewardSprite;
+			break;
+		case RewardButtonType.WatchAd:
+			this.rewardedButton.sprite = this.rewardedRewardSprite;
+			break;
+		case RewardButtonType.SkipIts:
+			this.rewardedButton.sprite = this.skipItRewardSprite;
+			break;
+		}
+	}
 }

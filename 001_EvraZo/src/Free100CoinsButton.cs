@@ -1,8 +1,4 @@
 using DG.Tweening;
-using UI;
-using UI.Gameplay.State;
-using UI.MainMenuScene;
-using UI.Solitaire;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -13,9 +9,16 @@ public class Free100CoinsButton : RewardedAdButtonBase
 	protected void Awake() { }
 	protected void Start() { }
 	public void Update() { }
-	public override void OnRewardedCompleted() { }
+	public override void OnRewardedCompleted()
+	{
+		MoneyManager.Instance.ChangeMoneyAmount(100f);
+		this.SendRewardedEvent();
+	}
 	public override void OnRewardedDenied() { }
 	public override void OnRewardedClosed() { }
 	public override void OnRewardedButtonClicked() { }
-	private void SendRewardedEvent() { }
+	private void SendRewardedEvent()
+	{
+		GameEventManager.Instance.Raise(null, EventTypes.REWARDED_AD_RECEIVED);
+	}
 }
