@@ -45,6 +45,7 @@ namespace Player
             BuildMoney(managers);
             BuildSettings(managers);
             BuildBoard(managers);
+            BuildRewardedButtons();
             BuildCamera(camera);
             BuildEditor();
         }
