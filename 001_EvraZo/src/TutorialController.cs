@@ -26,6 +26,8 @@ public class TutorialController : MonoBehaviour
     
     private int tutorialVersion = 1;
 
+    private const string TutorialStateKey = "TutorialState";
+
     #region Awake,Start
 
     private void Awake()
@@ -42,7 +44,16 @@ public class TutorialController : MonoBehaviour
             return;
         }
 
+        if (activeSectionIndex >= activeTutorialList.Count)
+        {
+            Destroy(gameObject);
+            return;
+        }
+
         activeTutorialList = activeTutorialList[activeSectionIndex].TutorialSectionList;
+        if (activeSectionIndex == 0)
+            GameEventManager.Instance.Raise(null, EventTypes.TUTORIAL_STARTED);
+        SetTutorialState(activeSectionIndex);
     }
 
     private void Update()
@@ -70,6 +81,8 @@ public class TutorialController : MonoBehaviour
 
     private void SetTutorialVersion()
     {
+        tutorialVersion = GlobalVariables.FirebaseRemoteConfigData.TutorialVersion;
+        SetActiveTutorialList();
     }
 
     public int GetTutorialVersion()
@@ -79,15 +92,39 @@ public class TutorialController : MonoBehaviour
 
     private void SetActiveTutorialList()
     {
+        List<TutorialSectionBase>[] tutorialLists = { TutorialList1, TutorialList2, TutorialList3, TutorialList4, TutorialList5 };
+        activeTutorialList = tutorialLists[Mathf.Clamp(tutorialVersion, 1, tutorialLists.Length) - 1];
+        activeSectionIndex = PlayerPrefs.GetInt(TutorialStateKey, 0);
     }
 
     private void SetTutorialState(int value)
     {
+        activeSectionIndex = value;
+        PlayerPrefs.SetInt(TutorialStateKey, value);
+        if (activeSectionIndex >= activeTutorialList.Count)
+        {
+            FinishTutorial();
+            return;
+        }
+
+        GetActiveTutorialSection().StartSection();
+        GameEventManager.Instance.Raise(new TutorialStateChangeEventParameters { TutorialState = GetActiveTutorialSection().GetType() }, EventTypes.TUTORIAL_STATE_CHANGED);
+    }
+
+    public bool IsActiveTutorial()
+    {
+        return activeSectionIndex < activeTutorialList.Count;
     }
 
     public void OnNextSection()
     {
+        if (isSectionChanging)
+            return;
 
+        isSectionChanging = true;
+        GetActiveTutorialSection().EndSection();
+        SetTutorialState(activeSectionIndex + 1);
+        isSectionChanging = false;
     }
 
     public bool IsCurrentStateValid(params Type[] validStates)
@@ -116,10 +153,18 @@ public class TutorialController : MonoBehaviour
 
     public void ReturnToMovementFromClick()
     {
+        GetActiveTutorialSection().EndSection();
+        SetTutorialState(GetPreviousTutorialSectionMoveFromClick());
     }
 
     private int GetPreviousTutorialSectionMoveFromClick()
     {
+        for (int i = activeSectionIndex; i >= 0; i--)
+        {
+            if (activeTutorialList[i] is MovementFromClickSection)
+                return i;
+        }
+
         return 0;
     }
 
@@ -129,6 +174,8 @@ public class TutorialController : MonoBehaviour
         {
             MoveAmount = tutorialShownCount
         };
+        LionAnalytics.LogEvent(eventTracker);
+        GameEventManager.Instance.Raise(eventTracker, EventTypes.TUTORIAL_COMPLETED);
 
         if (Instance != null)
         {
