@@ -44,6 +44,7 @@ namespace Player
             BuildAnalytics(managers);
             BuildMoney(managers);
             BuildBoard(managers);
+            BuildRewardedButtons();
             BuildCamera(camera);
             BuildEditor();
             BuildSettings(managers);

@@ -1,4 +1,4 @@
-// Stand-in for the part of Unity's Mathf the energy countdown calls (whole seconds left).
+// Stand-in for the part of Unity's Mathf the energy countdown and the ad buttons' timers call (whole seconds left).
 using System;
 
 namespace UnityEngine
