@@ -1,4 +1,4 @@
-// Stand-in for Unity IAP (UnityEngine.Purchasing): the purchase record a store hands to the game.
+// Stand-in for Unity IAP (UnityEngine.Purchasing): the purchase record a store hands to the game (the store: Store.cs).
 namespace UnityEngine.Purchasing
 {
     public enum PurchaseProcessingResult
