@@ -14,6 +14,9 @@ public class AdjustIntegration : MonoBehaviour
 
 	[SerializeField] private string adjustAppToken;
 
+	public int _iapTrackCounter;
+	public int _initializedCount;
+
 	private void Awake()  // 0x21C409C
 	{
 		instance = this;
@@ -25,6 +28,16 @@ public class AdjustIntegration : MonoBehaviour
 	private void InitAdjust(string adjustAppToken)  // 0x21C4148
 	{
 		Adjust.start(new AdjustConfig(adjustAppToken, AdjustEnvironment.Production));
+	}
+	public void AdjustFBInitialize()
+	{
+		Facebook.Unity.FB.Init(() => { });
+	}
+	public void AdjustEvent(string eventToken, string revenue)
+	{
+		AdjustEvent adjustEvent = new AdjustEvent(eventToken);
+		adjustEvent.setRevenue(double.Parse(revenue, System.Globalization.CultureInfo.InvariantCulture), "USD");
+		Adjust.trackEvent(adjustEvent);
 	}
 	public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs purchaseEventArgs, int userEarnMoney, string purchaseName)  // 0x21C42EC
 	{
