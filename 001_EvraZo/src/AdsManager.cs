@@ -150,7 +150,7 @@ public partial class AdsManager : MonoBehaviour
 
 	public bool IsNoAdsBought()
 	{
-		return false; // the no-ads purchase is IAPManager.HasPurchasedProduct(ProductTypes.NOADS), not in the build yet
+		return IAPManager.Instance != null && IAPManager.Instance.HasPurchasedProduct(IAPManager.ProductTypes.NOADS);
 	}
 
 	public bool IsAdsReady(AdsManager.AdsTypes adsTypes)

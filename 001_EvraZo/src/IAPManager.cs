@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System;
 using DG.Tweening;
 using Garrero;
 using TMPro;
@@ -12,6 +12,7 @@ public partial class IAPManager : MonoBehaviour, IStoreListener
     private static IAPManager instance;
 
     private IStoreController m_StoreController;
+    private IExtensionProvider m_StoreExtensionProvider;
 
     private string noAds = "com.example.tileraza.noads";
     private string noAds_Coins = "com.example.tileraza.noads_coins";
@@ -40,6 +41,9 @@ public partial class IAPManager : MonoBehaviour, IStoreListener
     public UnityEvent OnEnergyPack4PurchaseFailed;
     public UnityEvent OnSkipItPack1PurchaseFailed;
     public UnityEvent OnSkipItPack2PurchaseFailed;
+
+    public int[] CoinPackAmounts; // noAds_Coins, noAds_Extra_Coins, onlyCoins1-3
+    public int[] EnergyPackAmounts; // energypack1-4
 
     private AdjustIntegration _adjustIntegration;
 
@@ -77,7 +81,6 @@ public partial class IAPManager : MonoBehaviour, IStoreListener
     {
         PanelManager.Show("TP");
         PanelManager.Show("Shop");
-        FindFirstObjectByType<ShopPanel>().DebugBuyButton();
     }
 
     public void Buy(ProductTypes product)
@@ -197,69 +200,34 @@ public partial class IAPManager : MonoBehaviour, IStoreListener
             if (panel.GetType() == typeof(ShopPanel))
             {
                 ShopPanel shopPanelPanel = panel.GetComponent<ShopPanel>();
-                shopPanelPanel.lang_idletext_noads.text = noAdsPrice;
-                shopPanelPanel.lang_idletext_onlycoins.text = onlyCoinsPrice;
-                shopPanelPanel.lang_idletext_energypack1.text = energypackPrice1;
-                shopPanelPanel.lang_idletext_noadscoin.text = noAdsCoinPrice;
-                shopPanelPanel.lang_idletext_noadsextracoin.text = noAdsExtraCoinPrice;
-                shopPanelPanel.lang_idletext_energypack2.text = energypackPrice2;
-                shopPanelPanel.lang_idletext_energypack3.text = energypackPrice3;
-                shopPanelPanel.lang_idletext_energypack4.text = energypackPrice4;
-                shopPanelPanel.lang_idletext_skipitpack1.text = skipitpackPrice1;
-                shopPanelPanel.lang_idletext_skipitpack2.text = skipitpackPrice2;
-
-                if (LevelManager.Instance.CurrentGameLevel > 4)
-                {
-                    shopPanelPanel.lang_idletext_noads = shopPanelPanel.lang_idletext_onlycoins;
-                    shopPanelPanel.lang_idletext_noads.transform.parent.GetChild(0).GetComponent<TextMeshProUGUI>().text = "- $6.99 -";
-                }
-
-                if (LevelManager.Instance.CurrentGameLevel > 5)
-                {
-                    shopPanelPanel.lang_idletext_onlycoins = shopPanelPanel.lang_idletext_energypack1;
-                    shopPanelPanel.lang_idletext_onlycoins.transform.parent.GetChild(0).GetComponent<TextMeshProUGUI>().text = "- $0.99 -";
-                }
-
-                if (LevelManager.Instance.CurrentGameLevel > 6)
-                {
-                    if (GlobalVariables.HoldedSlotBase != null)
-                    {
-                        if (GlobalVariables.HoldedSlotBase.GameSlotStateInstructions.GameSlotState.SlotRentState == SlotRentState.RentableClosed)
-                        {
-                            shopPanelPanel.lang_idletext_energypack1 = shopPanelPanel.lang_idletext_noadscoin;
-                            shopPanelPanel.lang_idletext_energypack1.transform.parent.GetChild(0).GetComponent<TextMeshProUGUI>().text = "- $11.99 -";
-                        }
-                    }
-                }
-
-                if (LevelManager.Instance.CurrentGameLevel > 8)
-                {
-                    shopPanelPanel.lang_idletext_noadscoin = shopPanelPanel.lang_idletext_noadsextracoin;
-                    shopPanelPanel.lang_idletext_noadscoin.transform.parent.GetChild(0).GetComponent<TextMeshProUGUI>().text = "- $129.99 -";
-                }
+                ShopPanelTypeBase page = shopPanelPanel.GetActiveShopPanelType();
+                shopPanelPanel.ShopPanelAdsActiveVersion.NoAdsCostText.text = noAdsPrice;
+                shopPanelPanel.ShopPanelAdsActiveVersion.OnlyCoinsCostText.text = onlyCoinsPrice;
+                shopPanelPanel.shopPanelAdsRemovedVersion.CoinPack1CostText.text = onlyCoinsPrice;
+                shopPanelPanel.shopPanelAdsRemovedVersion.CoinPack2CostText.text = onlyCoinsPrice2;
+                shopPanelPanel.shopPanelAdsRemovedVersion.CoinPack3CostText.text = onlyCoinsPrice3;
+                page.EnergyPack1CostText.text = energypackPrice1;
+                shopPanelPanel.ShopPanelAdsActiveVersion.NoAdsCoinsCostText.text = noAdsCoinPrice;
+                shopPanelPanel.ShopPanelAdsActiveVersion.NoAdsGoldCoinsCostText.text = noAdsExtraCoinPrice;
+                page.EnergyPack2CostText.text = energypackPrice2;
+                page.EnergyPack3CostText.text = energypackPrice3;
+                page.EnergyPack4CostText.text = energypackPrice4;
+                page.SkipItPack1CostText.text = skipitpackPrice1;
+                page.SkipItPack2CostText.text = skipitpackPrice2;
             }
         }
     }
-    private void SetIapButtons()
+
+    private string FetchProduct(string id)
     {
-        if (m_StoreController == null)
-            return;
-
-        foreach (var panel in PanelManager.allOpenedPanels)
-        {
-            if (panel.GetType() == typeof(ShopPanel))
-            {
-                ShopPanel shopPanelPanel = panel.GetComponent<ShopPanel>();
-                if (shopPanelPanel)
-                {
-                    if (shopPanelPanel.customComponents.lifeCountComponents.IsBuyableInShopPanel)
-                    {
-                        shopPanelPanel.gameObject.GetComponent<ShopPanelEvents>().BuyEnergyPack1(-1);
-                    }
-                }
-            }
-        }
+        return m_StoreController.products.WithID(id).metadata.localizedPriceString;
     }
+
+    private bool IsInitialized()
+    {
+        return m_StoreController != null;
+    }
+
     public void BuyNoAds()
     {
         Buy(ProductTypes.NOADS);
@@ -353,6 +321,7 @@ public partial class IAPManager : MonoBehaviour, IStoreListener
     {
         Debug.Log("IAP OnInitialized " + controller.products.WithID(noAds));
         m_StoreController = controller;
+        m_StoreExtensionProvider = extensions;
     }
 
     public void OnInitializeFailed(InitializationFailureReason error)
@@ -379,6 +348,9 @@ public partial class IAPManager : MonoBehaviour, IStoreListener
         {
             AdjustIntegration.Instance.AdjustEvent(AdjustIntegration.Purchase, args.purchasedProduct.metadata.localizedPrice.ToString());
         }
+
+        GiveProduct(args.purchasedProduct.definition.id);
+        GameEventManager.Instance.Raise(new IAPEventParameters() { IAPType = args.purchasedProduct.definition.id, IAPCount = _adjustIntegration._iapTrackCounter }, EventTypes.IAP_PURCHEASE);
 
         return PurchaseProcessingResult.Complete;
     }
@@ -431,18 +403,41 @@ public partial class IAPManager : MonoBehaviour, IStoreListener
 
         Debug.Log($"In game store - purchasing product '{product.definition.id}' , Failure reason : {failureReason}");
     }
+    // The store gives the restored non-consumables back through ProcessPurchase.
     public void Restore()
     {
+        if (!IsInitialized()) { return; }
+
+        m_StoreExtensionProvider.GetExtension<IAppleExtensions>().RestoreTransactions(OnRestore);
     }
 
     private void OnRestore(bool success, string error)
     {
-        if (success)
-        {
-            var GlobalEvents = GlobalVariables.GameData.GlobalEventsInstructions;
-            var globalRules = new List<GlobalRule>() { GlobalRule.VirtualGoldUnlimited, GlobalRule.ActionSlotsDisableOpenIceShards, GlobalRule.NoBlockersInActionSlots };
-            GlobalEvents.AddPermanentEvent(globalRules, false);
-        }
+        Debug.Log("In-App Purchasing restore: " + success + " " + error);
+    }
+
+    private void GiveProduct(string id)
+    {
+        string[] coinPacks = { noAds_Coins, noAds_Extra_Coins, onlyCoins1, onlyCoins2, onlyCoins3 };
+        string[] energyPacks = { energypack1, energypack2, energypack3, energypack4 };
+
+        if (Array.IndexOf(coinPacks, id) >= 0)
+            MoneyManager.Instance.ChangeMoneyAmount(CoinPackAmounts[Array.IndexOf(coinPacks, id)]);
+        else if (Array.IndexOf(energyPacks, id) >= 0)
+            EnergyController.Instance.ChangeCurrentEnergyAmount(EnergyPackAmounts[Array.IndexOf(energyPacks, id)], false);
+        else if (id == skipitpack1)
+            SkipItController.Instance.ChangeSkipItCouponCount(SkipItController.Instance.GetSkipItPack1CouponAmount());
+        else if (id == skipitpack2)
+            SkipItController.Instance.ChangeSkipItCouponCount(SkipItController.Instance.GetSkipItPack2CouponAmount());
+
+        if (id == noAds)
+            OnNoAdsPurchaseCompleted?.Invoke();
+        else if (id == noAds_Coins)
+            OnNoAdsCoinPurchaseCompleted.Invoke();
+        else if (id == noAds_Extra_Coins)
+            OnNoAdsGoldCoinPurchaseCompleted.Invoke();
+        else if (id == onlyCoins1 || id == onlyCoins2 || id == onlyCoins3)
+            OnOnlyCoinsPurchaseCompleted.Invoke();
     }
     #endregion
 

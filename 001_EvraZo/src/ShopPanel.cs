@@ -1,14 +1,13 @@
 /*
  * Runs the shop screen as one shared instance: it switches between the ads and ads-removed pages,
- * pulses the shop open button and handles the 100-coin rewarded ad. After each enable, the first
- * three Update calls log a placement and request a rewarded ad. The rewarded button then reuses
- * that placement name, shows the ad and hides the panel 0.8 seconds later.
+ * pulses the shop open button and handles the 100-coin rewarded ad. Each enable shows the page
+ * that fits the no-ads purchase with the store's prices. After each enable, the first three Update
+ * calls log a placement and request a rewarded ad. The rewarded button then reuses that placement
+ * name, shows the ad and hides the panel 0.8 seconds later; the reward credits 100 coins.
  */
 using UnityEngine;
 using Lofelt.NiceVibrations;
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using LionStudios.Suite.Analytics;
 using UnityEngine.UI;
 using TMPro;
@@ -41,8 +40,7 @@ public class ShopPanel : MonoBehaviour
 
     /// <summary>
     /// The first ShopPanel to wake becomes the shared instance, and later ones destroy their
-    /// GameObject. SetNoAdsButtons never changes activeShopPanel, so GetActiveShopPanelType returns
-    /// the page assigned here.
+    /// GameObject. The ads page is the active page until SetNoAdsButtons changes it.
     /// </summary>
     private void Awake()
     {
@@ -61,6 +59,14 @@ public class ShopPanel : MonoBehaviour
     private void OnEnable()
     {
         frameCount = 0;
+        SetNoAdsButtons(IAPManager.Instance.HasPurchasedProduct(IAPManager.ProductTypes.NOADS));
+        IAPManager.Instance.SetProductPrice();
+        GameEventManager.Instance.Raise(null, EventTypes.IAP_PANEL_OPENED);
+    }
+
+    public void Open()
+    {
+        gameObject.SetActive(true);
     }
 
     string Rewarded100PlacementName;
@@ -77,8 +83,7 @@ public class ShopPanel : MonoBehaviour
         if (frameCount == 1 || frameCount == 2 || frameCount == 3)
         {
             Rewarded100PlacementName = LionAnalytics.InvokeAnalyticsEvent("F_Rewarded100");
-            var placement = new LionAnalyticsEvent(Rewarded100PlacementName);
-            EventManager.CallShowRewardedAd(placement);
+            AdsManager.Instance.LoadAds(AdsManager.AdsTypes.REWARD);
         }
     }
 
@@ -95,17 +100,19 @@ public class ShopPanel : MonoBehaviour
         {
             ShopPanelAdsActiveVersion.gameObject.SetActive(false);
             shopPanelAdsRemovedVersion.gameObject.SetActive(true);
+            activeShopPanel = shopPanelAdsRemovedVersion;
         }
         else
         {
             ShopPanelAdsActiveVersion.gameObject.SetActive(true);
             shopPanelAdsRemovedVersion.gameObject.SetActive(false);
+            activeShopPanel = ShopPanelAdsActiveVersion;
         }
     }
 
     public void OnClickCloseButton()
     {
-        Destroy(this.gameObject);
+        gameObject.SetActive(false);
     }
 
     public void ShowLoading(bool isShow)
@@ -144,6 +151,8 @@ public class ShopPanel : MonoBehaviour
         result.additional.placement = Rewarded100PlacementName;// we can use this property  to track that which ad shown on which placement   
 
         // Hiding the panel means the next activation resets frameCount and requests the ad again.
+        AdsManager.Instance.OnRewardedReceivedReward.AddListener(OnRewardedCompleted);
+        AdsManager.Instance.OnRewardedDismissed.AddListener(OnRewardedClosed);
         Sequence mySequence = DOTween.Sequence();
 
         mySequence.AppendCallback(() =>
@@ -156,13 +165,16 @@ public class ShopPanel : MonoBehaviour
     
     private void OnRewardedCompleted()
     {
-        SendRewardedEvent();
+        OnRewardedClosed();
         //on user earn reward
+        MoneyManager.Instance.ChangeMoneyAmount(100f);
     }
 
     private void OnRewardedClosed()
     {
         //on user skips or closes ad early
+        AdsManager.Instance.OnRewardedReceivedReward.RemoveListener(OnRewardedCompleted);
+        AdsManager.Instance.OnRewardedDismissed.RemoveListener(OnRewardedClosed);
         SendRewardedEvent();
     }
 

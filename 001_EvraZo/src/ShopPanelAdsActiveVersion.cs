@@ -7,8 +7,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using LionStudios.Suite.Analytics;
 using TMPro;
 
@@ -35,6 +33,7 @@ public class ShopPanelAdsActiveVersion : ShopPanelTypeBase
     private void OnEnable()
     {
         frameCount = 0;
+        PopUpOpenSequence();
     }
 
     void OnDisable()

@@ -6,8 +6,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using LionStudios.Suite.Analytics;
 using TMPro;
 
@@ -33,6 +31,7 @@ public class ShopPanelAdsRemovedVersion : ShopPanelTypeBase
     private void OnEnable()
     {
         frameCount = 0;
+        PopUpOpenSequence();
     }
 
     void OnDisable()

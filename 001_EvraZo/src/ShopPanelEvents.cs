@@ -41,7 +41,7 @@ public class ShopPanelEvents : MonoBehaviour
 
     public void BuyCoinPack1()
     {
-        IAPManager.Instance.BuyEnergyPack2();
+        IAPManager.Instance.BuyOnlyCoins();
     }
 
     public void BuyEnergyPack1(int iapfrom)

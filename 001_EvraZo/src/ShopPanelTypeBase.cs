@@ -9,8 +9,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using LionStudios.Suite.Analytics;
 using TMPro;
 using UnityEngine.Serialization;
@@ -59,11 +57,13 @@ public class ShopPanelTypeBase : MonoBehaviour
 
     protected Tween PopUpOpenTween;
     /// <summary>
-    /// Does nothing here. A subclass overrides it to build its opening animation and can keep the
-    /// tween in PopUpOpenTween.
+    /// The page's opening animation: the background panel grows from nothing to its full size. A
+    /// subclass may override it; the tween is kept in PopUpOpenTween.
     /// </summary>
     protected virtual void PopUpOpenSequence()
     {
-        
+        PopUpOpenTween?.Kill();
+        ShopBackgroundPanel.localScale = Vector3.zero;
+        PopUpOpenTween = ShopBackgroundPanel.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
     }
 }
