@@ -64,6 +64,7 @@ namespace UnityEngine.Purchasing
 
     public partial class Product
     {
+        public bool availableToPurchase;
         public bool hasReceipt { get { return !string.IsNullOrEmpty(receipt); } }
     }
 
@@ -106,7 +107,8 @@ namespace UnityEngine.Purchasing
             }
         }
 
-        // The store knows the configured products that its price list holds; with none it fails to initialise.
+        // Every configured product comes back; one missing from the price list is unavailable (no price).
+        // With none of them on the list the store fails to initialise.
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
             Dictionary<string, decimal> prices = new Dictionary<string, decimal>();
@@ -114,9 +116,10 @@ namespace UnityEngine.Purchasing
             if (file != null && File.Exists(file))
                 foreach (JsonProperty p in JsonDocument.Parse(File.ReadAllText(file)).RootElement.EnumerateObject())
                     prices[p.Name] = p.Value.GetDecimal();
-            Product[] known = builder.products.Where(d => prices.ContainsKey(d.id)).Select(d =>
-                new Product(d, new ProductMetadata(prices[d.id], "USD") { localizedPriceString = "$" + prices[d.id].ToString("0.00", CultureInfo.InvariantCulture) })).ToArray();
-            if (known.Length == 0)
+            Product[] known = builder.products.Select(d => prices.ContainsKey(d.id)
+                ? new Product(d, new ProductMetadata(prices[d.id], "USD") { localizedPriceString = "$" + prices[d.id].ToString("0.00", CultureInfo.InvariantCulture) }) { availableToPurchase = true }
+                : new Product(d, new ProductMetadata(0m, "USD") { localizedPriceString = "" })).ToArray();
+            if (!known.Any(p => p.availableToPurchase))
             {
                 listener.OnInitializeFailed(InitializationFailureReason.NoProductsAvailable, "no product of the store's price list");
                 return;
@@ -136,9 +139,9 @@ namespace UnityEngine.Purchasing
             public void InitiatePurchase(string productId)
             {
                 Product product = products.WithID(productId);
-                if (product == null)
+                if (product == null || !product.availableToPurchase)
                 {
-                    listener.OnPurchaseFailed(new Product(new ProductDefinition(productId), new ProductMetadata(0m, "USD")), PurchaseFailureReason.ProductUnavailable);
+                    listener.OnPurchaseFailed(product ?? new Product(new ProductDefinition(productId), new ProductMetadata(0m, "USD")), PurchaseFailureReason.ProductUnavailable);
                     return;
                 }
                 listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
