@@ -45,6 +45,7 @@ namespace Player
             BuildMoney(managers);
             BuildBoard(managers);
             BuildRewardedButtons();
+            BuildShop();
             BuildCamera(camera);
             BuildEditor();
             BuildSettings(managers);
