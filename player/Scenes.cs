@@ -48,6 +48,7 @@ namespace Player
             BuildRewardedButtons();
             BuildCamera(camera);
             BuildEditor();
+            BuildRaceAndTutorial(managers);
         }
     }
 }

@@ -9,10 +9,30 @@ public class PlayersDataCreator
     private DateTime StartDate;
     private int TargetCoin;
     private int TargetCoinFirst;
+
+    public PlayersDataCreator(RaceTypes currentRace, DateTime startDate, int targetCoin, int targetCoinFirst)
+    {
+        CurrentRace = currentRace;
+        StartDate = startDate;
+        TargetCoin = targetCoin;
+        TargetCoinFirst = targetCoinFirst;
+    }
     
     public List<RaceCurrentData> GetPlayersData()
     {
-        return null;
+        List<RaceCurrentData> players = new List<RaceCurrentData>
+        {
+            new RaceCurrentData { PlayerId = 0, CurrentTarget = TargetCoin, SliderValue = Math.Min(1f, TargetCoin / (float)CurrentRace.TargetCoinLimit) }
+        };
+        bool isInPercent80 = TargetCoin < CurrentRace.TargetCoinLimit * 0.8f;
+        for (int i = 0; i < CurrentRace.AiDatas.Count; i++)
+        {
+            int target = GetAiTarget(i, isInPercent80);
+            players.Add(new RaceCurrentData { PlayerId = i + 1, CurrentTarget = target, SliderValue = Math.Min(1f, target / (float)CurrentRace.TargetCoinLimit), Order = i + 1 });
+        }
+
+        IsOrderChanged(players);
+        return players;
     }
 
     private bool IsOrderChanged(List<RaceCurrentData> players)
@@ -22,18 +42,18 @@ public class PlayersDataCreator
         // Create a list to store the absolute percentages and original indices
         var indexedAbsPercentages = players.Select((data, index) => new
         {
-            AbsPercentage = data.Data.Percentap,
+            AbsPercentage = data.SliderValue,
             OriginalIndex = index,
-            OriginalOrder = data.Data.Order
+            OriginalOrder = data.Order
         }).ToList();
 
         // Sort the list based on the absolute percentages
         var sortedIndexedAbsPercentages = indexedAbsPercentages.OrderByDescending(x => x.AbsPercentage).ToList();
 
         for (int i = 0; i < sortedIndexedAbsPercentages.Count; i++)
-            players[sortedIndexedAbsPercentages[i].OriginalIndex].Data.Order = sortedIndexedAbsPercentages[i].OriginalOrder;
+            players[sortedIndexedAbsPercentages[i].OriginalIndex].Order = i;
 
-        List<RaceCurrentData> sortedList = players.OrderBy(p => p.Data.Order).ToList();
+        List<RaceCurrentData> sortedList = players.OrderBy(p => p.Order).ToList();
         
 
         for (int index = 0; index < players.Count; index++)
@@ -53,10 +73,12 @@ public class PlayersDataCreator
         // AI is not running
         if (isInPercent80 == false)
         {
-            return 0;
+            return GetAiOwnTarget(playerIndex);
         }
-      
-        return 0;
+
+        int totalMinutes = CurrentRace.RaceTimeHour * 60;
+        int elapsedMinutes = (int)Math.Min(totalMinutes, (DateTime.Now - StartDate).TotalMinutes);
+        return GetAiCurrentTarget(playerIndex, CurrentRace.TargetCoinLimit, totalMinutes, elapsedMinutes);
     }
 
     /// <summary>
@@ -92,13 +114,14 @@ public class PlayersDataCreator
             ? GameManager.Instance.PlayersLastTarget1
             : GameManager.Instance.PlayersLastTarget2;
 
-       
-        return 0;
+        int currentTarget = Math.Min(target, (int)Math.Round(GetAiSliderValue(playerIndex, target, totalMinutes, leftTimeMinutes) * (target + CurrentRace.AiDatas[playerIndex].TargetDiff)));
+        if (currentTarget > playersLastTarget[playerIndex])
+            RaceManager.Instance.SetPlayersLastTarget(playerIndex, currentTarget);
+        return Math.Max(currentTarget, playersLastTarget[playerIndex]);
     }
 
     private float GetAiSliderValue(int playerIndex, int target, int totalMinutes, int leftTimeMinutes)
     {
-        
-        return 0f;
+        return CurrentRace.AiDatas[playerIndex].Curve.Evaluate(leftTimeMinutes / (float)totalMinutes);
     }
 }

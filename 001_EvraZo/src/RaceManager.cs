@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using EvraZo.GameStatesFactory;
-using EvraZo.Scripts.Bases;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,6 +19,7 @@ public class RaceManager : MonoBehaviour
     public List<RaceTypes> RaceLevels;
     public List<Sprite> OrderIconSprites;
     public Image SmallOrder;
+    public RacePanel RacePanel;
 
     #endregion
 
@@ -79,6 +79,10 @@ public class RaceManager : MonoBehaviour
         set => PlayerPrefs.SetInt(PlayerPrefHelpers.RaceLevelIndex, value);
     }
 
+    public bool IsRaceActive => RaceActive;
+
+    public bool IsTimeExpired => IsRaceEnded();
+
     private float raceUpdateElapsedTime;
     private int MaxRaceUpdateTime;
 
@@ -125,6 +129,9 @@ public class RaceManager : MonoBehaviour
 
     private void Start()
     {
+        MaxRaceUpdateTime = 1;
+        GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, CustomTargetReached);
+        UpdateStartRacePanel();
     }
 
     private DG.Tweening.Tween SmallButtonTween;
@@ -163,15 +170,14 @@ public class RaceManager : MonoBehaviour
 
     private void SetTarget(RaceTypes raceType, int target)
     {
-        if (GameStateUtils<GameStateFactory.GameStates>.IsCurrentState(GameStateFactory.GameStates.Playing))
-            EventManager.TriggerEvent(CustomEvents.REMOTE_CONFIG_INITIALIZED);
-
         RaceActive = true;
 
         // Reset race states
         RaceEnded();
         CurrentRaceIndex += 1;
         TargetCoin = target;
+        StartDate = DateTime.Now;
+        EndDate = StartDate.AddHours(raceType.RaceTimeHour);
         UpdateStartRacePanel(target);
     }
 
@@ -183,27 +189,89 @@ public class RaceManager : MonoBehaviour
    
     private void CustomTargetReached(object parameters)
     {
-       
+        TargetCoinFirst += 1;
+        if (RaceActive && !IsRaceEnded())
+        {
+            TargetCoin += 1;
+            UpdateRacePanel(TargetCoin);
+        }
+        UpdateStartRacePanel();
     }
 
     private void CanStartNewRace(int target = -1)
     {
-        
+        if (!GlobalVariables.FirebaseRemoteConfigData.RaceActive || RaceActive)
+            return;
+
+        if (CurrentRaceIndex == 1 ? TargetCoinFirst < GlobalVariables.FirebaseRemoteConfigData.RaceFirstStartTarget : DateTime.Now < NextRaceDate)
+            return;
+
+        StartRace(Math.Max(target, 0));
     }
 
     public void UpdateRacePanel(int target = -1)
     {
+        if (!RaceActive)
+            return;
+
+        List<RaceCurrentData> players = GetPlayersData();
+        int order = players[0].Order;
+        if (order != LastOrder)
+        {
+            LastOrder = order;
+            OnOrderChanged();
+        }
+
+        if (RacePanel != null && RacePanel.gameObject.activeInHierarchy)
+            RacePanel.UpdatePlayers(players);
+
+        if (IsRaceEnded() || players.Exists(p => p.CurrentTarget >= GetRaceLevel(LevelIndex).TargetCoinLimit))
+            GiveRaceRewards();
     }
     
 
     public void UpdateRaceButton()
     {  
+        SmallOrder.gameObject.SetActive(RaceActive);
+        raceUpdateElapsedTime += Time.deltaTime;
+        if (raceUpdateElapsedTime < MaxRaceUpdateTime)
+            return;
+
+        raceUpdateElapsedTime = 0;
+        UpdateRacePanel();
+        UpdateStartRacePanel();
     }
    
 
     public void RaceEnded()
     {
-       
+        LastOrder = 0;
+        GameManager.Instance.PlayersLastTarget1 = new int[GetRaceLevel(LevelIndex).AiDatas.Count];
+        GameManager.Instance.PlayersLastTarget2 = new int[GetRaceLevel(LevelIndex).AiDatas.Count];
+    }
+
+    private void GiveRaceRewards()
+    {
+        RaceActive = false;
+        NextRaceDate = DateTime.Now.AddHours(GlobalVariables.FirebaseRemoteConfigData.RaceNextStartHourCount);
+        List<RaceTypes.RewardData> rewards = GetRaceLevel(LevelIndex).RaceRewards;
+        if (LastOrder < rewards.Count)
+        {
+            RaceTypes.RewardData reward = rewards[LastOrder];
+            if (reward.RaceRewardType == RaceTypes.RaceRewardTypes.COIN)
+                MoneyManager.Instance.ChangeMoneyAmount(reward.Count);
+            else if (reward.RaceRewardType == RaceTypes.RaceRewardTypes.ENERGY)
+                EnergyController.Instance.ChangeCurrentEnergyAmount(reward.Count, false);
+            else
+                SkipItController.Instance.ChangeSkipItCouponCount(reward.Count);
+        }
+
+        LevelIndex = Math.Min(LevelIndex + 1, RaceLevels.Count - 1);
+        if (RacePanel != null)
+        {
+            RacePanel.gameObject.SetActive(true);
+            RacePanel.OpenRaceEndedPanel();
+        }
     }
 
     #endregion
@@ -212,22 +280,27 @@ public class RaceManager : MonoBehaviour
 
     public void OnOrderChanged(bool OnlyIconChage =false)
     {
-        
+        SmallOrder.sprite = OrderIconSprites[LastOrder];
+        if (!OnlyIconChage)
+            SmallOrder.transform.DOPunchScale(Vector3.one * 0.2f, 0.5f);
     }
     public void SmallButtonAnimation()
     {
+        SmallButtonTween?.Kill();
+        SmallButtonTween = SmallOrder.transform.DOScale(Vector3.one * 1.1f, 0.5f).SetLoops(-1, LoopType.Yoyo);
     }
 
     #region Elapsed Time
     
     public string CalculateTime()
     {
-        return "";
+        TimeSpan diff = EndDate - DateTime.Now;
+        return FormattedTime(diff < TimeSpan.Zero ? TimeSpan.Zero : diff);
     }
 
     public bool IsRaceEnded()
     {
-       return false;
+       return DateTime.Now >= EndDate;
     }
     
     private string FormattedTime(TimeSpan diff)
@@ -244,7 +317,7 @@ public class RaceManager : MonoBehaviour
     
     public List<RaceCurrentData> GetPlayersData()
     {
-        return null;
+        return new PlayersDataCreator(GetRaceLevel(LevelIndex), StartDate, TargetCoin, TargetCoinFirst).GetPlayersData();
     }
     
     #endregion

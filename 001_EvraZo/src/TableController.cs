@@ -65,7 +65,7 @@ public class TableController : MonoBehaviour
 	}
 	public void SetShadowsFor15Slot() { }
 	public void SetShadowsFor10Slot() { }
-	public void ActivationMovementFromClickTutorialObject(bool value) { }
-	public void ActivationMovementToClickTutorialObject(bool value) { }
-	public void ActivationOpenSlotTutorialObject(bool value) { }
+	public void ActivationMovementFromClickTutorialObject(bool value) { MovementFromClickTutorialObject.gameObject.SetActive(value); }
+	public void ActivationMovementToClickTutorialObject(bool value) { MovementToClickTutorialObject.gameObject.SetActive(value); }
+	public void ActivationOpenSlotTutorialObject(bool value) { OpenSlotTutorialObject.gameObject.SetActive(value); }
 }
