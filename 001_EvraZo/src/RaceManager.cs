@@ -203,7 +203,7 @@ public class RaceManager : MonoBehaviour
         if (!GlobalVariables.FirebaseRemoteConfigData.RaceActive || RaceActive)
             return;
 
-        if (CurrentRaceIndex == 1 ? TargetCoinFirst < GlobalVariables.FirebaseRemoteConfigData.RaceFirstStartTarget : DateTime.Now < NextRaceDate)
+        if (CurrentRaceIndex == 1 ? TargetCoinFirst <= GlobalVariables.FirebaseRemoteConfigData.RaceFirstStartTarget : DateTime.Now < NextRaceDate)
             return;
 
         StartRace(Math.Max(target, 0));
