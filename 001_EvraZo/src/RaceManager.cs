@@ -83,6 +83,8 @@ public class RaceManager : MonoBehaviour
 
     public bool IsTimeExpired => IsRaceEnded();
 
+    public RaceState CurrentRaceState => RaceActive ? RaceState.Joined : RaceState.Completed;
+
     private float raceUpdateElapsedTime;
     private int MaxRaceUpdateTime;
 
@@ -321,4 +323,10 @@ public class RaceManager : MonoBehaviour
     }
     
     #endregion
+}
+
+public enum RaceState
+{
+    Joined,
+    Completed
 }
