@@ -18,7 +18,10 @@ namespace Player
 
         private static void BuildRace()
         {
-            GameObject canvas = Create("RaceCanvas");
+            // The race canvas is under the race manager, which stays over scene loads.
+            GameObject race = Create("RaceManager");
+            race.SetActive(false);
+            GameObject canvas = Create("RaceCanvas", race.transform);
             canvas.AddComponent<Canvas>();
             GameObject panel = Create("RacePanel", canvas.transform);
             panel.SetActive(false);
@@ -37,8 +40,6 @@ namespace Player
             racePanel.EndedOrderText = Create("RaceEndedOrder", racePanel.RaceEndedPanel.transform).AddComponent<TextMeshProUGUI>();
             Create("RaceCloseButton", panel.transform).AddComponent<Button>().onClick.AddListener(racePanel.OnClickCloseButton);
 
-            GameObject race = Create("RaceManager");
-            race.SetActive(false);
             RaceManager raceManager = race.AddComponent<RaceManager>();
             RaceSettings settings = ScriptableObject.CreateInstance<RaceSettings>();
             settings.FirstRaceStartLevelIndex = 3;
