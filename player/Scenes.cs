@@ -48,6 +48,7 @@ namespace Player
             BuildShop();
             BuildCamera(camera);
             BuildEditor();
+            BuildRaceAndTutorial(managers);
             BuildSettings(managers);
         }
     }
