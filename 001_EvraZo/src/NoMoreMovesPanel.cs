@@ -1,18 +1,15 @@
 /*
  * Shows the "no more moves" popup with a bouncing scale-in and closes it on demand or when a
- * reward is claimed. Restart hides the panel, hands the restart to the scene's RestartController,
- * then posts that a new level started. Callers run the open and close animations through the two
+ * reward is claimed. Restart hides the panel and hands the restart to the scene's RestartController. Callers run the open and close animations through the two
  * public actions, which are wired only in Start. Callers can also show a coin reward with its
  * sprite and count.
  */
 using DG.Tweening;
-using MoreMountains.NiceVibrations;
 using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using static EventEnum;
 
 public class NoMoreMovesPanel : MonoBehaviour
 {
@@ -51,13 +48,13 @@ public class NoMoreMovesPanel : MonoBehaviour
         NoMoreMovesClosedEvent = NoMoreMovesPanelClosed;
     }
     /// <summary>
-    /// The listener is added here and removed in OnDisable, so RewardClaimed closes the panel only
+    /// The listener is added here and removed in OnDisable, so a rewarded ad closes the panel only
     /// while it is shown. The current scale is captured before zeroing, so the 0.5 second pop-in
     /// grows back to whatever scale the panel had when it was enabled.
     /// </summary>
     private void OnEnable()
     {
-        EventManager.Instance.AddEventListener(Constant.EventTypes.RewardClaimed, ClosePanel);
+        GameEventManager.Instance.Subscribe(EventTypes.REWARDED_AD_RECEIVED, ClosePanel);
         popUpOpenTween.Kill();
         Vector3 desiredInitialScale = noMoreMovesPanel.localScale;
         noMoreMovesPanel.localScale = Vector3.zero;
@@ -67,7 +64,7 @@ public class NoMoreMovesPanel : MonoBehaviour
     private void OnDisable()
     {
         restartType = RestartType.NoMoreMoves;
-        EventManager.Instance.RemoveEventListener(Constant.EventTypes.RewardClaimed, ClosePanel);
+        GameEventManager.Instance.UnSubscribe(EventTypes.REWARDED_AD_RECEIVED, ClosePanel);
     }
 
     public void OnClickCloseButton()
@@ -75,33 +72,29 @@ public class NoMoreMovesPanel : MonoBehaviour
         ClosePanel();
     }
 
-    public void ClosePanel()
+    public void ClosePanel(object parameters = null)
     {
         this.gameObject.SetActive(false);
     }
 
     /// <summary>
-    /// Deactivating first runs OnDisable, which drops the RewardClaimed listener and resets
+    /// Deactivating first runs OnDisable, which drops the rewarded-ad listener and resets
     /// restartType before the restart events go out.
     /// </summary>
     public void OnClickRestart()
     {
         restartType = RestartType.NoMoreMoves;
-        MMVibrationManager.Haptic(HapticTypes.RigidImpact);
-        SoundManager.Instance.PlayEffect(SoundType.Shuffle);
+        VibrationController.Instance.RigidImpactHaptic();
+        AudioManager.Instance.PlaySound(AudioManager.SoundTypes.SHUFFLE);
         this.gameObject.SetActive(false);
         RestartRaiseEvent();
-        SoundManager.Instance.PlayEffect(SoundType.Click);
+        AudioManager.Instance.PlaySound(AudioManager.SoundTypes.CLICK);
     }
     private void RestartRaiseEvent()
     {
-        MMVibrationManager.Haptic(HapticTypes.Selection);
-        // FindObjectOfType finds only an active RestartController, so one must be present in the
-        // scene for the confirm call below.
-        RestartController restartController = FindObjectOfType<RestartController>(); //Current restart control is here
+        VibrationController.Instance.SelectionHaptic();
+        RestartController restartController = FindObjectOfType<RestartController>(true); //Current restart control is here
         restartController.OnClickConfirmButton();
-
-        EventManager.Instance.PostNotification(EventType.CoreEvents.NewLevelStarted, this, null);
     }
 
     private void NoMoreMovesPanelOpened()

@@ -1,14 +1,12 @@
 /*
  * Runs the restart confirmation popup, which bounces to full size when enabled. On confirm it
- * hides the popup, plays failure feedback and the restart sound, and posts ExplodeProcess and then
- * NewLevelStarted. Cancel hides the popup without restarting. NoMoreMovesPanel also calls the
+ * hides the popup, plays failure feedback and the restart sound, and raises RESTART_BUTTON_CLICKED
+ * and then RESTART, which GamePlayManager answers with the restart. Cancel hides the popup without restarting. NoMoreMovesPanel also calls the
  * confirm handler directly.
  */
 using DG.Tweening;
-using MoreMountains.NiceVibrations;
+using Lofelt.NiceVibrations;
 using UnityEngine;
-using static EventEnum;
-using static GameManager;
 
 public class RestartController : MonoBehaviour
 {
@@ -25,7 +23,6 @@ public class RestartController : MonoBehaviour
     }
     private void OnEnable()
     {
-        EventManager.Instance.AddEventListener(EventType.CoreEvents.ExplodeProcess, RestartRaiseEvent);
         // A new pop-in starts only when none is running, so a quick re-enable does not restart the
         // animation midway.
         if (restartPopUpOpenTween == null || !restartPopUpOpenTween.IsPlaying())
@@ -35,7 +32,6 @@ public class RestartController : MonoBehaviour
     }
     private void OnDisable()
     {
-        EventManager.Instance.RemoveEventListener(EventType.CoreEvents.ExplodeProcess, RestartRaiseEvent);
         restartPopUpOpenTween.Kill();
     }
     private void OnDestroy()
@@ -44,26 +40,23 @@ public class RestartController : MonoBehaviour
     }
     public void OnClickConfirmButton()
     {
-        // The popup is hidden by scale only; the controller stays enabled and keeps its
-        // ExplodeProcess listener.
+        // The popup is hidden by scale only; the controller stays enabled.
         RestartPopUp.transform.localScale = Vector3.zero;
         
-        MMVibrationManager.Haptic(HapticTypes.Failure);
-        SoundManager.Instance.PlayEffect(SoundType.Restart);
-        // This component is itself registered for ExplodeProcess, so this post can also reach its
-        // own RestartRaiseEvent.
-        EventManager.Instance.PostNotification(EventType.CoreEvents.ExplodeProcess, this, $"Restart Confirmed, PopUp => {RestartPopUp.gameObject.name}");        
+        VibrationController.Instance.Haptic(HapticPatterns.PresetType.Failure);
+        AudioManager.Instance.PlaySound(AudioManager.SoundTypes.SHUFFLE);
+        GameEventManager.Instance.Raise(null, EventTypes.RESTART_BUTTON_CLICKED);
         RestartRaiseEvent();
     }
     private void RestartRaiseEvent()
     {
-        MMVibrationManager.Haptic(HapticTypes.Selection);
-        EventManager.Instance.PostNotification(EventType.CoreEvents.NewLevelStarted, this, null);
+        VibrationController.Instance.SelectionHaptic();
+        GameEventManager.Instance.Raise(new RestartEventParameters { RestartType = GlobalVariables.RestartType }, EventTypes.RESTART);
     }
     public void OnClickCancelButton()
     {
-        SoundManager.Instance.PlayEffect(SoundType.Click);
+        AudioManager.Instance.PlaySound(AudioManager.SoundTypes.CLICK);
         RestartPopUp.transform.localScale = Vector3.zero;
-        MMVibrationManager.Haptic(HapticTypes.Selection);
+        VibrationController.Instance.SelectionHaptic();
     }
 }
