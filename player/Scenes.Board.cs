@@ -26,7 +26,7 @@ namespace Player
 
             GameObject board = Create("Board");
             LevelManager levelManager = board.AddComponent<LevelManager>();
-            levelManager.LevelResourcePaths = new List<string> { "Level/Level0" };
+            levelManager.LevelResourcePaths = new List<string> { "Level/Level0", "Level/Level0", "Level/Level0" };
             levelManager.BuildTypeObjects = new List<GameObject>();
             levelManager.BuildType = LevelManager.BuildTypes.RELEASE;
 

@@ -45,6 +45,7 @@ namespace Player
             BuildMoney(managers);
             BuildSettings(managers);
             BuildBoard(managers);
+            BuildHud(managers);
             BuildRewardedButtons();
             BuildCamera(camera);
             BuildEditor();

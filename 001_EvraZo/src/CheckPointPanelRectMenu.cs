@@ -33,6 +33,10 @@ public class CheckPointPanelRectMenu : MonoBehaviour
 
 	public void SetCoinValues(int prevCoinIndex, int currentCoinIndex, int nextCoinIndex, int twoNextCoinIndex)
 	{
+		this.coinPreviousTextValue.text = prevCoinIndex.ToString();
+		this.coinCurrentTextValue.text = currentCoinIndex.ToString();
+		this.coinNextTextValue.text = nextCoinIndex.ToString();
+		this.coinTwoNextTextValue.text = twoNextCoinIndex.ToString();
 		// Each loop runs current grow, 0.5 s wait, next grow, 0.5 s wait, hold, and SetLoops(-1)
 		// repeats it with no end.
 		this.coinsSequence = DOTween.Sequence().AppendCallback(new TweenCallback(this.HighlightCurrentCoin)).AppendInterval(0.5f).AppendCallback(new TweenCallback(this.HighlightNextCoin)).AppendInterval(0.5f).AppendCallback(new TweenCallback(this.HoldNextCoinHighlight)).SetLoops(-1);

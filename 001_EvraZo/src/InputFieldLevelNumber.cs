@@ -3,5 +3,8 @@
 /// </summary>
 public class InputFieldLevelNumber : InputFieldBase
 {
-    public override void OnValueChanged(string value) { }
+    public override void OnValueChanged(string value) {
+        LevelManager.Instance.LoadLevelManually(value.ConvertToInt());
+        LevelManager.Instance.ResetTheScene();
+    }
 }

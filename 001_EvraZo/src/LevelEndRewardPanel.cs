@@ -1,7 +1,7 @@
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
+using UnityEngine.Events;
 
 public class LevelEndRewardPanel : MonoBehaviour
 {
@@ -41,23 +41,21 @@ public class LevelEndRewardPanel : MonoBehaviour
     }
     void OnEnable()
     {
-        if (StableAdTimer.isAfterFirstInterstitialTime())
-        {
-            LionAnalytics.LevelFailed(MyCrashController.instance.myCrashPanel.BillboardController.CurrentPoint, MyCrashController.instance.myCrashPanel.BillboardController.GetGoal(), 999);
-        }
+        isOnContinueButtonClicked = false;
     } 
     public void OnClickContinueButton()
     {
         if (isOnContinueButtonClicked) return;
         isOnContinueButtonClicked = true;
 
-        if (StableAdTimer.isAfterFirstInterstitialTime())
-            LionAnalytics.StartMissionButtonClick(MyCrashController.instance.myCrashPanel.BillboardController.CurrentPoint);
+        AdsManager.Instance.OnInterstitialDismissed.RemoveAllListeners();
+        UnityAction endLevel = () => { AdsManager.Instance.OnInterstitialDismissed.RemoveAllListeners(); MoneyVirtualController.Instance.SpawnMoneyVirtualAndSet(noThanksVirtualMoneySpawnPoint, (int)coinRewardAmount); ChangeActivation(false); GamePlayManager.Instance.StartCoroutine(GamePlayManager.Instance.SetCreatedLevelValues()); };
 
-        AdsManager.Instance.mediationManager.Reset_FullScreenActions();
-        AdsManager.Instance.mediationManager.Set_FullScreenAction(MediationManager.IntersititalPlacements.NoThanksLevelEnd, () => { AdsManager.Instance.mediationManager.Reset_FullScreenActions(); VirtualMoneyController.Instance.SpawnMoneys(noThanksVirtualMoneySpawnPoint.position, MyCrashController.instance.coinRewardAmount); LevelEndStartNextLevel.Instance.endGame(); });
-
-        AdsManager.Instance.mediationManager.Show_IntersitialAd(MediationManager.IntersititalPlacements.NoThanksLevelEnd);
+        var player = GlobalVariables.GameData.Player;
+        bool panelActive = InterstitialConditionsPanel.Instance != null && InterstitialConditionsPanel.Instance.gameObject.activeInHierarchy;
+        if (InterstitialConditions.InterstitialBlockCondition() || !InterstitialConditions.GetInterstitialShowFirstCondition(player.Inter_Count, player.MergeCount, panelActive) || !AdsManager.Instance.IsAdsReady(AdsManager.AdsTypes.INTERSTITIAL)) { endLevel(); return; }
+        AdsManager.Instance.OnInterstitialDismissed.AddListener(endLevel);
+        AdsManager.Instance.ShowAds(AdsManager.AdsTypes.INTERSTITIAL, "NoThanksLevelEnd");
     }
 
     public void ChangeActivation(bool value)

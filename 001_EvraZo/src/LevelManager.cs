@@ -44,7 +44,7 @@ public class LevelManager : MonoBehaviour
     }
     public void Start()
     {
-        _levelIndex = 0;
+        SetLevelIndex(_levelNumber + 1);
 
         LoadLevel();
 
@@ -53,9 +53,9 @@ public class LevelManager : MonoBehaviour
     }
     public void NextLevel()
     {
-        ElreNix.Utils.FirebaseAnalytics.LogEvent("level_fail", new Dictionary<string, object>() { { "Level_Number", _levelNumber } });
+        ElreNix.Utils.FirebaseAnalytics.LogEvent("level_complete", new Dictionary<string, object>() { { "Level_Number", _levelNumber } });
         ++_levelNumber;
-        SetLevelIndex(_levelNumber);
+        SetLevelIndex(_levelNumber + 1);
         new PlayerPrefManagerFacade().SaveLevelProgress(_levelNumber);
 
         LogManager.Instance.DebugLog("Level Number: " + _levelNumber);
@@ -71,7 +71,7 @@ public class LevelManager : MonoBehaviour
     }
     public void LoadLevelManually(int levelNumber)
     {
-        SetLevelIndex(levelNumber);
+        SetLevelIndex(levelNumber + 1);
         LoadLevel();
         _levelNumber = levelNumber.ToInt();
         new PlayerPrefManagerFacade().SaveLevelProgress(levelNumber.ToInt());

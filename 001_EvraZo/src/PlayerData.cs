@@ -128,6 +128,7 @@ public class PlayerData : BaseData
 	[Address(RVA = "0x204B66C", Offset = "0x204B66C", VA = "0x204B66C")]
 	public void DeleteLevel(int value)
 	{
+		SlotVirtuals.Remove(value);
 	}
 
 	[Token(Token = "0x6000292")]

@@ -174,6 +174,9 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
          levelUpParticle.Play();
       }
       parentSlotSystem.CoinSpawnerSlot.SpawnMergedCoin(parentSlotSystem, slots[0], indexSpawnableCoin, calculatedPrice, SlotCoinType.LastOrder);
+      var targets = GlobalVariables.CurrentLevelData.GetTargetList();
+      if (GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() < targets.Count && indexSpawnableCoin >= targets[GlobalVariables.CurrentLevelData.GetCurrentTargetIndex()].TargetCoinIndex)
+         TargetController.Instance.RaiseTargetReachEvent(true);
 
       yield return new WaitForSeconds(0.5f);
 

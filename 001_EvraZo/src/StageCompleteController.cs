@@ -1,5 +1,5 @@
 /*
- * Next button handler: when IsNotInternetConnection returns true, it advances through GameManager
+ * Next button handler: when the device is online, it advances through LevelManager
  * and stops; otherwise it opens the ads-cannot-be-played info panel.
  */
 using TMPro;
@@ -11,9 +11,9 @@ public class StageCompleteController : MonoBehaviour
 {
     public void OnLevelCompleteNextButtonClicked()
     {
-        if (ETAManager.Instance.IsNotInternetConnection())
+        if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            GameManager.Instance.NextButtonPressed();
+            LevelManager.Instance.NextLevel();
             return;
         }
 

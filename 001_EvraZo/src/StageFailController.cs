@@ -1,5 +1,5 @@
 /*
- * Retry button handler: when IsNotInternetConnection returns true, it retries through GameManager
+ * Retry button handler: when the device is online, it retries through LevelManager
  * and stops; otherwise it opens the ads-cannot-be-played info panel.
  */
 using TMPro;
@@ -11,9 +11,9 @@ public class StageFailController : MonoBehaviour
 {
     public void OnLevelFailRetryButtonClicked()
     {
-        if (ETAManager.Instance.IsNotInternetConnection())
+        if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            GameManager.Instance.RetryButtonPressed();
+            LevelManager.Instance.RetryLevel();
             return;
         }
 

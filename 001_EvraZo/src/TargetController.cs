@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using LionStudios.Suite.Analytics;
 using UnityEngine.Events;
 
 public class TargetController : MonoBehaviour
@@ -86,8 +85,8 @@ public class TargetController : MonoBehaviour
     
     private void IncreaseCurrentTargetIndex()
     {
-        int currentTargetIndex = LevelController.Instance.GetCurrentTargetIndex();
-        LevelController.Instance.SetCurrentTargetIndex(currentTargetIndex + 1);
+        int currentTargetIndex = GlobalVariables.CurrentLevelData.GetCurrentTargetIndex();
+        GlobalVariables.CurrentLevelData.SetCurrentTargetIndex(currentTargetIndex + 1);
     }
     
 
@@ -98,6 +97,8 @@ public class TargetController : MonoBehaviour
 
     public void RaiseTargetReachEvent(bool hasUITargetReached)
     {
-        int completedLevelCountForRL = LevelController.Instance.GetCompletedLevelCountForRL();
+        SetNextTarget(hasUITargetReached);
+        ChangeCurrentTargetValue();
+        GameEventManager.Instance.Raise(new TargetReachEventParameters { HasUITargetReached = hasUITargetReached, NewTarget = GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() }, EventTypes.TARGET_REACHED);
     }
 }

@@ -22,7 +22,7 @@ public class UIManager : GameStateDependency
 
     public void Start()
     {
-        
+        base.Start();
     }
 
 
@@ -73,7 +73,7 @@ public class UIManager : GameStateDependency
 
     public void OnReloadButtonClicked()
     {
-        GameManager.Instance.LoadCurrentScene();
+        LevelManager.Instance.ResetTheScene();
     }
     #endregion
 }

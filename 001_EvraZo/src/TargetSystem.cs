@@ -1,0 +1,6 @@
+/*
+ * The target system a level's table is attached to; TargetController only holds a reference to it.
+ */
+public class TargetSystem
+{
+}

@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvraZo.GameStatesFactory;
+using UnityEngine;
+using Xunit;
+using UnityEngine.SceneManagement;
+
+namespace Game.Tests
+{
+    public class LevelFlowTests : GameTestBase
+    {
+        private static SlotSystem Slot(int index)
+        {
+            return TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[index];
+        }
+
+        [Fact]
+        public void MakingTheLastTargetCoinCompletesTheTableAndTheRewardedNextTableSpawns()
+        {
+            LoadGameScene();
+            // The first table's targets are coins 4 and 5; merging slot 0's pair of 1s makes a 2.
+            GlobalVariables.CurrentLevelData.SetTargetList(new List<Target> { new Target { TargetCoinIndex = 2 } });
+            var firstTable = TableManager.Instance.GetCurrentActiveTable();
+            Slot(0).GetSlotOpened().Merge(0);
+            Engine.Run(3f);
+            Assert.True(GamePlayManager.Instance.CheckGameState(GameStateFactory.GameStates.LEVEL_COMPLETE));
+            int money = GlobalVariables.GameData.UserMoneyAmount;
+            Assert.True(Player.Commands.Click("ContinueButton"));
+            Engine.Run(2f);
+
+            Assert.Equal(money + 300, GlobalVariables.GameData.UserMoneyAmount);
+            Assert.NotSame(firstTable, TableManager.Instance.GetCurrentActiveTable());
+            Assert.Equal(1, LevelManager.Instance._levelIndex);
+            Assert.Equal(200 * 1f, Slot(4).GetSlotLocked().GetCurrentSlotPrice());
+            Assert.True(GamePlayManager.Instance.CheckGameState(GameStateFactory.GameStates.PLAYING));
+        }
+
+        [Fact]
+        public void ConfirmingTheRestartStartsTheTableAgain()
+        {
+            LoadGameScene();
+            Player.Commands.Tap("Slot4/Locked");
+            Engine.Run(1f);
+            Assert.Equal(SlotType.SlotOpened, Slot(4).GetSlotType());
+
+            Assert.True(Player.Commands.Click("RestartButton"));
+            Assert.True(Player.Commands.Click("ConfirmButton"));
+            Engine.Run(1f);
+            Assert.Equal("Splash", SceneManager.GetActiveScene().name);
+            // The splash does not pass to the game a second time in one run: start again on the same data.
+            Restart();
+            LoadGameScene();
+
+            Assert.Equal(SlotType.SlotLocked, Slot(4).GetSlotType());
+            Assert.Equal(5, Slot(0).GetSlotOpened().GetAllAttachedCoins().Count);
+        }
+
+        [Fact]
+        public void AFailShowsTheFailScreenWhoseRetryReloadsTheLevel()
+        {
+            LoadGameScene();
+            GamePlayManager.Instance.StageFail();
+            Engine.Run(2f);
+            Assert.True(GamePlayManager.Instance.CheckGameState(GameStateFactory.GameStates.LEVEL_FAIL));
+            Assert.True(Player.Commands.Click("RetryButton"));
+            Engine.Run(1f);
+            Assert.Equal("Splash", SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void TheLevelNumberInputJumpsToThatTable()
+        {
+            LoadGameScene();
+            Object.FindObjectOfType<InputFieldLevelNumber>().OnValueChanged("2");
+            Restart();
+            LoadGameScene();
+            Assert.Equal(2, LevelManager.Instance._levelIndex);
+            Assert.Equal(300f, Slot(4).GetSlotLocked().GetCurrentSlotPrice());
+        }
+    }
+}
