@@ -43,12 +43,12 @@ namespace Player
             BuildGdpr();
             BuildAnalytics(managers);
             BuildMoney(managers);
-            BuildSettings(managers);
             BuildBoard(managers);
             BuildHud(managers);
             BuildRewardedButtons();
             BuildCamera(camera);
             BuildEditor();
+            BuildSettings(managers);
         }
     }
 }
