@@ -46,6 +46,7 @@ namespace Player
             BuildSettings(managers);
             BuildBoard(managers);
             BuildRewardedButtons();
+            BuildRent();
             BuildCamera(camera);
             BuildEditor();
         }

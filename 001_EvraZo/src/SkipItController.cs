@@ -6,14 +6,23 @@ public class SkipItController : MonoBehaviour
 	[SerializeField]
 	private int skipItCouponCount;
 	private bool isSkipItActive;
-	private void Awake() { instance = this; }
-	private void Start() { }
-	private void InitializeSkipItsActive() { }
-	public bool IsSkipItActive() { return false; }
-	private void InitializeSkipItCouponCount() { }
-	public void ChangeSkipItCouponCount(int value) { }
-	public int GetSkipItCouponCount() { return 0; }
-	public bool HasAmountSkipItCoupon(int value) { return false; }
+	private void Awake() { instance = this; InitializeSkipItCouponCount(); }
+	private void Start() { InitializeSkipItsActive(); }
+	private void InitializeSkipItsActive()
+	{
+		isSkipItActive = GlobalVariables.FirebaseRemoteConfigData.SkipItsActive;
+		GameEventManager.Instance.Raise(new SkipItsActivationEventParameters { IsSkipItsSystemActive = isSkipItActive, SkipItsCouponCount = skipItCouponCount }, EventTypes.SKIPITS_SYSTEM_ACTIVATION);
+	}
+	public bool IsSkipItActive() { return isSkipItActive; }
+	private void InitializeSkipItCouponCount() { skipItCouponCount = PlayerPrefs.GetInt("SkipItCouponCount", 0); }
+	public void ChangeSkipItCouponCount(int value)
+	{
+		skipItCouponCount += value;
+		PlayerPrefs.SetInt("SkipItCouponCount", skipItCouponCount);
+		GameEventManager.Instance.Raise(new SkipItsCouponAmountChangedEventParameters { IsSkipItsSystemActive = isSkipItActive, SkipItsCouponCount = skipItCouponCount }, EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED);
+	}
+	public int GetSkipItCouponCount() { return skipItCouponCount; }
+	public bool HasAmountSkipItCoupon(int value) { return skipItCouponCount >= value; }
 	public int GetSkipItPack1CouponAmount() { return 0; }
 	public int GetSkipItPack2CouponAmount() { return 0; }
 }
