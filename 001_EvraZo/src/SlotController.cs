@@ -21,7 +21,7 @@ public class SlotController : MonoBehaviour
 
     private void Awake()
     {
-
+        ShowAvailableRentableSlotEvent += OnShowAvailableRentableSlot;
     }
     void Start()
     {
@@ -177,17 +177,19 @@ public class SlotController : MonoBehaviour
 
     private void OnShowAvailableRentableSlot()
     {
-
+        var slotSystem = GetAvailableRentableSlot();
+        if (slotSystem != null)
+            GameEventManager.Instance.Raise(new RentSlotAvailableEventParameters { slotSystemIndex = SlotSystems.IndexOf(slotSystem) }, EventTypes.RENT_SLOT_AVAILABLE);
     }
 
     private SlotSystem GetAvailableRentableSlot()
     {
-        return null;
+        return SlotSystems.Find(x => x.IsValidSlotType(SlotType.SlotRentable) && x.GetSlotRentable().CheckRentableSlotState(RentableSlotState.Buy));
     }
 
     public SlotOpened OnThrowOutCoinsFromRentSlotIfPossible()
     {
-        return null;
+        return SlotSystems.Find(x => x.IsValidSlotType(SlotType.SlotOpened) && !x.GetSlotOpened().IsFullAllSlots())?.GetSlotOpened();
     }
 
     private void OnDiscountAndIndicateGivenFirstLockedSlot(int slotIndex)

@@ -43,6 +43,7 @@ public class SlotSystem : MonoBehaviour
         SlotOpened.OnSlotSaveAction += SaveSlot;
         SlotLocked.OnSlotSaveAction += SaveSlot;
         SlotInactive.OnSlotSaveAction += SaveSlot;
+        SlotRentable.OnSlotSaveAction += SaveSlot;
     }
 
     void Start()

@@ -19,6 +19,56 @@ namespace Game.Tests
             LoadGameScene();
         }
 
+        private static SlotSystem Slot(int index)
+        {
+            return TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[index];
+        }
+
+        [Fact]
+        public void RentedSlotOpensForItsTimeThenClosesAndThrowsItsCoins()
+        {
+            LoadGameScene();
+            var events = new System.Collections.Generic.List<EventTypes>();
+            foreach (EventTypes type in new[] { EventTypes.RENT_SLOT_OPENED, EventTypes.RENT_SLOT_THROWN, EventTypes.RENT_SLOT_CLOSED })
+                GameEventManager.Instance.Subscribe(type, p => events.Add(type));
+            SlotRentable rentable = Slot(6).GetSlotRentable();
+            Assert.True(rentable.CheckRentableSlotState(RentableSlotState.Buy));
+
+            Assert.True(Commands.Click("RentASlotButton"));
+            Assert.True(rentable.CheckRentableSlotState(RentableSlotState.Opened));
+            Vector3 velocity = Vector3.zero;
+            foreach (CoinScript coin in Slot(0).GetSlotOpened().GetLastOrderCoinBundle())
+            {
+                coin.RemoveFromSlot(false);
+                coin.SetSpawnedCoinInformation(coin.transform.position, ref velocity, Slot(6), rentable.GetEmptySlotPlacePoints()[0], 0.3f);
+            }
+            Engine.Run(80f);
+            Assert.Equal(2, rentable.GetAllAttachedCoins().Count);
+            Assert.Equal(new[] { EventTypes.RENT_SLOT_OPENED }, events);
+
+            Engine.Run(11f);
+            Assert.True(rentable.CheckRentableSlotState(RentableSlotState.Buy));
+            Assert.Empty(rentable.GetAllAttachedCoins());
+            Assert.Equal(new[] { 0, 0, 0, 1, 1 }, Slot(0).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()));
+            Assert.Equal(new[] { EventTypes.RENT_SLOT_OPENED, EventTypes.RENT_SLOT_THROWN, EventTypes.RENT_SLOT_CLOSED }, events);
+        }
+
+        [Fact]
+        public void ShuffleGathersEqualCoinsSoTheyCanMerge()
+        {
+            LoadGameScene();
+            ShuffleCompleteEventParameters complete = null;
+            GameEventManager.Instance.Subscribe(EventTypes.SHUFFLE_COMPLETE, p => complete = (ShuffleCompleteEventParameters)p);
+
+            Assert.True(Commands.Click("ShuffleButton"));
+            Engine.Run(2f);
+            Assert.NotNull(complete);
+            Assert.False(complete.IsRewardedWatched);
+            Assert.Equal(Enumerable.Repeat(0, 6), Slot(0).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()));
+            Assert.Equal(Enumerable.Repeat(1, 3), Slot(1).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()));
+            Assert.Empty(Slot(2).GetSlotOpened().GetAllAttachedCoins());
+        }
+
         [Fact]
         public void CouponIsSpentInPlaceOfAnAdAndTheCountSurvivesARestart()
         {
