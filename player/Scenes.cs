@@ -43,12 +43,13 @@ namespace Player
             BuildGdpr();
             BuildAnalytics(managers);
             BuildMoney(managers);
-            BuildSettings(managers);
             BuildBoard(managers);
             BuildRewardedButtons();
             BuildRent();
+            BuildShop();
             BuildCamera(camera);
             BuildEditor();
+            BuildSettings(managers);
         }
     }
 }
