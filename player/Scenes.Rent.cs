@@ -1,4 +1,5 @@
-// Rent a slot and shuffle: the rent and shuffle buttons on the HUD, and the rentable state of each
+// Rent a slot, shuffle and skip-its: the rent and shuffle buttons on the HUD, the coupon reward
+// pop-up (hidden until a reward opens it), and the rentable state of each
 // slot of the table prefab (its buy area with the in-world button, its opened area with place points
 // and the close timer).
 using System.Collections.Generic;
@@ -32,6 +33,16 @@ namespace Player
             SetField(shuffleButton, "placementName", "Shuffle");
             shuffle.AddComponent<Button>().onClick.AddListener(shuffleButton.OnRewardedButtonClicked);
             shuffle.SetActive(true);
+
+            GameObject reward = Create("SkipItRewardPanel", canvas.transform);
+            reward.SetActive(false);
+            SkipItRewardPanel rewardPanel = reward.AddComponent<SkipItRewardPanel>();
+            Transform background = Create("SkipItBackground", reward.transform).transform;
+            SetField(rewardPanel, "skipItBackground", background);
+            SetField(rewardPanel, "couponValueText", Create("CouponValue", background).AddComponent<TextMeshProUGUI>());
+            SetField(rewardPanel, "CouponSpawnPoint", Create("CouponSpawnPoint", background).transform);
+            Create("ClaimButton", background).AddComponent<Button>().onClick.AddListener(rewardPanel.OnClickClaimButton);
+            Create("CloseButton", background).AddComponent<Button>().onClick.AddListener(rewardPanel.OnClickCloseButton);
 
             TableManager tables = Object.FindObjectOfType<TableManager>();
             var table = (TableController)typeof(TableManager).GetField("tableController", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tables);

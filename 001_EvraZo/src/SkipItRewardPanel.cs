@@ -1,15 +1,13 @@
 /*
  * Popup for a skip-coupon reward. SetCouponTextValue writes a count into the label, and
- * GetCouponSpawnPoint hands callers the transform where coupon effects start. Both the close and
- * claim buttons destroy the whole popup object.
+ * GetCouponSpawnPoint hands callers the transform where coupon effects start. The claim button gives
+ * the coupons (they fly to the counter); both the close and claim buttons destroy the whole popup object.
  */
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Lofelt.NiceVibrations;
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using LionStudios.Suite.Analytics;
 using UnityEngine.Events;
 
@@ -37,28 +35,31 @@ public class SkipItRewardPanel : MonoBehaviour
     
     private void Awake()
     {
-
+        SetGiveableCouponCountAction += SetGiveableCouponCount;
     }
 
 
     private void Start()
     {
-
+        SetCouponTextValue(giveableSkipItCouponCount);
     }
 
     private void OnEnable()
     {
-       
+        skipItBackground.localScale = Vector3.zero;
+        popUpOpenTween = skipItBackground.DOScale(Vector3.one, 0.5f).SetEase(Ease.InOutBounce);
     }
 
     private void OnDisable()
     {
-        
+        popUpOpenTween?.Kill();
+        giveCouponsTween?.Kill();
     }
 
     private void SetGiveableCouponCount(int value)
     {
         giveableSkipItCouponCount = value;
+        SetCouponTextValue(value);
     }
 
     public void OnClickCloseButton()
@@ -68,6 +69,8 @@ public class SkipItRewardPanel : MonoBehaviour
 
     public void OnClickClaimButton()
     {
+        MoneyVirtualController.Instance.SpawnSkipItCouponVirtualAndSetForCanvas(CouponSpawnPoint, giveableSkipItCouponCount);
+        SkipItController.Instance.ChangeSkipItCouponCount(giveableSkipItCouponCount);
         DestroyPanel();
     }
 

@@ -85,5 +85,21 @@ namespace Game.Tests
             Assert.Equal(1, SkipItController.Instance.GetSkipItCouponCount());
             Assert.Equal("1", Commands.Find("SkipItsCouponText").GetComponent<TMPro.TextMeshProUGUI>().text);
         }
+
+        [Fact]
+        public void ClaimedRewardPanelGivesItsCoupons()
+        {
+            LoadGameScene();
+            GameObject panel = Commands.Find("RentShuffleCanvas").transform.Find("SkipItRewardPanel").gameObject;
+            panel.SetActive(true);
+            panel.GetComponent<SkipItRewardPanel>().SetGiveableCouponCountAction(3);
+            Engine.Run(1f);
+            Assert.Equal("3", Commands.Find("CouponValue").GetComponent<TMPro.TextMeshProUGUI>().text);
+
+            Assert.True(Commands.Click("ClaimButton"));
+            Engine.Run(1f);
+            Assert.Equal(3, SkipItController.Instance.GetSkipItCouponCount());
+            Assert.True(panel == null);
+        }
     }
 }
