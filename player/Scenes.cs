@@ -49,6 +49,7 @@ namespace Player
             BuildShop();
             BuildCamera(camera);
             BuildEditor();
+            BuildRaceAndTutorial(managers);
             BuildSettings(managers);
         }
     }
