@@ -26,7 +26,12 @@ public class RentASlotButton : RewardedAdButtonBase
 	private int lastRewardedCountForEvent;
 
 	protected void Start() { rentRewardButton.onClick.AddListener(OnRewardedButtonClicked); }
-	private void OnEnable() { GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_AVAILABLE, RewardButtonHandler); }
+	// A button shown later (the no-more-moves panel's) asks again which slot is on offer.
+	private void OnEnable()
+	{
+		GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_AVAILABLE, RewardButtonHandler);
+		if (TableManager.Instance.GetCurrentActiveTable() != null) TableManager.Instance.GetCurrentActiveTable().GetSlotController().ShowAvailableRentableSlotEvent?.Invoke();
+	}
 	protected void Update() { FetchRewardButtonAndPriceText(); }
 	private void OnDisable() { GameEventManager.Instance.UnSubscribe(EventTypes.RENT_SLOT_AVAILABLE, RewardButtonHandler); }
 	private void RewardButtonHandler(object parameters)
