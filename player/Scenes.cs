@@ -44,6 +44,7 @@ namespace Player
             BuildAnalytics(managers);
             BuildMoney(managers);
             BuildBoard(managers);
+            BuildHud(managers);
             BuildRewardedButtons();
             BuildRent();
             BuildShop();
