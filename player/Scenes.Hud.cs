@@ -78,6 +78,35 @@ namespace Player
             ui.TargetUIImage = CreateRect("TargetUIImage", gamePlay.transform).gameObject;
 
             BuildHudDebug(hud.transform);
+            BuildNoMoreMoves(gamePlay.transform);
+        }
+
+        // The no-more-moves pop-up (hidden until no move is left): restart, rent a slot, shuffle and
+        // the coin given back.
+        private static void BuildNoMoreMoves(Transform gamePlay)
+        {
+            GameObject panel = Create("NoMoreMovesPanel", gamePlay);
+            panel.SetActive(false);
+            NoMoreMovesPanel noMoreMoves = panel.AddComponent<NoMoreMovesPanel>();
+            Transform popUp = Create("NoMoreMovesPopUp", panel.transform).transform;
+            SetField(noMoreMoves, "noMoreMovesPanel", popUp);
+            GameObject coin = Create("ReturnToCoin", popUp);
+            SetField(noMoreMoves, "returnToCoinImage", coin.AddComponent<Image>());
+            SetField(noMoreMoves, "returnToCoinNumberText", Create("ReturnToCoinNumber", coin.transform).AddComponent<TextMeshProUGUI>());
+            Create("RestartButton", popUp).AddComponent<Button>().onClick.AddListener(noMoreMoves.OnClickRestart);
+            Create("CloseButton", popUp).AddComponent<Button>().onClick.AddListener(noMoreMoves.OnClickCloseButton);
+
+            GameObject rent = Create("RentASlotButton", popUp);
+            noMoreMoves.RentASlotButton = rent.AddComponent<RentASlotButton>();
+            SetField(noMoreMoves.RentASlotButton, "placementName", "RentASlot");
+            SetField(noMoreMoves.RentASlotButton, "rentRewardButton", rent.AddComponent<Button>());
+            SetField(noMoreMoves.RentASlotButton, "rentRewardButtonImage", rent.AddComponent<Image>());
+            foreach (string sprite in new[] { "rewardedAdSprite", "skipItsCouponSprite", "freeAdSprite" })
+                SetField(noMoreMoves.RentASlotButton, sprite, new Sprite { name = sprite });
+            GameObject shuffle = Create("ShuffleButtonOnPanel", popUp);
+            noMoreMoves.ShuffleButtonOnPanel = shuffle.AddComponent<ShuffleButtonOnPanel>();
+            SetField(noMoreMoves.ShuffleButtonOnPanel, "placementName", "Shuffle");
+            shuffle.AddComponent<Button>().onClick.AddListener(noMoreMoves.ShuffleButtonOnPanel.OnRewardedButtonClicked);
         }
 
         private static RectTransform CreateRect(string name, Transform parent)

@@ -58,7 +58,7 @@ public class RentASlotButton : RewardedAdButtonBase
 	{
 		bool rvAdWatched = !IsRentFree() && lastRewardedCountForEvent == SkipItController.Instance.GetSkipItCouponCount();
 		SetHasSlotRentedEver(true);
-		OnRewardedCompletedEvent?.Invoke(RentButtonType.MainUI, rvAdWatched);
+		OnRewardedCompletedEvent?.Invoke(GetComponentInParent<NoMoreMovesPanel>() != null ? RentButtonType.NoMoreMoves : RentButtonType.MainUI, rvAdWatched);
 		OnRewardedCompleteAction?.Invoke();
 	}
 	public override void OnRewardedDenied() { Debug.Log("Rent a slot: rewarded ad not available"); }
