@@ -92,6 +92,11 @@ public partial class GameEventManager : MonoBehaviour
     {
     }
 
+    private void OnApplicationQuit()
+    {
+        Raise(null, EventTypes.ONQUIT);
+    }
+
     public void Raise(object parameter, EventTypes type)
     {
         if (AllEventsData[(int)type].defaultEvent != null)

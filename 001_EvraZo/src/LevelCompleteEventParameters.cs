@@ -1,4 +1,6 @@
 public class LevelCompleteEventParameters
 {
 	public int LevelIndex;
+
+	public float levelTime;
 }

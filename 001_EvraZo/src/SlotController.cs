@@ -143,7 +143,7 @@ public class SlotController : MonoBehaviour
     }
     public List<SlotSystem> DetectEmptySlotPointsOnSlotOpened()
     {
-        return null;
+        return SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened) && !x.GetSlotOpened().IsFullAllSlots());
     }
 
     public List<SlotSystem> DetectEmptyAndNotCoinOfferedSlotSystemOnSlotOpened()

@@ -1,0 +1,6 @@
+using UnityEngine.Purchasing;
+
+public class IAPProductContainerData
+{
+    public ProductType Type;
+}
