@@ -1,4 +1,4 @@
-// The game scene's analytics objects: the senders to the analytics SDKs.
+// The game scene's analytics objects: the senders to the analytics SDKs and the listener that turns game events into them.
 using UnityEngine;
 
 namespace Player
@@ -14,6 +14,9 @@ namespace Player
             managers.AddComponent<FirebaseManager>();
             managers.AddComponent<LogController>();
             managers.AddComponent<PlayerDataHolder>();
+            managers.AddComponent<EventFunctions>();
+            managers.AddComponent<EVentLevelSystem>();
+            managers.AddComponent<EventListener>();
         }
     }
 }

@@ -33,7 +33,7 @@ public class EVentLevelSystem : MonoBehaviour
 
     public void SendFirstTimerLevel()
     {
-        if (GameParams.Instance.getCurrentLevelName == "tutorial_level")
+        if (LevelManager.Instance.SpawnedLevel.name == "tutorial_level")
             return;
         
         Debug.Log("First Level Target Reached!");
@@ -92,7 +92,7 @@ public class EVentLevelSystem : MonoBehaviour
     public void SendLevelEvent()
     {
         PlayerPrefs.SetFloat("levelTimer", timeElapsed);
-        EventManager.Instance.SendProgressionEvent(EventManager.ProgressionTypes.START, GameParams.Instance.currentLevelIndex + 1);
+        EventManager.Instance.SendProgressionEvent(EventManager.ProgressionTypes.START, LevelManager.Instance._levelIndex + 1);
     }
 
     private void TimerLevel()
@@ -112,26 +112,26 @@ public class EVentLevelSystem : MonoBehaviour
             withEventName: "level_arrived_time",
             additionalData: additionalData);
 
-        string currentIndex = "" + GameParams.Instance.currentLevelIndex;
+        string currentIndex = "" + LevelManager.Instance._levelIndex;
         PlayerPrefs.SetFloat(currentIndex, timeElapsed);
 
-        string nextIndex = "" + (GameParams.Instance.currentLevelIndex + 1);
+        string nextIndex = "" + (LevelManager.Instance._levelIndex + 1);
 
         if (PlayerPrefs.HasKey(nextIndex)) 
         {
             float acutalTime = PlayerPrefs.GetFloat(nextIndex);
             additionalData.Clear();
-            additionalData.Add("name", LevelLoaderVoorbeeldController.Instance.loadedLevelName);
+            additionalData.Add("name", LevelManager.Instance.SpawnedLevel.name);
             additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
             additionalData["level_target"] = EventFunctions.Instance.GetLevelTarget() / 2;
             additionalData.Add("time_elapsed", (acutalTime / 60));
             additionalData.Add("time_elapsed_second", acutalTime);
-            additionalData.Add("level_id", GameParams.Instance.currentLevelIndex + 1);
+            additionalData.Add("level_id", LevelManager.Instance._levelIndex + 1);
         }
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnLevelStarted,
             parameters: additionalData,
-            withEventName: "level_" + (GameParams.Instance.currentLevelIndex + 1) + "_started",
+            withEventName: "level_" + (LevelManager.Instance._levelIndex + 1) + "_started",
             additionalData: null);
         timeElapsed = 0;
     }

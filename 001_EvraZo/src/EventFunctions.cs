@@ -22,61 +22,60 @@ using UnityEngine;
 
     public int GetLevelIndex()
     {
-        return GameParams.Instance.currentLevelIndex + 1;
+        return LevelManager.Instance._levelIndex + 1;
     }
 
     public int GetLevelInTableIndex()
     {
-        return GameParams.Instance.levelInTableIndex + 1;
+        return GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() + 1;
     }
 
     public int GetLevelUiTarget()
     {
-        return TableManager.Instance.currentTableConfig.TableLevels[(GameParams.Instance.levelInTableIndex % TableManager.Instance.currentTableConfig.TableLevels.Count)].level_id.coin_count_from;
+        return GlobalVariables.CurrentLevelData.GetTargetList()[(GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() % GlobalVariables.CurrentLevelData.GetTargetList().Count)].TargetCoinIndex;
     }
 
     public int GetTableLevel()
     {
-        return GameParams.Instance.levelInTableIndex + 1;
+        return GlobalVariables.CurrentLevelData.GetCurrentTableIndex() + 1;
     }
 
     public int GetLevelTarget()
     {
-        return TableLogicManager.Instance.currentTableLevel.target;
+        return GlobalVariables.CurrentLevelData.GetTargetList()[GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() % GlobalVariables.CurrentLevelData.GetTargetList().Count].TargetCoinIndex;
     }
 
     public int GetMoney()
     {
-        return BaseManager.Instance.currentMoney;
+        return MoneyManager.Instance.GetMoneyAmount();
     }
 
     public int GetOpenedSlotCount()
     {
-        int slotCount = GridManager.Instance.slots.Count;
-        int activePaidSlotCount = GridManager.Instance.paidSlots.FindAll(item=> item.isAvailable).Count;
-        int upgradedSlotCount = GridManager.Instance.slots.FindAll(item=> item.gameObject.GetComponentInChildren<SlotBoxUpgrade>() != null).Count;
+        SlotController slots = TableManager.Instance.GetCurrentActiveTable().GetSlotController();
+        int slotCount = slots.GetGivenSpesificTypeSlotCount(SlotType.SlotOpened);
+        int activePaidSlotCount = slots.RentableSlotSystems.FindAll(item=> item.IsValidSlotType(SlotType.SlotOpened)).Count;
+        int upgradedSlotCount = 0;
 
         return slotCount + activePaidSlotCount + upgradedSlotCount;
     }
 
     public float GetNextSlotPrice()
     {
-        MergeCost nextSlotPrice = GridManager.Instance.GetCurrentMergeCost();
-        return nextSlotPrice.CoinCost;
+        SlotSystem nextSlot = TableManager.Instance.GetCurrentActiveTable().GetSlotController().GetFirstLockedSlot();
+        return nextSlot != null ? GlobalVariables.CurrentLevelData.GetSlotCurrentPrice(nextSlot.Index) : 0;
     }
     
     public int GetCoinTypesCount()
     {
-        return GridManager.Instance.mergeableContentBrokersList.FindAll(item => item.isAvailableWithLevel == true).Count;
+        return GlobalVariables.CurrentLevelData.GetLastOpenedCoinNumber();
     }
 
     public int GetCoinBaseLevel(int coinIdex)
     {
-        CoinInfo coinInfo = GridManager.Instance.mergeableContentBrokersList.Find(item => item.CoinIndex == coinIdex);
-
-        if(coinInfo != null && coinInfo.baseObjectData[0].brokerTransform.gameObject.activeSelf && coinInfo.isAvailableWithLevel && coinInfo.baseObjectData[0].activeObject)
+        if(coinIdex < GetCoinTypesCount())
         {
-            return coinInfo.baseObjectData[0].activeObject.GetComponent<ContentBase>().level;
+            return coinIdex + 1;
         }
         else
         {
@@ -91,8 +90,8 @@ using UnityEngine;
         additionalData.Add("level_ui_target", GetLevelUiTarget());
         additionalData.Add("table_level", GetTableLevel() - (decreaseTarget ? 1 : 0));
         additionalData.Add("level_target", GetLevelTarget());
-        additionalData.Add("table_id", TableManager.Instance.currentTableId.ToString());
-        additionalData.Add("table_name", TableManager.Instance.currentTableConfig.TableData.TableName);
+        additionalData.Add("table_id", GlobalVariables.CurrentLevelData.GetCurrentTableIndex().ToString());
+        additionalData.Add("table_name", TableManager.Instance.GetCurrentActiveTable().name);
         additionalData.Add("money_amount", GetMoney());
         additionalData.Add("merge_coin_level_0", GetCoinBaseLevel(0));
         additionalData.Add("merge_coin_level_1", GetCoinBaseLevel(1));

@@ -1,5 +1,6 @@
 using LionStudios.Suite.Analytics;
 using System.Collections.Generic;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Purchasing;
 
@@ -78,19 +79,21 @@ public class EventListener : MonoBehaviour
     {
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
-        additionalData.Add("empty_slot_count", UnlockManager.Instance.actualReportItem.GetComponentInParent<GridSlotBase>().ReportEmptySlotCount());
+        additionalData.Add("empty_slot_count", (paramaters as EmptySlotCountEventParameters).EmptyOpenedSlotPlacePointCount);
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnLowSlotWarningNotification,
             parameters: additionalData,
-            withEventName: "low_slot_warning_" + UnlockManager.Instance.actualReportItem.GetComponentInParent<GridSlotBase>().currentWarningNotificationLevel,
+            withEventName: "low_slot_warning_" + (paramaters as EmptySlotCountEventParameters).EmptyOpenedSlotPlacePointCount,
             additionalData: null);
     }
     public void CustomEventShuffle(object paramaters)
     {
+        if (!FirstTime("shuffle_button_clicked"))
+            return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
-        additionalData.Add("empty_slot_count", GridManager.Instance.emptyFilledSlots.Count);
+        additionalData.Add("empty_slot_count", TableManager.Instance.GetCurrentActiveTable().GetSlotController().DetectEmptySlotPointsOnSlotOpened().Count);
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnShuffleButtonClicked,
@@ -100,6 +103,8 @@ public class EventListener : MonoBehaviour
     }
     public void CustomEventInterstitialShowed(object paramaters)
     {
+        if (!FirstTime("interstitial_showed"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnInterstitialShowed,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "interstitial_showed",
@@ -107,6 +112,8 @@ public class EventListener : MonoBehaviour
     }
     public void CustomRewardedAdReceived(object paramaters)
     {
+        if (!FirstTime("rewarded_ad_received"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRewardedAdReceived,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "rewarded_ad_received",
@@ -114,6 +121,8 @@ public class EventListener : MonoBehaviour
     }
     public void CustomEventRestart(object paramaters)
     {
+        if (!FirstTime("restart_time"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRestartTime,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "restart_time",
@@ -121,6 +130,8 @@ public class EventListener : MonoBehaviour
     }
     public void CustomEventRestartButtonClicked(object paramaters)
     {
+        if (!FirstTime("restart_button_clicked"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRestartButtonClicked,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "restart_button_clicked",
@@ -128,6 +139,8 @@ public class EventListener : MonoBehaviour
     }
     public void CustomEventNoMoreMovesPanelOpened(object paramaters)
     {
+        if (!FirstTime("no_more_moves_panel_opened"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnNoMoreMovesShowed,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "no_more_moves_panel_opened",
@@ -135,6 +148,8 @@ public class EventListener : MonoBehaviour
     }
     public void CustomEventNoMoreMovesPanelClosed(object parameters)
     {
+        if (!FirstTime("no_more_moves_panel_closed"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnNoMoreMoveClosed,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "no_more_moves_panel_closed",
@@ -142,9 +157,11 @@ public class EventListener : MonoBehaviour
     }
     public void CustomEventShuffleButtonClicked(object parameters)
     {
+        if (!FirstTime("no_more_moves_panel_shuffle_button_clicked"))
+            return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
-        additionalData.Add("empty_slot_count", GridManager.Instance.emptyFilledSlots.Count);
+        additionalData.Add("empty_slot_count", TableManager.Instance.GetCurrentActiveTable().GetSlotController().DetectEmptySlotPointsOnSlotOpened().Count);
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnNoMoreMoveShuffleButtonClicked,
@@ -161,6 +178,8 @@ public class EventListener : MonoBehaviour
     }
     public void CustomEventSlotsAreFull(object parameters)
     {
+        if (!FirstTime("slots_are_full"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnSlotsFull,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "slots_are_full",
@@ -172,7 +191,7 @@ public class EventListener : MonoBehaviour
 
         additionalData.Add("money_collected", parameters.ToString());
 
-        if (EventFunctions.Instance.GetLevelInTableIndex() == TableManager.Instance.currentTableConfig.TableLevels.Count)
+        if (EventFunctions.Instance.GetLevelInTableIndex() == GlobalVariables.CurrentLevelData.GetTargetList().Count)
         {
             EVentLevelSystem.Instance.SendFirstTimerTableLevel();
         }
@@ -180,7 +199,8 @@ public class EventListener : MonoBehaviour
         {
             EVentLevelSystem.Instance.SendFirstTimerLevel();
         }
-        
+        if (!FirstTime("target_reached"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnTargetReached,
             parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
             withEventName: "target_reached",
@@ -188,6 +208,8 @@ public class EventListener : MonoBehaviour
     }
     private void CustomIAPPurchase(object parameters)
     {
+        if (!FirstTime("iap_purchase"))
+            return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
         if ((parameters as IAPProductContainerData).Type == ProductType.Subscription)
@@ -205,6 +227,8 @@ public class EventListener : MonoBehaviour
     }
     private void CustomTutorialStarted(object parameters)
     {
+        if (!FirstTime("merge_tutorial_started"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnTutorialStarted,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "merge_tutorial_started",
@@ -212,6 +236,8 @@ public class EventListener : MonoBehaviour
     }
     private void CustomTutorialCompleted(object parameters)
     {
+        if (!FirstTime("merge_tutorial_completed"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnTutorialCompleted,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "merge_tutorial_completed",
@@ -219,6 +245,8 @@ public class EventListener : MonoBehaviour
     }
     private void CustomMergeButtonClicked(object parameters)
     {
+        if (!FirstTime("merge_button_clicked"))
+            return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
         additionalData.Add("item_key", parameters.ToString());
@@ -230,23 +258,14 @@ public class EventListener : MonoBehaviour
     }
     private void CustomMerge(object parameters)
     {
+        if (!FirstTime("merge"))
+            return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
-        CoinInfo dealtCoinInfo = GridManager.Instance.mergableBrokers.Find(item => item.brokerTransform == (parameters as GridSlotBase).heldMergableBrokerObjectData.brokerTransform);
+        MergeEventParameters dealtCoinInfo = parameters as MergeEventParameters;
 
-         int firstActiveIndex = 0;
-
-        for (int i = 0; i < dealtCoinInfo.baseObjectData.Length; i++)
-        {
-            if (dealtCoinInfo.baseObjectData[i].brokerTransform.gameObject.activeSelf == true && dealtCoinInfo.baseObjectData[i].activeObject != null)
-            {
-                firstActiveIndex = i - 1;
-                break;
-            }
-        }
-
-        additionalData.Add("item_from_level", dealtCoinInfo.baseObjectData[Mathf.Clamp(firstActiveIndex,0,9)].activeObject.GetComponent<ContentBase>().level);
-        additionalData.Add("item_to_level", dealtCoinInfo.baseObjectData[firstActiveIndex + 1].activeObject.GetComponent<ContentBase>().level);
+        additionalData.Add("item_from_level", dealtCoinInfo.CoinIndex);
+        additionalData.Add("item_to_level", dealtCoinInfo.CoinIndex + 1);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnMerge,
             parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
@@ -309,12 +328,14 @@ public class EventListener : MonoBehaviour
     }
     private void CustomSlotOpened(object parameters)
     {
+        if (!FirstTime("new_merge_coin_" + EventFunctions.Instance.GetCoinTypesCount()))
+            return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
-        additionalData.Add("item_from_level", (parameters as CoinInfo).baseObjectData[0].activeObject.GetComponent<ContentBase>().level);
+        additionalData.Add("item_from_level", (parameters as NewCoinOpenedEventParameters).OpenedCoinIndex);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnMergableBrokerFound,
             parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
-            withEventName: "new_merge_coin_" + GridManager.Instance.mergableBrokers.Count,
+            withEventName: "new_merge_coin_" + EventFunctions.Instance.GetCoinTypesCount(),
             additionalData: null);
     }
     private void CustomExtraCoinClaimed(object parameters)
@@ -327,6 +348,8 @@ public class EventListener : MonoBehaviour
     }
     private void CustomIAPPanelOpened(object parameters)
     {
+        if (!FirstTime("iap_window_opened"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnIaPWindowOpen,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "iap_window_opened",
@@ -334,6 +357,8 @@ public class EventListener : MonoBehaviour
     }
     private void CustomInsterstitial(object parameters)
     {
+        if (!FirstTime("interstitial_showed"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnInterstitialShowed,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "interstitial_showed",
@@ -341,6 +366,8 @@ public class EventListener : MonoBehaviour
     }
     private void CustomRewarded(object parameters)
     {
+        if (!FirstTime("rewarded_ad_received"))
+            return;
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRewardedAdReceived,
             parameters: EventFunctions.Instance.AddFixedEvents(new Dictionary<string, object>()),
             withEventName: "rewarded_ad_received",
@@ -356,18 +383,20 @@ public class EventListener : MonoBehaviour
     }
     private void CustomLevelComplete(object parameters)
     {
+        if (!FirstTime("level_" + (EventFunctions.Instance.GetLevelIndex()) +  "_completed"))
+            return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
-        additionalData.Add("name", LevelLoaderVoorbeeldController.Instance.loadedLevelName);
+        additionalData.Add("name", LevelManager.Instance.SpawnedLevel.name);
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
         additionalData["level_target"] = EventFunctions.Instance.GetLevelTarget() / 2;
-        additionalData.Add("time_elapsed", (((parameters as LevelCompleteData).levelTime) / 60));
-        additionalData.Add("time_elapsed_second", (parameters as LevelCompleteData).levelTime);
-        additionalData.Add("level_id", GameParams.Instance.currentLevelIndex + 1);
+        additionalData.Add("time_elapsed", (((parameters as LevelCompleteEventParameters).levelTime) / 60));
+        additionalData.Add("time_elapsed_second", (parameters as LevelCompleteEventParameters).levelTime);
+        additionalData.Add("level_id", LevelManager.Instance._levelIndex + 1);
 
         FirebaseManager.Instance.SendEvent(additionalData: null,
             parameters: additionalData, withEventName: "level_" + (EventFunctions.Instance.GetLevelIndex()) +  "_completed");
 
-        Utility.Wait(2f, () => { EVentLevelSystem.Instance.SendLevelEvent(); });
+        UtilsMethod.CreateWaitForTweenBaseOnTimeScale(2f).OnComplete(() => { EVentLevelSystem.Instance.SendLevelEvent(); });
     }
     private void CustomAdsMonetization(object parameters)
     {
@@ -375,7 +404,7 @@ public class EventListener : MonoBehaviour
     private void CustomTableChanged(object parameters)
     {
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
-        additionalData.Add("name", LevelLoaderVoorbeeldController.Instance.loadedLevelName);
+        additionalData.Add("name", LevelManager.Instance.SpawnedLevel.name);
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
 
         FirebaseManager.Instance.SendEvent(additionalData: null,
@@ -384,7 +413,7 @@ public class EventListener : MonoBehaviour
     private void CustomShuffleShowedUp(object parameters)
     {
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
-        additionalData.Add("empty_slot_count", GridManager.Instance.emptyFilledSlots.Count);
+        additionalData.Add("empty_slot_count", TableManager.Instance.GetCurrentActiveTable().GetSlotController().DetectEmptySlotPointsOnSlotOpened().Count);
         additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnShuffleButtonClicked,
@@ -395,5 +424,12 @@ public class EventListener : MonoBehaviour
     private void CustomLevelInitializationComplete(object parameters)
     {
         
+    }
+    private bool FirstTime(string eventName)
+    {
+        if (PlayerPrefs.HasKey("first_event_" + eventName))
+            return false;
+        PlayerPrefs.SetInt("first_event_" + eventName, 1);
+        return true;
     }
 }

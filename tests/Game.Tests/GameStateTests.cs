@@ -47,7 +47,7 @@ namespace Game.Tests
             GameEventManager.Instance.Subscribe(EventTypes.DEAL, received.Add);
 
             GameEventManager.Instance.Raise(payload, EventTypes.DEAL);
-            GameEventManager.Instance.Raise(new object(), EventTypes.MERGE);
+            GameEventManager.Instance.Raise(new MergeEventParameters(), EventTypes.MERGE);
             GameEventManager.Instance.UnSubscribe(EventTypes.DEAL, received.Add);
             GameEventManager.Instance.Raise(payload, EventTypes.DEAL);
 
