@@ -36,6 +36,9 @@ public class EventListener : MonoBehaviour
         GameEventManager.Instance.Subscribe(EventTypes.ADS_MONETIZATION, CustomAdsMonetization);
         GameEventManager.Instance.Subscribe(EventTypes.TABLE_CHANGED, CustomTableChanged);
         GameEventManager.Instance.Subscribe(EventTypes.SHUFFLE_SHOWED_UP, CustomShuffleShowedUp);
+        GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_AVAILABLE, CustomRentSlotAvailable);
+        GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_OPENED, CustomRentSlotOpened);
+        GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_CLOSED, CustomRentSlotClosed);
 
 
     }
@@ -69,6 +72,9 @@ public class EventListener : MonoBehaviour
         GameEventManager.Instance.UnSubscribe(EventTypes.ADS_MONETIZATION, CustomAdsMonetization);
         GameEventManager.Instance.UnSubscribe(EventTypes.TABLE_CHANGED, CustomTableChanged);
         GameEventManager.Instance.UnSubscribe(EventTypes.SHUFFLE_SHOWED_UP, CustomShuffleShowedUp);
+        GameEventManager.Instance.UnSubscribe(EventTypes.RENT_SLOT_AVAILABLE, CustomRentSlotAvailable);
+        GameEventManager.Instance.UnSubscribe(EventTypes.RENT_SLOT_OPENED, CustomRentSlotOpened);
+        GameEventManager.Instance.UnSubscribe(EventTypes.RENT_SLOT_CLOSED, CustomRentSlotClosed);
 
     }
 

@@ -62,13 +62,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SubscriptionPurchaseSendsItsRevenueAndQuitSendsApplicationQuit()
+        public void RentPurchaseAndQuitSendTheirEvents()
         {
             LoadGameScene();
             string[] purchase = Raise(new IAPProductContainerData { Type = ProductType.Subscription }, EventTypes.IAP_PURCHEASE);
+            string[] rent = Raise(3, EventTypes.RENT_SLOT_OPENED);
             string[] quit = AnalyticsTests.Lines(() => Engine.Broadcast("OnApplicationQuit"));
 
             Assert.Equal("[analytics] Firebase OnIaPPurchase is_subscription=1 value=3.2", Assert.Single(purchase));
+            Assert.StartsWith("[analytics] Firebase free_spend_opened_3 item_value=3 level=1 ", Assert.Single(rent));
             Assert.StartsWith("[analytics] Firebase application_quit level=1 level_in_table=0 ", Assert.Single(quit));
         }
     }
