@@ -43,11 +43,12 @@ namespace Player
             BuildGdpr();
             BuildAnalytics(managers);
             BuildMoney(managers);
-            BuildSettings(managers);
             BuildBoard(managers);
             BuildRewardedButtons();
+            BuildShop();
             BuildCamera(camera);
             BuildEditor();
+            BuildSettings(managers);
         }
     }
 }

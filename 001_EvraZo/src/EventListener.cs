@@ -218,7 +218,7 @@ public class EventListener : MonoBehaviour
             return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
-        if ((parameters as IAPProductContainerData).Type == ProductType.Subscription)
+        if ((parameters as IAPEventParameters).IAPType == ProductType.Subscription.ToString())
         {
             additionalData.Add("is_subscription", true);
             FirebaseManager.Instance.SendEventsWithForcedRevenue(CustomEventDefinitions.OnIaPPurchase, 320,parameters, additionalData, true);

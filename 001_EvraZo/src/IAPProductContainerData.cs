@@ -1,6 +1,0 @@
-using UnityEngine.Purchasing;
-
-public class IAPProductContainerData
-{
-    public ProductType Type;
-}
