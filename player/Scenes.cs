@@ -44,10 +44,12 @@ namespace Player
             BuildAnalytics(managers);
             BuildMoney(managers);
             BuildBoard(managers);
+            BuildHud(managers);
             BuildRewardedButtons();
             BuildShop();
             BuildCamera(camera);
             BuildEditor();
+            BuildRaceAndTutorial(managers);
             BuildSettings(managers);
         }
     }
