@@ -195,7 +195,7 @@ public class EventListener : MonoBehaviour
     {
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
-        additionalData.Add("money_collected", parameters.ToString());
+        additionalData.Add("money_collected", EventFunctions.Instance.GetMoney().ToString());
 
         if (EventFunctions.Instance.GetLevelInTableIndex() == GlobalVariables.CurrentLevelData.GetTargetList().Count)
         {

@@ -52,12 +52,12 @@ namespace Game.Tests
         {
             LoadGameScene();
             Engine.Run(30f);
-            string[] lines = Raise(500, EventTypes.TARGET_REACHED);
+            string[] lines = Raise(new TargetReachEventParameters(), EventTypes.TARGET_REACHED);
 
             Assert.Equal(new[] { "level_arrived_time", "level_arrived_time", "level_1_started", "target_reached" },
                 lines.Select(l => l.Split(' ')[2]).ToArray());
             Assert.InRange(int.Parse(lines[0].Split(' ')[4].Substring("value=".Length)), 30, 32);
-            Assert.Contains("money_collected=500", lines[3]);
+            Assert.Contains("money_collected=200", lines[3]);
         }
 
         [Fact]

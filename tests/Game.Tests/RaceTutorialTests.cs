@@ -42,7 +42,7 @@ namespace Game.Tests
             try
             {
                 foreach (EventTypes step in new[] { EventTypes.PICK_UP_COINS, EventTypes.TRANSFER_COMPLETE, EventTypes.MERGE, EventTypes.DEAL })
-                    GameEventManager.Instance.Raise(null, step);
+                    GameEventManager.Instance.Raise(step == EventTypes.MERGE ? new MergeEventParameters() : null, step);
                 Assert.True(TutorialController.Instance.IsCurrentStateValid(typeof(OpenSlotSection)));
                 GameEventManager.Instance.Raise(null, EventTypes.SLOT_OPENED);
             }
