@@ -46,6 +46,7 @@ namespace Player
             BuildBoard(managers);
             BuildHud(managers);
             BuildRewardedButtons();
+            BuildRent();
             BuildShop();
             BuildCamera(camera);
             BuildEditor();
