@@ -293,35 +293,35 @@ public class EventListener : MonoBehaviour
      {
          Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
      
-         additionalData.Add("item_value", parameters.ToString());
+         additionalData.Add("item_value", (parameters as RentSlotAvailableEventParameters).slotSystemIndex.ToString());
      
          FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRentSlotAvailable,
              parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
-             withEventName: "free_spend_available_" + parameters.ToString().ToLower().Replace(" ","_"),
+             withEventName: "free_spend_available_" + (parameters as RentSlotAvailableEventParameters).slotSystemIndex.ToString().ToLower().Replace(" ","_"),
              additionalData: null);
      }
     public void CustomRentSlotOpened(object parameters)
     {
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
-        additionalData.Add("item_value", parameters.ToString());
+        additionalData.Add("item_value", (parameters as RentSlotOpenedEventParameters).RentSlotIndex.ToString());
 
         
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRentSlotOpened,
             parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
-            withEventName: "free_spend_opened_" + parameters.ToString().ToLower().Replace(" ","_"),
+            withEventName: "free_spend_opened_" + (parameters as RentSlotOpenedEventParameters).RentSlotIndex.ToString().ToLower().Replace(" ","_"),
             additionalData: null);
     }
     public void CustomRentSlotClosed(object parameters)
     {
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
-        additionalData.Add("item_value", parameters.ToString());
+        additionalData.Add("item_value", (parameters as RentSlotClosedEventParameters).RentSlotIndex.ToString());
 
         
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnRentSlotClosed,
             parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
-            withEventName: "free_spend_closed_" + parameters.ToString().ToLower().Replace(" ","_"),
+            withEventName: "free_spend_closed_" + (parameters as RentSlotClosedEventParameters).RentSlotIndex.ToString().ToLower().Replace(" ","_"),
             additionalData: null);
     }
     private void Custom2xIncome(object parameters)

@@ -65,7 +65,7 @@ namespace Game.Tests
         {
             LoadGameScene();
             string[] purchase = Raise(new IAPEventParameters { IAPType = "noads", IAPCount = 1 }, EventTypes.IAP_PURCHEASE);
-            string[] rent = Raise(3, EventTypes.RENT_SLOT_OPENED);
+            string[] rent = Raise(new RentSlotOpenedEventParameters { RentSlotIndex = 3 }, EventTypes.RENT_SLOT_OPENED);
             string[] quit = AnalyticsTests.Lines(() => Engine.Broadcast("OnApplicationQuit"));
 
             Assert.Equal("[analytics] Firebase OnIaPPurchase is_subscription=0 value=1.49", Assert.Single(purchase));
