@@ -36,11 +36,11 @@ namespace Game.Tests
             LoadGameScene();
             AudioManager.Instance.IsAudioActive = false;
             AudioClip before = SoundSource().lastOneShot;
-            GameEventManager.Instance.Raise(null, EventTypes.MERGE);
+            GameEventManager.Instance.Raise(new MergeEventParameters(), EventTypes.MERGE);
             Assert.Same(before, SoundSource().lastOneShot);
 
             AudioManager.Instance.IsAudioActive = true;
-            GameEventManager.Instance.Raise(null, EventTypes.MERGE);
+            GameEventManager.Instance.Raise(new MergeEventParameters(), EventTypes.MERGE);
             Assert.Equal("MergeClip", SoundSource().lastOneShot.name);
         }
 
