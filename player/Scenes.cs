@@ -44,6 +44,7 @@ namespace Player
             BuildAnalytics(managers);
             BuildMoney(managers);
             BuildBoard(managers);
+            BuildDeal(managers);
             BuildRewardedButtons();
             BuildShop();
             BuildCamera(camera);

@@ -1,6 +1,6 @@
 /*
  * Drives the store's deal button: after an idle interval from the online config it starts a
- * looping scale pulse, and back-button events, non-empty slot-fullness events, disabling or energy
+ * looping scale pulse, and non-empty slot-fullness events, disabling or energy
  * above 10% stop it. A price change updates the label, shows the button, hides the energy area and
  * notifies listeners. The energy fill ratio picks the localized texts, and at 10% or less the
  * pulse also tints a child image. IndicateButton, EnergyColorSequence and StopButtonIndicate share
@@ -30,16 +30,9 @@ public class DealButton : MonoBehaviour
 	private void Start()
 	{
 		this.intervalTime = OnlineConfigHelper.GetFloat(OnlineConfigHelper.Key.StoreCoinBoxOfferHighlightTimeInterval);
-		EventAggregator.Instance.OnEvent<object>(AppController.EventNames.OpenedSlotsFullness, delegate(object parameters)
-		{
-			this.OpenedSlotsFullnessHandler(parameters);
-		});
+		GameEventManager.Instance.Subscribe(EventTypes.OPENED_SLOTS_FULLNESS, this.OpenedSlotsFullnessHandler);
 		// Puts the button at scale 1 with timerActive false before the idle timer counts.
 		this.StopButtonIndicate(null);
-		EventAggregator.Instance.OnEvent<object>(AppController.EventNames.BackBtnEvent, delegate(object parameters)
-		{
-			this.StopButtonIndicate(parameters);
-		});
 	}
 
 	private void Update()
@@ -100,8 +93,7 @@ public class DealButton : MonoBehaviour
 		}
 		// Events are removed only on destroy, so the handlers stay registered while the object is
 		// disabled.
-		EventAggregator.Instance.RemoveEvent(AppController.EventNames.OpenedSlotsFullness);
-		EventAggregator.Instance.RemoveEvent(AppController.EventNames.BackBtnEvent);
+		GameEventManager.Instance.UnSubscribe(EventTypes.OPENED_SLOTS_FULLNESS, this.OpenedSlotsFullnessHandler);
 	}
 
 	private void OpenedSlotsFullnessHandler(object parameters)
@@ -173,7 +165,6 @@ public class DealButton : MonoBehaviour
 	private void SetDealPriceTextValue(string value)
 	{
 		this.dealPriceText.text = value;
-		EventAggregator.Instance.PostEvent(EventAggregator.EventNames.DailyDealButtonTextSet, null);
 	}
 
 	public float GetCurrentPrice()

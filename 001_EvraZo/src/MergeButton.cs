@@ -2,13 +2,12 @@
  * Each frame, checks whether a merge is available and nothing is blocking it; if so, shows a
  * tutorial hand and a transparent background over the merge button after a delay, and hides them
  * when that stops being true. The pending delayed call is stored in
- * MergeController.mergeButtonActivationIndicatorTween, so only one indicator can be waiting at a
+ * SlotController.mergeButtonActivationIndicatorTween, so only one indicator can be waiting at a
  * time. While the hand is shown, a countdown text on the hand canvas shows either
- * MergeController's mergeable count or a local timer. ChangeInteractableForTutorial and
+ * SlotController's mergeable slot count or a local timer. ChangeInteractableForTutorial and
  * IndicateButton let callers show or restart the indicator directly.
  */
 using DG.Tweening;
-using LionAnalytics;
 using UnityEngine;
 
 public class MergeButton : MonoBehaviour
@@ -56,19 +55,19 @@ public class MergeButton : MonoBehaviour
     }
     private void Update()
     {
-        // All five conditions must hold for the indicator to be scheduled; if any one fails, the
+        // Both conditions must hold for the indicator to be scheduled; if any one fails, the
         // else branch cancels the pending call and hides the indicator.
-        if(MergeController.Instance.HasAnyMergeableButton() && !DatabaseManager.Instance.HaveHitBlackScreen && GameSceneController.Instance.IsActiveReviveDuration() == false && TutorialController.Instance.IsActiveTutorial() == false && !Manual.Instance.IsManualOpen())
+        if(SlotController.Instance.HasAnyMergeableSlotSystems() && TutorialController.Instance.IsActiveTutorial() == false)
         {
             if(!hasAnyMergeable)
             {
                 // The shared handle works as a lock. If a call is already pending, hasAnyMergeable
                 // stays false, so this check runs again on the next frame.
-                if(MergeController.Instance.mergeButtonActivationIndicatorTween == null)
+                if(SlotController.Instance.mergeButtonActivationIndicatorTween == null)
                 {
                     // After a 4-second wait on scaled time (the false argument means the time
                     // scale is not ignored), the indicator check runs.
-                    MergeController.Instance.mergeButtonActivationIndicatorTween = DOVirtual.DelayedCall(4, () => CheckButtonIndicate(null), false);
+                    SlotController.Instance.mergeButtonActivationIndicatorTween = DOVirtual.DelayedCall(4, () => CheckButtonIndicate(null), false);
                     hasAnyMergeable = true;
                 }
             }
@@ -77,10 +76,10 @@ public class MergeButton : MonoBehaviour
         {
             if(hasAnyMergeable)
             {
-                if(MergeController.Instance.mergeButtonActivationIndicatorTween != null)
+                if(SlotController.Instance.mergeButtonActivationIndicatorTween != null)
                 {
-                    DOTween.Kill(MergeController.Instance.mergeButtonActivationIndicatorTween);
-                    MergeController.Instance.mergeButtonActivationIndicatorTween = null;
+                    DOTween.Kill(SlotController.Instance.mergeButtonActivationIndicatorTween);
+                    SlotController.Instance.mergeButtonActivationIndicatorTween = null;
                     // The zero-delay call runs the hiding on DOTween's next update, not
                     // immediately inside this Update.
                     DOVirtual.DelayedCall(0, () => StopButtonIndicate(null), false);
@@ -92,11 +91,10 @@ public class MergeButton : MonoBehaviour
 
         if (timerActive)
         {
-            // int.Parse throws FormatException unless the mergeable text holds an integer. With
-            // three or more merges, the count itself is shown until the random deadline passes.
-            if (int.Parse(MergeController.Instance.mergeable.text) >= 3)
+            // With three or more merges, the count itself is shown until the random deadline passes.
+            if (SlotController.Instance.GetReadyToMergeSlotCount() >= 3)
             {
-                tutorialHandParentCanvas.SetTime(MergeController.Instance.mergeable.text);
+                tutorialHandParentCanvas.SetTime(SlotController.Instance.GetReadyToMergeSlotCount().ToString());
 
                 if(Time.time >= intervalTime)
                 {
@@ -123,7 +121,7 @@ public class MergeButton : MonoBehaviour
 
     void CheckButtonIndicate(object parameters)
     {
-        if (int.Parse(MergeController.Instance.mergeable.text) >= 3)
+        if (SlotController.Instance.GetReadyToMergeSlotCount() >= 3)
         {
             // With three or more merges, the hand and background appear at once, but only if no
             // background tween has been stored yet and no tutorial-click tween is running; with
@@ -192,17 +190,13 @@ public class MergeButton : MonoBehaviour
 
     public void IndicateButton()
     {
-        // Re-indicates only when a merge exists, no tutorial is running and the HandController
-        // hand is inactive. It resets the random deadline, hides the indicator, then runs the
-        // check again.
-        if (MergeController.Instance.HasAnyMergeableButton() && TutorialController.Instance.IsActiveTutorial() == false)
+        // Re-indicates only when a merge exists and no tutorial is running. It resets the random
+        // deadline, hides the indicator, then runs the check again.
+        if (SlotController.Instance.HasAnyMergeableSlotSystems() && TutorialController.Instance.IsActiveTutorial() == false)
         {
-            if (HandController.Instance.IsActiveHand == false)
-            {
-                intervalTime = Time.time + Random.Range(5f, 7f);
-                StopButtonIndicate(null);
-                CheckButtonIndicate(null);
-            }
+            intervalTime = Time.time + Random.Range(5f, 7f);
+            StopButtonIndicate(null);
+            CheckButtonIndicate(null);
         }
     }
 }

@@ -1,9 +1,14 @@
 using System.Collections.Generic;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;
 
 public class SlotController : MonoBehaviour
 {
+    private static SlotController instance;
+    public static SlotController Instance { get { return instance; } }
+    public Tween mergeButtonActivationIndicatorTween;
+
     public List<SlotSystem> SlotSystems;
     private Coroutine loadCoroutine;
 
@@ -21,7 +26,7 @@ public class SlotController : MonoBehaviour
 
     private void Awake()
     {
-
+        instance = this;
     }
     void Start()
     {
@@ -58,16 +63,24 @@ public class SlotController : MonoBehaviour
     }
     public bool HasAnyMergeableSlotSystems()
     {
-        return default;
+        readyToMergeSlotCount = SlotSystems.FindAll(x => x.IsMergeable()).Count;
+        return readyToMergeSlotCount > 0;
+    }
+
+    public int GetReadyToMergeSlotCount()
+    {
+        return readyToMergeSlotCount;
     }
 
     public void MergeAllMergeableSlots()
     {
-
+        int mergeableSlotCounter = 0;
+        SlotSystems.ForEach(x => { if (x.MergeIfMergeable(1)) mergeableSlotCounter++; });
+        RaiseMergeButtonClickedEvent(mergeableSlotCounter);
     }
     private void RaiseMergeButtonClickedEvent(int mergeableSlotCounter)
     {
-
+        GameEventManager.Instance.Raise(new MergeButtonClickedEventParameters { IsCombo = mergeableSlotCounter > 1 ? 1 : 0, ComboCount = mergeableSlotCounter }, EventTypes.MERGE_BUTTON_CLICKED_EVENT);
     }
 
     public SlotSystem GetFirstLockedSlot()

@@ -1,0 +1,51 @@
+// The game scene's moves: the deal button (its price, energy area and tutorial hand) and the merge
+// button (its tutorial hand and the transparent background over it) on their canvas.
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        private static void BuildDeal(GameObject managers)
+        {
+            GameObject canvas = Create("MovesCanvas");
+            canvas.tag = "Canvases";
+            canvas.AddComponent<Canvas>();
+            BuildDealButton(canvas.transform);
+            BuildMergeButton(canvas.transform);
+        }
+
+        private static DealButton BuildDealButton(Transform canvas)
+        {
+            GameObject g = Create("DealButton", canvas);
+            g.SetActive(false);
+            g.AddComponent<Button>();
+            CanvasGroup group = g.AddComponent<CanvasGroup>();
+            DealButton deal = g.AddComponent<DealButton>();
+            SetField(deal, "dealButtonCanvasGroup", group);
+            SetField(deal, "dealPriceText", Create("DealPrice", g.transform).AddComponent<TextMeshProUGUI>());
+            Create("DealIcon", g.transform).AddComponent<Image>();
+            GameObject energy = Create("EnergyArea", g.transform);
+            SetField(deal, "energyAreaCanvasGroup", energy.AddComponent<CanvasGroup>());
+            SetField(deal, "energyArea", energy.AddComponent<Image>());
+            SetField(deal, "fillEnergyImage", Create("EnergyFill", energy.transform).AddComponent<Image>());
+            SetField(deal, "energyAmountText", Create("EnergyAmount", energy.transform).AddComponent<TextMeshProUGUI>());
+            SetField(deal, "energyDescriptionText", Create("EnergyDescription", energy.transform).AddComponent<TextMeshProUGUI>());
+            SetField(deal, "energyImage", Create("EnergyIcon", energy.transform).AddComponent<Image>());
+            GameObject hand = Create("DealTutorialHand", g.transform);
+            hand.SetActive(false);
+            SetField(deal, "tutorialHandParentCanvas", hand.AddComponent<TutorialHandParentCanvas>());
+            GameObject background = Create("DealTutorialBackground", canvas);
+            background.SetActive(false);
+            SetField(deal, "tutorialTransparentBackgroundImage", background.transform);
+            g.SetActive(true);
+            return deal;
+        }
+
+        private static void BuildMergeButton(Transform canvas)
+        {
+        }
+    }
+}
