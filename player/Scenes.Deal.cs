@@ -13,7 +13,10 @@ namespace Player
             GameObject canvas = Create("MovesCanvas");
             canvas.tag = "Canvases";
             canvas.AddComponent<Canvas>();
-            BuildDealButton(canvas.transform);
+            DealController dealController = managers.AddComponent<DealController>();
+            managers.AddComponent<CalculatedCoinList>();
+            DealButton deal = BuildDealButton(canvas.transform);
+            deal.GetComponent<Button>().onClick.AddListener(() => dealController.StartCoroutine(dealController.Deal()));
             BuildMergeButton(canvas.transform);
         }
 

@@ -1,12 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using AYellowpaper.SerializedCollections;
-using Firebase.RemoteConfig;
-using Lofelt.NiceVibrations;
-using LionSdk.Stores;
-using WeldetecLibrary;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class DealController : MonoBehaviour
 {
@@ -19,7 +13,6 @@ public class DealController : MonoBehaviour
     }
     
     private static DealController instance;
-    private List<SlotSystem> availableSlots;
     private Coroutine dealCoroutine;
     
     public int totalSpawnedCoinCount;
@@ -45,17 +38,17 @@ public class DealController : MonoBehaviour
             yield break;
         }
 
-        if (!HasAnyDealableSlot())
+        if (!HasAnyDealableSlot() || !CanPayDeal())
         {
             yield break;
         }
         
+        dealCalculations.ResetCounts();
+        ResetCounts();
+
         var remainingEmptySlotCount = dealCalculations.GetRemainingEmptySlotCount();
         var spawnableCoinCount = dealCalculations.GetSpawnableCoinCount();
-        var remainingSpawnableCoinCount = dealCalculations.GetRemainingSpawnableCoinCount();
         var reSpawnableCoinCount = dealCalculations.GetReSpawnableCoinCount();
-        
-        dealCalculations.ResetCounts();
         
         dealCoroutine = StartCoroutine(DealCoroutine());
         IEnumerator DealCoroutine()
@@ -64,15 +57,6 @@ public class DealController : MonoBehaviour
             {
                 var availableSlotIndex = dealCalculations.GetRandomAvailableSlotIndex(0);
                 var spawnableCoinInfo = dealGetSpawnableCoinInfo.CalculateAndGetSpawnableCoinInfo(availableSlotIndex);
-                
-                if (totalSpawnedCoinCount + dealCalculations.GetTotalCoinOffersInSlot() < remainingSpawnableCoinCount && reSpawnableCoinCount > 0)
-                {
-                    totalSpawnedCoinCount++;
-                    
-                    DeleteCoinOffersInSlot(availableSlotIndex);
-                    remainingEmptySlotCount++;
-                    continue;
-                }
                 
                 bool isSpawnableCoinCountEqualOrZero = spawnableCoinCount == 0 || spawnableCoinCount < 0;
                 bool isSpawnableCoinCountGreaterThanZero = spawnableCoinCount > 0;
@@ -86,20 +70,20 @@ public class DealController : MonoBehaviour
                 {
                     if (availableSlotIndex == -1 || spawnableCoinInfo == null) {break;}
                     
-                    SpawnIngameCoinWithoutHiddenCoin(spawnableCoinCount, availableSlotIndex);
+                    SpawnIngameCoinWithoutHiddenCoin(spawnableCoinInfo, availableSlotIndex);
                     totalSpawnedCoinCount++;
                     
-                    CalculatedCoinList.Instance.IncreaseCalculatedCoin(spawnableCoinInfo.CoinTypeIndex);
+                    CalculatedCoinList.Instance.IncreaseCalculatedCoin(spawnableCoinInfo.Index);
                     spawnableCoinCount--;
                 } 
                 else if (reSpawnableCoinCount > 0)
                 {
                     if (availableSlotIndex == -1 || spawnableCoinInfo == null) {break;}
                     
-                    SpawnIngameCoinWithoutHiddenCoin(reSpawnableCoinCount, availableSlotIndex);
+                    SpawnIngameCoinWithoutHiddenCoin(spawnableCoinInfo, availableSlotIndex);
                     totalSpawnedCoinCount++;
                     
-                    CalculatedCoinList.Instance.IncreaseCalculatedCoin(spawnableCoinInfo.CoinTypeIndex);
+                    CalculatedCoinList.Instance.IncreaseCalculatedCoin(spawnableCoinInfo.Index);
                     reSpawnableCoinCount--;
                 }
 
@@ -109,20 +93,17 @@ public class DealController : MonoBehaviour
             CalculateAndGetMoneyFromPlayer();
 
             ResetDealCoroutine();
-            RaiseDealEvent(spawnableCoinCount);
-            GameplayController.Instance.ResetDealButtonOptionsAndAction();
+            RaiseDealEvent(totalSpawnedCoinCount);
             yield break;
         }
     }
 
-    private void SpawnIngameCoinWithoutHiddenCoin(int spawnableCoinCount, int i)
+    private void SpawnIngameCoinWithoutHiddenCoin(CoinInfo spawnableCoinInfo, int i)
     {
         var item = new SpawnIngameCoinWithDeal();
-        var availableSlot = SlotController.Instance.AllSlots[i];
-        
-        var spawnableCoinInfo = DealController.Instance.dealGetSpawnableCoinInfo.CalculateAndGetSpawnableCoinInfo(i);
+        var availableSlot = SlotController.Instance.SlotSystems[i];
             
-        StartCoroutine(item.SpawnCoinWithDeal(availableSlot, spawnableCoinCount, spawnableCoinInfo));
+        StartCoroutine(item.SpawnCoinWithDeal(availableSlot, 1, spawnableCoinInfo));
     }
     
     private bool IsDealCoroutineRunning()
@@ -135,31 +116,24 @@ public class DealController : MonoBehaviour
         dealCoroutine = null;
     }
     
-    private void ShuffleAvailableSlots()
-    {
-        availableSlots = availableSlots.CustomShuffle();   
-    }
-    
-    private void DeleteCoinOffersInSlot(int slotIndex)
-    {
-        foreach (var item in SlotController.Instance.AllSlots[slotIndex].AllCoinOffersInThisSlot)
-        {
-            Destroy(item.gameObject);
-        }
-        SlotController.Instance.AllSlots[slotIndex].AllCoinOffersInThisSlot.Clear();
-    }
-    
     private bool HasAnyDealableSlot()
     {
-        return SlotController.Instance.IsThereAnyFullSlot();
+        return SlotController.Instance.HasAnyEmptySlotByGivenSlotType(SlotType.SlotOpened);
     }
     
+    // Without the deal price in money or, while the energy system runs, an energy left, no coin is dealt.
+    private bool CanPayDeal()
+    {
+        return MoneyManager.Instance.GetMoneyAmount() >= GlobalVariables.CurrentLevelData.GetFirstDealPrice()
+            && (EnergyController.Instance.GetEnergySystemType() == EnergySystemType.Closed || !EnergyController.Instance.HasEnergyRanOut());
+    }
+
     private void CalculateAndGetMoneyFromPlayer()
     {
         long caluculatedMoney = 0;
         
-        WeldetecApp.Instance.playerController.DecreaseHandCount(1);
-        caluculatedMoney = 50000;
+        EnergyController.Instance.ConsumeEnergy();
+        caluculatedMoney = (long)GlobalVariables.CurrentLevelData.GetFirstDealPrice();
         
         spend_data spend = new spend_data();
 
@@ -167,12 +141,11 @@ public class DealController : MonoBehaviour
         spend._spend_amount   = (float)caluculatedMoney;
         spend._spend_reason   = "deal";
         spend._spend_category = LionAnalyticsConstants.VIRTUAL;
-        spend._spend_screen   = LevelController.Instance.ReturnCurrentLevel().ToString();
+        spend._spend_screen   = LevelManager.Instance._levelNumber.ToString();
 
         LionAnalytics.Spend(spend);
         
-        WeldetecApp.Instance.playerController.DecreaseMoney(caluculatedMoney);
-        MenuController.Instance.ShowTakenPriceInDealButton((int)caluculatedMoney);
+        MoneyManager.Instance.ChangeMoneyAmount(-caluculatedMoney);
     }
     
     private void ResetCounts()
@@ -182,6 +155,6 @@ public class DealController : MonoBehaviour
     
     private void RaiseDealEvent(int spawnableCoinCount)
     {
-        GameEvents.InvokeOnDeal(spawnableCoinCount);        
+        GameEventManager.Instance.Raise(new DealEventParameters { DealCount = 1, SpawnableCoinCount = spawnableCoinCount }, EventTypes.DEAL);
     }
 }

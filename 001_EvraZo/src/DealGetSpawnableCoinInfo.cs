@@ -13,9 +13,9 @@ public class DealGetSpawnableCoinInfo
         
         // coins that did not play on this level before
         spawnableCoinInfoList.AddRange(CalculatedCoinList.Instance.CalculatedCoinsInfos.
-            Where(item => item.CalculatedCountInThisGame == 0));
+            Where(item => item.CoinCount == 0));
         spawnableCoinInfoList.AddRange(CalculatedCoinList.Instance.CalculatedCoinsInfos.
-            Where(item => item.CalculatedCountInThisGame <= 2));
+            Where(item => item.CoinCount <= 2));
 
         if (spawnableCoinInfoList.Count <= 0)
         {
