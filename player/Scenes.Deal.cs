@@ -17,7 +17,8 @@ namespace Player
             managers.AddComponent<CalculatedCoinList>();
             DealButton deal = BuildDealButton(canvas.transform);
             deal.GetComponent<Button>().onClick.AddListener(() => dealController.StartCoroutine(dealController.Deal()));
-            BuildMergeButton(canvas.transform);
+            MergeButton merge = BuildMergeButton(canvas.transform);
+            merge.GetComponent<Button>().onClick.AddListener(() => SlotController.Instance.MergeAllMergeableSlots());
         }
 
         private static DealButton BuildDealButton(Transform canvas)
@@ -47,8 +48,23 @@ namespace Player
             return deal;
         }
 
-        private static void BuildMergeButton(Transform canvas)
+        private static MergeButton BuildMergeButton(Transform canvas)
         {
+            GameObject g = Create("MergeButton", canvas);
+            g.SetActive(false);
+            g.AddComponent<Button>();
+            MergeButton merge = g.AddComponent<MergeButton>();
+            SetField(merge, "mergeCanvasGroup", g.AddComponent<CanvasGroup>());
+            GameObject hand = Create("MergeTutorialHand", g.transform);
+            hand.SetActive(false);
+            TutorialHandParentCanvas handCanvas = hand.AddComponent<TutorialHandParentCanvas>();
+            SetField(handCanvas, "timeText", Create("Time", hand.transform).AddComponent<TextMeshProUGUI>());
+            SetField(merge, "tutorialHandParentCanvas", handCanvas);
+            GameObject background = Create("MergeTutorialBackground", canvas);
+            background.SetActive(false);
+            SetField(merge, "tutorialTransparentBackgroundImage", background.transform);
+            g.SetActive(true);
+            return merge;
         }
     }
 }

@@ -45,10 +45,13 @@ namespace Player
             BuildMoney(managers);
             BuildBoard(managers);
             BuildDeal(managers);
+            BuildHud(managers);
             BuildRewardedButtons();
+            BuildRent();
             BuildShop();
             BuildCamera(camera);
             BuildEditor();
+            BuildRaceAndTutorial(managers);
             BuildSettings(managers);
         }
     }

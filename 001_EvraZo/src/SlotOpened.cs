@@ -113,9 +113,9 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
 
    public bool IsMergeableSlot() {
       int count = slots.FindAll(x => x.IsPointUsed).Count;
-      int lastMaxCoinLevel = parentSlotSystem.CoinSpawnerSlot.SpawnableCoinsIndex.Length - 1;
-      int lastLevelCoin = parentSlotSystem.CoinSpawnerSlot.SpawnableCoinsIndex[lastMaxCoinLevel];
-      if (lastLevelCoin != 0 && count == slots.Count && GetAllAttachedCoins().Count != 1) {
+      var lastFullPoint = GetLastFullSlotPlacePoint();
+      int lastLevelCoin = lastFullPoint == null ? 0 : GetAllAttachedCoins().FindAll(x => x.Index == lastFullPoint.AttachedObject.Index).Count;
+      if (lastLevelCoin == count && count == slots.Count && GetAllAttachedCoins().Count != 1) {
          return true;
       }
       return false;
@@ -174,6 +174,9 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
          levelUpParticle.Play();
       }
       parentSlotSystem.CoinSpawnerSlot.SpawnMergedCoin(parentSlotSystem, slots[0], indexSpawnableCoin, calculatedPrice, SlotCoinType.LastOrder);
+      var targets = GlobalVariables.CurrentLevelData.GetTargetList();
+      if (GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() < targets.Count && indexSpawnableCoin >= targets[GlobalVariables.CurrentLevelData.GetCurrentTargetIndex()].TargetCoinIndex)
+         TargetController.Instance.RaiseTargetReachEvent(true);
 
       yield return new WaitForSeconds(0.5f);
 
