@@ -113,9 +113,9 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
 
    public bool IsMergeableSlot() {
       int count = slots.FindAll(x => x.IsPointUsed).Count;
-      int lastMaxCoinLevel = parentSlotSystem.CoinSpawnerSlot.SpawnableCoinsIndex.Length - 1;
-      int lastLevelCoin = parentSlotSystem.CoinSpawnerSlot.SpawnableCoinsIndex[lastMaxCoinLevel];
-      if (lastLevelCoin != 0 && count == slots.Count && GetAllAttachedCoins().Count != 1) {
+      var lastFullPoint = GetLastFullSlotPlacePoint();
+      int lastLevelCoin = lastFullPoint == null ? 0 : GetAllAttachedCoins().FindAll(x => x.Index == lastFullPoint.AttachedObject.Index).Count;
+      if (lastLevelCoin == count && count == slots.Count && GetAllAttachedCoins().Count != 1) {
          return true;
       }
       return false;
