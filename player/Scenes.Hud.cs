@@ -79,6 +79,81 @@ namespace Player
 
             BuildHudDebug(hud.transform);
             BuildNoMoreMoves(gamePlay.transform);
+            mainMenu.AddComponent<Canvas>();
+            mainMenu.AddComponent<MainMenuUIController>();
+            GamePlayUIController controller = gamePlay.AddComponent<GamePlayUIController>();
+            SetField(controller, "GamePlayUICanvasGroup", gamePlay.AddComponent<CanvasGroup>());
+            controller.RestartController = restartController;
+            controller.LevelEndRewardPanel = rewardPanel;
+            controller.CheckPointPanel = checkPointMenu;
+        }
+
+        // The HUD's buttons and panels, once the other parts of the scene are built: money, shop,
+        // settings, level info, race, the no-ads shortcut, the energy ran-out pop-up and the side
+        // buttons that slide between their large and small forms.
+        private static void BuildGamePlayUI()
+        {
+            GamePlayUIController controller = GamePlayUIController.Instance;
+            Transform gamePlay = controller.transform;
+            SetField(controller, "ResourcePanelUI", Object.FindObjectOfType<ResourcePanelUI>(true));
+            controller.InterstitialConditionsPanel = Object.FindObjectOfType<InterstitialConditionsPanel>(true);
+            controller.NoMoreMovesPanel = Object.FindObjectOfType<NoMoreMovesPanel>(true);
+            controller.ShopPanel = Object.FindObjectOfType<ShopPanel>(true);
+            controller.RacePanel = Object.FindObjectOfType<RacePanel>(true);
+            controller.SkipItRewardPanel = Object.FindObjectOfType<SkipItRewardPanel>(true);
+            controller.ShuffleButton = GameObject.Find("RentShuffleCanvas/ShuffleButton").GetComponent<ShuffleButton>();
+            controller.DealButton = Object.FindObjectOfType<DealButton>(true);
+            controller.MergeButton = Object.FindObjectOfType<MergeButton>(true);
+            Create("UIPopUpController", gamePlay).AddComponent<UIPopUpController>();
+            GameObject beforeInterstitial = Create("BeforeInterstitialShowPanel", gamePlay);
+            beforeInterstitial.SetActive(false);
+            controller.BeforeInterstitialShowPanel = beforeInterstitial.AddComponent<BeforeInterstitialShowPanel>();
+
+            Create("MoneyButton", gamePlay).AddComponent<Button>().onClick.AddListener(() => controller.OnClickMoneyButton(1f));
+            GameObject shop = HudButton("ShopButton", gamePlay, controller.OnClickShopButton);
+            SetField(controller.ShopPanel, "ShopPanelOpenButton", shop.transform);
+            controller.NoAdsButton = HudButton("HudNoAdsButton", gamePlay, controller.OnClickShopButton);
+            HudButton("LevelInfoButton", gamePlay, controller.OnClickLevelInfoButton);
+            controller.RaceButton = Object.FindObjectOfType<RaceManager>(true).SmallOrder.gameObject;
+            controller.RaceButton.GetComponent<Button>().onClick.AddListener(controller.OnClickRaceButton);
+            Create("Label", controller.RaceButton.transform).AddComponent<TextMeshProUGUI>().text = "Race";
+
+            SettingsPanelController hub = Object.FindObjectOfType<SettingsPanelController>(true);
+            SettingsPanel settings = hub.SettingsPanel.AddComponent<SettingsPanel>();
+            SetField(settings, "SettingsPanelPanel", hub.SettingsPanel.transform);
+            SetField(settings, "RestartController", controller.RestartController);
+            var settingsButtons = new System.Collections.Generic.Dictionary<string, UnityEngine.Events.UnityAction>
+            {
+                ["Music"] = settings.OnClickMusicButton, ["Sound"] = settings.OnClickSoundButton, ["Vibration"] = settings.OnClickVibrationButton,
+                ["Restart"] = settings.OnClickRestartButton, ["Restore"] = settings.OnClickRestoreButton,
+            };
+            foreach (var button in settingsButtons)
+            {
+                GameObject g = Create(button.Key + "Button", hub.SettingsPanel.transform);
+                g.AddComponent<Image>();
+                Button b = g.AddComponent<Button>();
+                b.onClick.AddListener(button.Value);
+                SetField(settings, button.Key + "Button", b);
+                SetField(settings, button.Key + "EnableSprite", new Sprite { name = button.Key + "Enable" });
+                SetField(settings, button.Key + "DisableSprite", new Sprite { name = button.Key + "Disable" });
+            }
+            controller.SettingsPanel = settings;
+            HudButton("SettingsButton", gamePlay, controller.OnClickSettingsButton);
+
+            GameObject infoPrefabs = Create("LevelInfoPanelPrefab");
+            infoPrefabs.SetActive(false);
+            GameObject info = Create("LevelInfoPanel", infoPrefabs.transform);
+            info.SetActive(false);
+            info.AddComponent<Canvas>();
+            LevelInfoPanel infoPanel = info.AddComponent<LevelInfoPanel>();
+            foreach (var field in typeof(LevelInfoPanel).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+                if (field.FieldType == typeof(TMP_Text)) field.SetValue(infoPanel, Create(field.Name, info.transform).AddComponent<TextMeshProUGUI>());
+            Create("CloseButton", info.transform).AddComponent<Button>().onClick.AddListener(infoPanel.OnClickCloseButton);
+            Resources.Register("Prefabs/LevelInfoPanel", info);
+            controller.LevelInfoPanel = LevelInfoPanel.Instance;
+
+            controller.EnergyRanOutPanel = BuildEnergyRanOut(gamePlay);
+            BuildSideButtons(shop.transform, controller.RaceButton.transform);
         }
 
         // The no-more-moves pop-up (hidden until no move is left): restart, rent a slot, shuffle and
@@ -136,6 +211,57 @@ namespace Player
             Create("InterstitialsInfoButton", hud).AddComponent<Button>().onClick.AddListener(() => conditions.SetActive(true));
 
             Create("LevelNumberInput", hud).AddComponent<InputFieldLevelNumber>();
+        }
+
+        private static GameObject HudButton(string name, Transform parent, UnityEngine.Events.UnityAction onClick)
+        {
+            GameObject button = Create(name, parent);
+            Create("Label", button.transform).AddComponent<TextMeshProUGUI>().text = name.Replace("Button", "");
+            button.AddComponent<Button>().onClick.AddListener(onClick);
+            return button;
+        }
+
+        // The energy ran-out pop-up (hidden): the refill countdown, the energy pack and the close button.
+        private static EnergyRanOutPanel BuildEnergyRanOut(Transform gamePlay)
+        {
+            GameObject g = Create("EnergyRanOutPanel", gamePlay);
+            g.SetActive(false);
+            EnergyRanOutPanel panel = g.AddComponent<EnergyRanOutPanel>();
+            Transform background = Create("EnergyPopUpBackground", g.transform).transform;
+            SetField(panel, "energyPopUpBackground", background);
+            SetField(panel, "refillTimeText", Create("RefillTime", background).AddComponent<TextMeshProUGUI>());
+            GameObject getX = Create("GetXEnergyButton", background);
+            SetField(panel, "GetXEnergyButton", getX.transform);
+            SetField(panel, "getXEnergyButtonText", Create("Label", getX.transform).AddComponent<TextMeshProUGUI>());
+            GameObject iap = HudButton("IAPEnergyBuyButton", background, panel.OnClickIAPPurchaseEnergyButton);
+            panel.IAPEnergySpawnPoint = iap.transform;
+            panel.IAPEnergyBuyButtonText = iap.GetComponentInChildren<TextMeshProUGUI>();
+            HudButton("CloseButton", background, panel.OnClickCloseButton);
+            return panel;
+        }
+
+        // The side buttons in their large (labelled) and small forms: shop, race, double money, free coins.
+        private static void BuildSideButtons(Transform shop, Transform race)
+        {
+            HideOpenUiButtons side = Create("SideButtons").AddComponent<HideOpenUiButtons>();
+            side.ShopLargeButton = shop;
+            side.ShopSmallButton = SmallSideButton("ShopSmallButton", shop.parent, GamePlayUIController.Instance.OnClickShopButton);
+            side.RaceLargeButton = race;
+            side.RaceSmallButton = SmallSideButton("RaceSmallButton", race.parent, GamePlayUIController.Instance.OnClickRaceButton);
+            side.X2LargeButton = HudButton("X2LargeButton", shop.parent, side.HideX2Button).transform;
+            side.X2SmallButton = SmallSideButton("X2SmallButton", shop.parent, side.OpenX2Button);
+            side.FreeCoinLargeButton = HudButton("FreeCoinLargeButton", shop.parent, side.HideFreeCoinButton).transform;
+            side.FreeCoinSmallButton = SmallSideButton("FreeCoinSmallButton", shop.parent, side.OpenFreeCoinButton);
+            foreach (string move in new[] { "ShopMoveAnimationX", "RaceMoveAnimationX", "X2MoveAnimationX", "FreeCoinMoveAnimationX" })
+                SetField(side, move, 150f);
+        }
+
+        private static Transform SmallSideButton(string name, Transform parent, UnityEngine.Events.UnityAction onClick)
+        {
+            GameObject button = Create(name, parent);
+            button.SetActive(false);
+            button.AddComponent<Button>().onClick.AddListener(onClick);
+            return button.transform;
         }
     }
 }

@@ -50,13 +50,7 @@ namespace Player
             for (int i = 0; i < 4; i++) raceManager.OrderIconSprites.Add(new Sprite { name = "RaceOrder" + (i + 1) });
             GameObject raceButton = Create("RaceButton", canvas.transform);
             raceManager.SmallOrder = raceButton.AddComponent<Image>();
-            // Opens the panel as GamePlayUIController.OnClickRaceButton does, until the HUD is in the build.
-            raceButton.AddComponent<Button>().onClick.AddListener(() =>
-            {
-                panel.SetActive(true);
-                if (raceManager.IsRaceActive && !raceManager.IsTimeExpired) racePanel.OpenRaceStartPanel();
-                else racePanel.OpenRaceEndedPanel();
-            });
+            raceButton.AddComponent<Button>();
             raceManager.RacePanel = racePanel;
             race.SetActive(true);
         }

@@ -26,7 +26,6 @@ namespace Player
             panel.LoadingPanel = Create("Loading", shop.transform);
             panel.LoadingPanel.SetActive(false);
             ShopButton("ShopCloseButton", shop.transform, panel.OnClickCloseButton);
-            SetField(panel, "ShopPanelOpenButton", ShopButton("ShopButton", canvas.transform, panel.Open).transform);
 
             ShopPanelAdsActiveVersion ads = ShopPage<ShopPanelAdsActiveVersion>("ShopPanelAds", shop.transform, events);
             ads.NoAdsCostText = ShopPrice("NoAdsButton", ads.ShopBackgroundPanel, events.BuyNoAds);

@@ -53,6 +53,7 @@ namespace Player
             BuildEditor();
             BuildRaceAndTutorial(managers);
             BuildSettings(managers);
+            BuildGamePlayUI();
         }
     }
 }

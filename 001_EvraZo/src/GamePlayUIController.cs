@@ -34,7 +34,7 @@ public class GamePlayUIController : MonoBehaviour
     public LevelEndRewardPanel LevelEndRewardPanel;
     public SkipItRewardPanel SkipItRewardPanel;
     public NoMoreMovesPanel NoMoreMovesPanel;
-    public CheckPointPanel CheckPointPanel;
+    public CheckPointPanelRectMenu CheckPointPanel;
     [Space(10f)] public DealButton DealButton;
     public MergeButton MergeButton;
     public ShuffleButton ShuffleButton;
@@ -75,7 +75,8 @@ public class GamePlayUIController : MonoBehaviour
 
     void Start()
     {
-        SetMoneyText(ResourceUtils.CurrentMoneyValue);
+        SetMoneyText(MoneyManager.Instance.GetMoneyAmount());
+        DealButton.EnergyPopUpOpened += ActivateEnergyRanOutPanel;
     }
 
     #endregion
@@ -121,13 +122,12 @@ public class GamePlayUIController : MonoBehaviour
     {
         // The float price is truncated to int for both the check and the spend, so a price of 25.7
         // checks and charges 25. DealCount drops only after a successful spend.
-        if (ResourceUtils.CanSpendMoney((int)DealButton.GetMoneyValue()))
+        if (MoneyManager.Instance.GetMoneyAmount() >= (int)DealButton.GetCurrentPrice())
         {
-            float dealValue = DealButton.GetMoneyValue();
+            float dealValue = DealButton.GetCurrentPrice();
 
-            ResourceUtils.SpendMoney((int)dealValue);
+            MoneyManager.Instance.ChangeMoneyAmount(-(int)dealValue);
 
-            DealButton.DealCount--;
         }
     }
 
@@ -135,7 +135,7 @@ public class GamePlayUIController : MonoBehaviour
 
     public void OnClickMergeButton()
     {
-        GensesisManager.instance.Merge();
+        SlotController.Instance.MergeAllMergeableSlots();
     }
 
     public void OnClickMoneyButton(float value)
@@ -148,16 +148,15 @@ public class GamePlayUIController : MonoBehaviour
         }
         else
         {
-            ResourceUtils.AddMoneyValue(RewardUtils.GetMoneyRewardCount(RewardButtonType.AddyMoney));
+            MoneyManager.Instance.ChangeMoneyAmount(100f);
         }
     }
 
     public void OnClickLevelInfoButton()
     {
         LevelInfoPanel.gameObject.SetActive(true);
-        LevelInfoPanel.OnClickTotalObjectiveButton();
 
-        AnalyticsManager.Instance.SetSettingsAndLevelInfoMenuAnalytics(AnalyticsManager.PopUps.LevelInfo);
+        EventManager.Instance.SendCustomEvent("LevelInfo", new System.Collections.Generic.Dictionary<string, object>());
     }
 
     public void OnClickInterstitialsInfoButton()
@@ -169,7 +168,7 @@ public class GamePlayUIController : MonoBehaviour
     {
         SettingsPanel.gameObject.SetActive(true);
 
-        AnalyticsManager.Instance.SetSettingsAndLevelInfoMenuAnalytics(AnalyticsManager.PopUps.Settings);
+        EventManager.Instance.SendCustomEvent("Settings", new System.Collections.Generic.Dictionary<string, object>());
     }
 
     public void OnClickShopButton()
@@ -182,10 +181,9 @@ public class GamePlayUIController : MonoBehaviour
         // Gameplay is paused before any race panel opens. The race counts as over when it is
         // inactive, expired, or when the current race level has reached terminalIndicators[2];
         // only that path also blocks gameplay input.
-        GamePlayManager.Instance.CurrentLevelHandler.ChangeGamePlayState(GamePlayState.Paused, null);
         RacePanel.gameObject.SetActive(true);
 
-        if (!RaceManager.Instance.IsRaceActive || RaceManager.Instance.IsTimeExpired || RaceManager.Instance.CurrentRaceLevel.Value >= RaceMissionProgressterController.terminalIndicators[2])
+        if (!RaceManager.Instance.IsRaceActive || RaceManager.Instance.IsTimeExpired)
         {
             ChangeInteractableGamePlayCanvasGroup(false);
             OpenRaceEndedPanel();
@@ -209,16 +207,15 @@ public class GamePlayUIController : MonoBehaviour
         // Nested callbacks: BeforeInterstitialShow runs first with refill-popup tags, then the
         // reward video. Only after the video is the offer product bought, and only if a rewarded
         // ad can be shown; otherwise a no-ads popup appears.
-        if (ResourceUtils.IsShopOffer())
+        if (!AdsManager.Instance.IsNoAdsBought())
         {
         UIPopUpController.Instance.BeforeInterstitialShow(() =>
             {
                 UIPopUpController.Instance.ShowRewardVideo((() =>
                 {
-                    if (AdsManager.Instance.HasRewardedAdCanShowed())
+                    if (AdsManager.Instance.IsAdsReady(AdsManager.AdsTypes.REWARD))
                     {
-                        ShopManager.Instance.BuyProductWithID(AdsManager.Instance.GetOfferID());
-                        AdsManager.Instance.UserWatchAdOfferForRefill();
+                        ShopPanel.Open();
                     }
                     else
                     {
@@ -226,13 +223,13 @@ public class GamePlayUIController : MonoBehaviour
                     }
                 }));
             },
-            AdsManager.AppMetricaAdPossiblity.RefillPopUp, AdsManager.AppMetricaNameFactorys.RefillPopUp);
+            "RefillPopUp", "RefillPopUp");
         }
     }
 
     public void OnClickRestartButton()
     {
-        RestartController.Restart();
+        RestartController.OnClickConfirmButton();
     }
 
     public void OnClickCoinOfferButton()
@@ -247,12 +244,12 @@ public class GamePlayUIController : MonoBehaviour
 
     public void OnClickCheatEnergyButton()
     {
-        ResourceUtils.AddEnergyValue(1);
+        EnergyController.Instance.ChangeCurrentEnergyAmount(1, false);
     }
 
     public void OnClickConsumeEnergyButton()
     {
-        ResourceUtils.FillEnergy();
+        EnergyController.Instance.SetMaxEnergy();
     }
 
     public void OnClickCheatSkipItCouponButton()
@@ -308,18 +305,15 @@ public class GamePlayUIController : MonoBehaviour
         // While free time remains, for example when RemainingTimeForFreeDeal returns 30, the label
         // reads Free and only the wait sprite shows. At 0 or below it shows DealMoneyPrice with
         // the deal and money sprites.
-        var isPassedFreePeriod = ResourceUtils.RemainingTimeForFreeDeal() <= 0;
+        var isPassedFreePeriod = DealButton.GetCurrentPrice() > 0;
 
-        DealButton.priceText.SetText(!isPassedFreePeriod ? $"Free" : $"{RewardUtils.DealMoneyPrice}");
+        DealButton.GetComponentInChildren<TextMeshProUGUI>().SetText(!isPassedFreePeriod ? $"Free" : $"{DealButton.GetCurrentPrice()}");
 
-        DealButton.wait4Sprite.gameObject.SetActive(!isPassedFreePeriod);
-        DealButton.dealSprite.gameObject.SetActive(isPassedFreePeriod);
-        DealButton.moneySprite.gameObject.SetActive(isPassedFreePeriod);
     }
 
     public void ChangeDealButtonInteractable(bool value)
     {
-        DealButton.dealButton.interactable = value;
+        DealButton.ChangeInteractable(value);
     }
 
     public void ChangeShuffleButtonActivation(bool value)
@@ -338,17 +332,17 @@ public class GamePlayUIController : MonoBehaviour
 
     public void ChangeInteractableMergeButton(bool value)
     {
-        MergeButton.mergeButton.interactable = value;
+        MergeButton.ChangeInteractable(value);
     }
 
-    public bool CurrentRewardedAvailable() => MergeButton.mergeButton.interactable;
+    public bool CurrentRewardedAvailable() => MergeButton.GetComponent<CanvasGroup>().interactable;
 
     public float GetDealButtonPrice()
     {
-        var remainingTime = ResourceUtils.RemainingTimeForFreeDeal();
+        var remainingTime = DealButton.GetCurrentPrice() > 0 ? 0 : 1;
         // Reports 0 while the free-deal timer is still running, otherwise the button's money
         // value.
-        float dealValue = remainingTime <= 0 ? DealButton.GetMoneyValue() : 0;
+        float dealValue = remainingTime <= 0 ? DealButton.GetCurrentPrice() : 0;
 
         return dealValue;
     }

@@ -39,7 +39,6 @@ public class HideOpenUiButtons : MonoBehaviour
     private Vector3 FreeCoinLargeButtonFirstPosition;
     [SerializeField] float FreeCoinMoveAnimationX;
     public Transform FreeCoinSmallButton;
-    [SerializeField]
     public enum ButtonTypes : byte
     {
         SHOP,
@@ -76,17 +75,17 @@ public class HideOpenUiButtons : MonoBehaviour
 
     private void OnEnable()
     {
-        EventManager.AddHandler(GameEvents.OnIndicatorSkipActivated, HandleSkipItsActivation);
+        GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_SYSTEM_ACTIVATION, HandleSkipItsActivation);
     }
 
     private void OnDisable()
     {
-        EventManager.RemoveHandler(GameEvents.OnIndicatorSkipActivated, HandleSkipItsActivation);
+        GameEventManager.Instance.UnSubscribe(EventTypes.SKIPITS_SYSTEM_ACTIVATION, HandleSkipItsActivation);
     }
 
     void HandleSkipItsActivation(object eventParameters)
     {
-        bool isSkipActive = (bool)eventParameters;
+        bool isSkipActive = ((SkipItsActivationEventParameters)eventParameters).IsSkipItsSystemActive;
         if (!isSkipActive)// in case of chain indicator off the SkipIt button, open the free coin button
         {
             OpenFreeCoinButton();
@@ -98,7 +97,7 @@ public class HideOpenUiButtons : MonoBehaviour
             shopTween?.Kill();
 
         ShopLargeButton.GetChild(0).GetComponent<TextMeshProUGUI>().enabled = false;
-        shopTween = ShopLargeButton.transform.DOLocalMoveX(ShopLargeButtonFirstPosition.x + ShopMoveAnimationX, 1f).OnComplete(() => { ShopLargeButton.gameObject.SetActive(false); ShopSmallButton.gameObject.SetActive(true); LevelNavigationPanel.Instance.ShopButtonOntop(); });
+        shopTween = ShopLargeButton.transform.DOLocalMoveX(ShopLargeButtonFirstPosition.x + ShopMoveAnimationX, 1f).OnComplete(() => { ShopLargeButton.gameObject.SetActive(false); ShopSmallButton.gameObject.SetActive(true); ShopSmallButton.SetAsLastSibling(); });
     }
 
     public void OpenShopButton() // go from small to large button
@@ -121,11 +120,11 @@ public class HideOpenUiButtons : MonoBehaviour
         RaceLargeButton.GetChild(0).GetComponent<TextMeshProUGUI>().enabled = false;
         raceTween = RaceLargeButton.transform.DOLocalMoveX(RaceLargeButtonFirstPosition.x + RaceMoveAnimationX, 1f).OnComplete(() =>
         {
-            if (!ContinueButton.Instance.isOnFirstLevelFlag)
+            if (LevelManager.Instance._levelIndex != 0)
             {
                 RaceLargeButton.gameObject.SetActive(false);
                 RaceSmallButton.gameObject.SetActive(true);
-                LevelNavigationPanel.Instance.RaceButtonOntop();
+                RaceSmallButton.SetAsLastSibling();
             }
         });
     }
@@ -143,7 +142,7 @@ public class HideOpenUiButtons : MonoBehaviour
 
     public void HideX2Button() // go from large to small button
     {
-        if (!FreeCoinButton.Instance.freeCoinConditions.InterstitialConditionsDone())
+        if (InterstitialConditions.InterstitialBlockCondition())
         {
             return;
         }
@@ -156,9 +155,9 @@ public class HideOpenUiButtons : MonoBehaviour
         { 
             X2LargeButton.gameObject.SetActive(false); 
             X2SmallButton.gameObject.SetActive(true);
-            if (GetBagComponent.instance.ChainIndicatorCount < 5)
+            if (SkipItController.Instance.GetSkipItCouponCount() < 5)
             {
-                LevelNavigationPanel.Instance.X2ButtonOntop();
+                X2SmallButton.SetAsLastSibling();
             }
         });
     }
@@ -185,7 +184,7 @@ public class HideOpenUiButtons : MonoBehaviour
         { 
             FreeCoinLargeButton.gameObject.SetActive(false); 
             FreeCoinSmallButton.gameObject.SetActive(true); 
-            LevelNavigationPanel.Instance.FreeCoinButtonOntop();
+            FreeCoinSmallButton.SetAsLastSibling();
         });
     }
 
@@ -229,13 +228,13 @@ public class HideOpenUiButtons : MonoBehaviour
             RaceLargeButton.gameObject.SetActive(false);
         }
 
-        if (param.isX2ButtonBig && GetBagComponent.instance.ChainIndicatorCount < 5)
+        if (param.isX2ButtonBig && SkipItController.Instance.GetSkipItCouponCount() < 5)
         {
             X2LargeButton.gameObject.SetActive(true);
             X2LargeButton.localPosition = X2LargeButtonFirstPosition;
             X2SmallButton.gameObject.SetActive(false);
         }
-        else if (!param.isX2ButtonBig || GetBagComponent.instance.ChainIndicatorCount >= 5)
+        else if (!param.isX2ButtonBig || SkipItController.Instance.GetSkipItCouponCount() >= 5)
         {
             X2SmallButton.gameObject.SetActive(true);
             X2LargeButton.localPosition = X2LargeButtonFirstPosition + Vector3.right * X2MoveAnimationX;

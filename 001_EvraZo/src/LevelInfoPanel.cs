@@ -122,32 +122,34 @@ public class LevelInfoPanel : MonoBehaviour
 
     private void FetchValues()
     {
-        SetLevelText(DatabaseManager.Instance.GetLevelToBeReached());
+        LevelValuesVirtual level = GlobalVariables.CurrentLevelData;
+        EnergySetup energy = GlobalVariables.FirebaseRemoteConfigData.EnergySetup;
+        SetLevelText(LevelManager.Instance._levelIndex + 1);
         // The stored value is shown one higher, so 0 displays as 1.
-        SetLevelThemeValueText(DatabaseManager.Instance.GetBuildingToBeReachedForTreasure() + 1);
-        SetStartMoneyAmountText(LevelController.Instance.Calculate_StartMoneyAmount_Formula());
-        SetFirstDealPriceText(DealController.Instance.Get_FirstDealPrice());
-        SetCurrentDealPriceText(DealController.Instance.Get_CurrentDealPrice());
-        SetSlotMultiplierText(MoneyController.Instance.Get_SlotMultiplier());
-        SetMergeRewardMoneyText(LevelController.Instance.CalculateMergeMoney_FromFirebase(0));
-        SetStartDeleteCoinAfterLevelXText(DatabaseManager.Instance.GetStartDeleteCoinAfterLevelXWithFirebase());
-        SetDeleteCoinEveryXLevelText(DatabaseManager.Instance.GetNextDeleteCoinAfterLevelXEveryX());
-        SetNewCoinOpenReward(DatabaseManager.Instance.GetNewCoinOpenReward());
-        SetAfterMergeRewardAmountText(DatabaseManager.Instance.GetAfterMergeRewardAmount());
-        SetAfterMergeRewardMultiplierText(DatabaseManager.Instance.GetAfterMergeRewardMultiplier());
-        SetMinHighBoundForDealSystem(DatabaseManager.Instance.GetMinHighBoundForDealSystem());
-        SetMaxHighBoundForDealSystem(DatabaseManager.Instance.GetMaxHighBoundForDealSystem());
-        SetMinLowBoundForDealSystem(DatabaseManager.Instance.GetMinLowBoundForDealSystem());
-        SetMaxLowBoundForDealSystem(DatabaseManager.Instance.GetMaxLowBoundForDealSystem());
-        SetEnergyTypeText(DatabaseManager.Instance.GetEnergyType());
-        SetEnergyInitialMaxAmountText(DatabaseManager.Instance.GetUserPlayerInitialMaximumEnergy());
+        SetLevelThemeValueText(level.GetLevelThemeValue() + 1);
+        SetStartMoneyAmountText(level.GetStartMoneyAmount());
+        SetFirstDealPriceText(level.GetFirstDealPrice());
+        SetCurrentDealPriceText(level.GetCurrentDealPrice());
+        SetSlotMultiplierText(level.GetSlotPriceMultiplier());
+        SetMergeRewardMoneyText(level.GetMergeRewardMoney());
+        SetStartDeleteCoinAfterLevelXText(level.GetStartDeleteCoinAfterLevelX());
+        SetDeleteCoinEveryXLevelText(level.GetDeleteCoinEveryXLevel());
+        SetNewCoinOpenReward(level.GetNewCoinOpenRewardAmount());
+        SetAfterMergeRewardAmountText(level.GetMultiMergeRewardAmount());
+        SetAfterMergeRewardMultiplierText(level.GetMultiMergeRewardMultiplier());
+        SetMinHighBoundForDealSystem(level.GetMinHighBoundForDealSystem());
+        SetMaxHighBoundForDealSystem(level.GetMaxHighBoundForDealSystem());
+        SetMinLowBoundForDealSystem(level.GetMinLowBoundForDealSystem());
+        SetMaxLowBoundForDealSystem(level.GetMaxLowBoundForDealSystem());
+        SetEnergyTypeText(energy.EnergyType);
+        SetEnergyInitialMaxAmountText(energy.EnergyInitialMaxAmount);
         // The cast truncates the refill time toward zero, so 90.9 seconds shows as 90; the refill
         // period two lines below is handled the same way.
-        SetEnergyRefillTimerText((int)DatabaseManager.Instance.GetRefillTimerTimeInSeconds());
-        SetEnergyRefillRVText(DatabaseManager.Instance.GetEnergyRefillRVAmount());
-        SetEnergyRefillPeriodText((int)DatabaseManager.Instance.GetUserPlayerEnergyIncreasePeriodTimeInSeconds());
-        SetEnergyDecreaseAtDeals(DatabaseManager.Instance.GetEnergyDecreaseAmount());
-        SetEnergyGiftAtFirstTime(DatabaseManager.Instance.GetEnergyGiftAtFirstTime());
+        SetEnergyRefillTimerText((int)energy.EnergyRefillTimer);
+        SetEnergyRefillRVText(energy.EnergyRefillRV);
+        SetEnergyRefillPeriodText((int)energy.EnergyRefillPeriod);
+        SetEnergyDecreaseAtDeals(energy.EnergyDecreaseAtDeals);
+        SetEnergyGiftAtFirstTime(energy.EnergyGiftAtFirstTime);
     }
 
     public void OnClickCloseButton()
@@ -187,7 +189,7 @@ public class LevelInfoPanel : MonoBehaviour
         // Shows progress as truncated current price over target, so a current price of 149.8 with
         // a target of 300 displays "149/300"; the target comes from a second DealController call,
         // not from the argument.
-        CurrentDealPriceText.text = (int)value + "/" + DealController.Instance.Get_TargetValueForCurrentLevel();
+        CurrentDealPriceText.text = (int)value + "/" + GlobalVariables.CurrentLevelData.GetTargetList()[GlobalVariables.CurrentLevelData.GetCurrentTargetIndex()].TargetCoinIndex;
     }
 
     public void SetSlotMultiplierText(float value)

@@ -24,5 +24,54 @@ namespace Game.Tests
             Engine.Run(1f);
             Assert.Equal("Splash", SceneManager.GetActiveScene().name);
         }
+
+        [Fact]
+        public void EachHudButtonOpensThePanelItNames()
+        {
+            LoadGameScene();
+            GamePlayUIController hud = GamePlayUIController.Instance;
+            Assert.True(Player.Commands.Click("SettingsButton"));
+            Assert.True(hud.SettingsPanel.gameObject.activeSelf);
+            Assert.True(Player.Commands.Click("LevelInfoButton"));
+            Assert.True(hud.LevelInfoPanel.gameObject.activeSelf);
+            Assert.Equal("1", GameObject.Find("LevelInfoPanel(Clone)/LevelText").GetComponent<TMPro.TextMeshProUGUI>().text);
+            Assert.True(Player.Commands.Click("ShopButton"));
+            Assert.True(hud.ShopPanel.gameObject.activeSelf);
+            RaceManager.Instance.RaceActive = true;
+            RaceManager.Instance.UpdateRaceButton();
+            Assert.True(Player.Commands.Click("RaceButton"));
+            Assert.True(hud.RacePanel.gameObject.activeSelf);
+            Assert.True(hud.RacePanel.RaceEndedPanel.activeSelf);
+        }
+
+        [Fact]
+        public void WithNoEnergyTheRanOutPanelOpensAndCountsDown()
+        {
+            LoadGameScene();
+            EnergyController.Instance.ChangeCurrentEnergyAmount(-EnergyController.Instance.GetCurrentEnergyAmount(), false);
+            GamePlayUIController.Instance.DealButton.EnergyPopUpOpened();
+            Engine.Run(1f);
+            EnergyRanOutPanel panel = GamePlayUIController.Instance.EnergyRanOutPanel;
+            Assert.True(panel.gameObject.activeSelf);
+            var refill = GameObject.Find("EnergyRanOutPanel/EnergyPopUpBackground/RefillTime").GetComponent<TMPro.TextMeshProUGUI>();
+            string first = refill.text;
+            Engine.Run(2f);
+            Assert.NotEqual(first, refill.text);
+        }
+
+        [Fact]
+        public void TheSideButtonsSlideToTheirSmallFormAndBack()
+        {
+            LoadGameScene();
+            HideOpenUiButtons.Instance.HideShopButton();
+            Engine.Run(1.1f);
+            Assert.False(HideOpenUiButtons.Instance.ShopLargeButton.gameObject.activeSelf);
+            Assert.True(Player.Commands.Click("ShopSmallButton"));
+            Assert.True(GamePlayUIController.Instance.ShopPanel.gameObject.activeSelf);
+            HideOpenUiButtons.Instance.OpenShopButton();
+            Engine.Run(1.1f);
+            Assert.True(HideOpenUiButtons.Instance.ShopLargeButton.gameObject.activeSelf);
+            Assert.False(HideOpenUiButtons.Instance.ShopSmallButton.gameObject.activeSelf);
+        }
     }
 }
