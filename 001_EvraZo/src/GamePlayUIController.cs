@@ -121,7 +121,7 @@ public class GamePlayUIController : MonoBehaviour
     public void OnClickDealButton()
     {
         // The float price is truncated to int for both the check and the spend, so a price of 25.7
-        // checks and charges 25. DealCount drops only after a successful spend.
+        // checks and charges 25.
         if (MoneyManager.Instance.GetMoneyAmount() >= (int)DealButton.GetCurrentPrice())
         {
             float dealValue = DealButton.GetCurrentPrice();
@@ -140,8 +140,8 @@ public class GamePlayUIController : MonoBehaviour
 
     public void OnClickMoneyButton(float value)
     {
-        // A positive value opens the coin shop; zero or below grants the AddyMoney reward amount
-        // directly.
+        // A positive value opens the coin shop; zero or below grants the free 100
+        // coins directly.
         if (value > 0)
         {
             UIPopUpController.Instance.ShowCoinShopPopUp();
@@ -178,8 +178,8 @@ public class GamePlayUIController : MonoBehaviour
 
     public void OnClickRaceButton()
     {
-        // Gameplay is paused before any race panel opens. The race counts as over when it is
-        // inactive, expired, or when the current race level has reached terminalIndicators[2];
+        // The race counts as over when it is
+        // inactive or expired;
         // only that path also blocks gameplay input.
         RacePanel.gameObject.SetActive(true);
 
@@ -205,7 +205,7 @@ public class GamePlayUIController : MonoBehaviour
     public void OfferShopPanel()
     {
         // Nested callbacks: BeforeInterstitialShow runs first with refill-popup tags, then the
-        // reward video. Only after the video is the offer product bought, and only if a rewarded
+        // reward video. Only after the video does the shop offer open, and only if a rewarded
         // ad can be shown; otherwise a no-ads popup appears.
         if (!AdsManager.Instance.IsNoAdsBought())
         {
@@ -302,9 +302,8 @@ public class GamePlayUIController : MonoBehaviour
 
     public void SetDealPriceText()
     {
-        // While free time remains, for example when RemainingTimeForFreeDeal returns 30, the label
-        // reads Free and only the wait sprite shows. At 0 or below it shows DealMoneyPrice with
-        // the deal and money sprites.
+        // While the deal costs nothing the label
+        // reads Free; otherwise it shows the deal price.
         var isPassedFreePeriod = DealButton.GetCurrentPrice() > 0;
 
         DealButton.GetComponentInChildren<TextMeshProUGUI>().SetText(!isPassedFreePeriod ? $"Free" : $"{DealButton.GetCurrentPrice()}");
@@ -340,7 +339,7 @@ public class GamePlayUIController : MonoBehaviour
     public float GetDealButtonPrice()
     {
         var remainingTime = DealButton.GetCurrentPrice() > 0 ? 0 : 1;
-        // Reports 0 while the free-deal timer is still running, otherwise the button's money
+        // Reports 0 while the deal is free, otherwise the button's money
         // value.
         float dealValue = remainingTime <= 0 ? DealButton.GetCurrentPrice() : 0;
 

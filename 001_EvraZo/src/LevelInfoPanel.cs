@@ -3,7 +3,7 @@
  * multiplier, merge rewards, coin-deletion rules, deal bounds and energy settings. The static
  * Instance getter creates the panel on demand from a Resources prefab, placing it under the object
  * tagged "Canvases". Each time the panel is enabled, FetchValues reads the values from
- * DatabaseManager, LevelController, DealController and MoneyController and passes each one to a
+ * the level's values (LevelValuesVirtual) and the energy setup and passes each one to a
  * public setter that formats it into its text field. Closing only deactivates the panel, so the
  * next activation refreshes every value.
  */
@@ -187,7 +187,7 @@ public class LevelInfoPanel : MonoBehaviour
     public void SetCurrentDealPriceText(float value)
     {
         // Shows progress as truncated current price over target, so a current price of 149.8 with
-        // a target of 300 displays "149/300"; the target comes from a second DealController call,
+        // a target of 300 displays "149/300"; the target is the level's current target coin,
         // not from the argument.
         CurrentDealPriceText.text = (int)value + "/" + GlobalVariables.CurrentLevelData.GetTargetList()[GlobalVariables.CurrentLevelData.GetCurrentTargetIndex()].TargetCoinIndex;
     }
