@@ -37,6 +37,10 @@ namespace Player
             SetField(earn, "WatchAndGet60secSprite", new Sprite { name = "WatchAndGet60sec" });
             SetField(earn, "YouGot60secSprite", new Sprite { name = "YouGot60sec" });
             doubleMoney.AddComponent<Button>().onClick.AddListener(earn.OnRewardedButtonClicked);
+            EarnDoubleMoneyController earnController = doubleMoney.AddComponent<EarnDoubleMoneyController>();
+            SetField(earnController, "get2xRewardImage", doubleMoney.GetComponent<Image>());
+            SetField(earnController, "get2xRewardWithRewardedAd", new Sprite { name = "Get2xRewardWithRewardedAd" });
+            SetField(earnController, "get2xRewardWithSkipIts", new Sprite { name = "Get2xRewardWithSkipIts" });
             doubleMoney.SetActive(true);
 
             GameObject free100 = Create("Free100CoinsButton", canvas.transform);
@@ -45,7 +49,22 @@ namespace Player
             SetField(free100Controller, "getFree100CoinImage", free100.AddComponent<Image>());
             SetField(free100Controller, "getFree100CoinWithRewardedAd", new Sprite { name = "Free100CoinWithRewardedAd" });
             SetField(free100Controller, "getFree100CoinWithSkipIts", new Sprite { name = "Free100CoinWithSkipIts" });
+            Free100CoinsButton free100Button = free100.AddComponent<Free100CoinsButton>();
+            SetField(free100Button, "placementName", "Free100Coins");
+            free100.AddComponent<Button>().onClick.AddListener(free100Button.OnRewardedButtonClicked);
             free100.SetActive(true);
+
+            // The energy-ran-out panel's refill button (the panel is built with the HUD's panels).
+            GameObject energy = Create("EnergyRanOutRewardEnergyButton", canvas.transform);
+            energy.SetActive(false);
+            EnergyRanOutRewardEnergyButton energyButton = energy.AddComponent<EnergyRanOutRewardEnergyButton>();
+            SetField(energyButton, "placementName", "EnergyRefill");
+            SetField(energyButton, "rewardedButton", energy.AddComponent<Image>());
+            SetField(energyButton, "rewardedRewardSprite", new Sprite { name = "EnergyRefillWithRewardedAd" });
+            SetField(energyButton, "freeRewardSprite", new Sprite { name = "EnergyRefillFree" });
+            SetField(energyButton, "skipItRewardSprite", new Sprite { name = "EnergyRefillWithSkipIts" });
+            energy.AddComponent<Button>().onClick.AddListener(energyButton.OnRewardedButtonClicked);
+            energy.SetActive(true);
         }
     }
 }

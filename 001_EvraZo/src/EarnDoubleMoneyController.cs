@@ -12,20 +12,14 @@ public class EarnDoubleMoneyController : MonoBehaviour
 {
 	private void Awake()
 	{
-		EventAggregator.Instance.OnEvent<object>(AppController.EventNames.SkipItUsed, delegate(object parameters)
-		{
-			this.HandleSkipItsActivation(parameters);
-		});
-		EventAggregator.Instance.OnEvent<object>(AppController.EventNames.SkipItCouponValueChanged, delegate(object parameters)
-		{
-			this.HandleSkipItsCouponChange(parameters);
-		});
+		GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_SYSTEM_ACTIVATION, this.HandleSkipItsActivation);
+		GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, this.HandleSkipItsCouponChange);
 	}
 
 	private void OnDisable()
 	{
-		EventAggregator.Instance.RemoveEvent(AppController.EventNames.SkipItUsed);
-		EventAggregator.Instance.RemoveEvent(AppController.EventNames.SkipItCouponValueChanged);
+		GameEventManager.Instance.UnSubscribe(EventTypes.SKIPITS_SYSTEM_ACTIVATION, this.HandleSkipItsActivation);
+		GameEventManager.Instance.UnSubscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, this.HandleSkipItsCouponChange);
 	}
 
 	private void HandleSkipItsActivation(object parameters)
@@ -50,12 +44,12 @@ public class EarnDoubleMoneyController : MonoBehaviour
 
 	private void HandleSkipItsCouponChange(object parameters)
 	{
-		// Payloads that are not boxed ints are ignored, so the icon keeps its last sprite.
-		if (!(parameters is int))
+		// Payloads without a coupon count are ignored, so the icon keeps its last sprite.
+		if (!(parameters is SkipItsCouponAmountChangedEventParameters skipIts))
 		{
 			return;
 		}
-		if ((int)parameters <= 0)
+		if (skipIts.SkipItsCouponCount <= 0)
 		{
 			this.get2xRewardImage.sprite = this.get2xRewardWithRewardedAd;
 			return;

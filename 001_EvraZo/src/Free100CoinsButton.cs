@@ -16,7 +16,10 @@ public class Free100CoinsButton : RewardedAdButtonBase
 	}
 	public override void OnRewardedDenied() { }
 	public override void OnRewardedClosed() { }
-	public override void OnRewardedButtonClicked() { }
+	public override void OnRewardedButtonClicked()
+	{
+		base.OnRewardedButtonClicked();
+	}
 	private void SendRewardedEvent()
 	{
 		GameEventManager.Instance.Raise(null, EventTypes.REWARDED_AD_RECEIVED);
