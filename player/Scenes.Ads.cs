@@ -65,6 +65,21 @@ namespace Player
             SetField(energyButton, "skipItRewardSprite", new Sprite { name = "EnergyRefillWithSkipIts" });
             energy.AddComponent<Button>().onClick.AddListener(energyButton.OnRewardedButtonClicked);
             energy.SetActive(true);
+
+            // The checkpoint panel's multiplier button and the checkpoint reward it multiplies.
+            RewardMultiplierResourceProvider provider = Create("RewardMultiplierResourceProvider", canvas.transform).AddComponent<RewardMultiplierResourceProvider>();
+            SetField(provider, "currentReward", 100f);
+            SetField(provider, "skipItsReward", 1);
+            GameObject checkPoint = Create("CheckPointRewardMultiplierButton", canvas.transform);
+            checkPoint.SetActive(false);
+            CheckPointRewardMultiplierRewardedButton multiplier = checkPoint.AddComponent<CheckPointRewardMultiplierRewardedButton>();
+            SetField(multiplier, "placementName", "CheckPointRewardMultiplier");
+            SetField(multiplier, "rentRewardButton", checkPoint.AddComponent<Button>());
+            SetField(multiplier, "rentRewardButtonImage", checkPoint.AddComponent<Image>());
+            SetField(multiplier, "claimRewardButtonText", Create("ClaimText", checkPoint.transform).AddComponent<TextMeshProUGUI>());
+            SetField(multiplier, "rewardedAdSprite", new Sprite { name = "CheckPointRewardWithRewardedAd" });
+            SetField(multiplier, "skipItsCouponSprite", new Sprite { name = "CheckPointRewardWithSkipIts" });
+            checkPoint.SetActive(true);
         }
     }
 }

@@ -9,11 +9,8 @@ using UnityEngine.UI;
 using DG.Tweening;
 using TMPro;
 using Firebase;
-using static RemoteConfigVariables;
 using Firebase.RemoteConfig;
-using static EventEnum;
 using LionStudios.Suite.Analytics;
-using static Constant;
 
 public class CheckPointRewardMultiplierRewardedButton : RewardedAdButtonBase
 {
@@ -49,12 +46,12 @@ public class CheckPointRewardMultiplierRewardedButton : RewardedAdButtonBase
         bounceTween = BounceHelper.BounceObject(text: claimRewardButtonText);
         // Hides the button once a new level starts, so it does not carry over; the listener is
         // removed again in OnDisable.
-        EventManager.Instance.AddEventListener(EventType.CoreEvents.NewLevelStarted, RewardButtonHandler);
+        GameEventManager.Instance.Subscribe(EventTypes.LEVEL_START, RewardButtonHandler);
 
         FetchAdIcon();
 
         // Snapshots the coupon count each time the button is shown.
-        lastRewardedCountForEvent = PlayerPrefsWrapper.GetSkipItsCoupon();
+        lastRewardedCountForEvent = SkipItController.Instance.GetSkipItCouponCount();
     }
     private void RewardButtonHandler(object parameters)
     {
@@ -63,7 +60,7 @@ public class CheckPointRewardMultiplierRewardedButton : RewardedAdButtonBase
     private void OnDisable()
     {
         bounceTween.Kill();
-        EventManager.Instance.RemoveEventListener(EventType.CoreEvents.NewLevelStarted, RewardButtonHandler);
+        GameEventManager.Instance.UnSubscribe(EventTypes.LEVEL_START, RewardButtonHandler);
     }
     private void FetchAdIcon()
     {
@@ -116,7 +113,7 @@ public class CheckPointRewardMultiplierRewardedButton : RewardedAdButtonBase
     }
     private void SendRewardedRaiseEvent()
     {
-        EventManager.Instance.PostNotification(EventType.CoreEvents.MultiplyWheelReward, this, RemoteConfigVariables.GetCheckpointRewardMultiplierRate());
+        GameEventManager.Instance.Raise(GetRewardCompletedMultiplier(), EventTypes.REWARDED_AD_RECEIVED);
     }
 
     public void SetButtonTextValue(string value)

@@ -9,6 +9,9 @@ public abstract class RewardedAdButtonBase : MonoBehaviour
 
 	private bool isRewardReceived;
 
+	[SerializeField]
+	private float rewardCompletedMultiplier = 2f;
+
 	public virtual void OnRewardedButtonClicked()
 	{
 		if (SkipItController.Instance != null && SkipItController.Instance.IsSkipItActive() && SkipItController.Instance.HasAmountSkipItCoupon(1))
@@ -43,6 +46,21 @@ public abstract class RewardedAdButtonBase : MonoBehaviour
 
 	public virtual void OnRewardedClosed()
 	{
+	}
+
+	protected EnumTypes.RewardMultiplierType GetCurrentRewardMultiplierType()
+	{
+		return SkipItController.Instance != null && SkipItController.Instance.IsSkipItActive() ? EnumTypes.RewardMultiplierType.SkipItsCoupon : EnumTypes.RewardMultiplierType.Coins;
+	}
+
+	protected float GetRewardCompletedMultiplier()
+	{
+		return this.rewardCompletedMultiplier;
+	}
+
+	protected void SetActivity(bool value)
+	{
+		base.gameObject.SetActive(value);
 	}
 
 	private void RewardReceived()

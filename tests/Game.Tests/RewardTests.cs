@@ -42,5 +42,16 @@ namespace Game.Tests
             GameEventManager.Instance.Raise(new SkipItsCouponAmountChangedEventParameters { IsSkipItsSystemActive = true, SkipItsCouponCount = 0 }, EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED);
             Assert.Equal("Get2xRewardWithRewardedAd", icon.sprite.name);
         }
+
+        [Fact]
+        public void CheckPointButtonGivesTheRewardMultipliedAndHides()
+        {
+            LoadGameSceneForAds();
+            float money = GlobalVariables.GameData.UserMoneyAmount;
+
+            Assert.True(Commands.Click("CheckPointRewardMultiplierButton"));
+            Assert.Equal(money + 200, GlobalVariables.GameData.UserMoneyAmount);
+            Assert.Null(Commands.Find("CheckPointRewardMultiplierButton"));
+        }
     }
 }

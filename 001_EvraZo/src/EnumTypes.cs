@@ -1,0 +1,8 @@
+public static class EnumTypes
+{
+	public enum RewardMultiplierType
+	{
+		Coins,
+		SkipItsCoupon
+	}
+}
