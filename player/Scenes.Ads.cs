@@ -80,6 +80,7 @@ namespace Player
             SetField(multiplier, "rewardedAdSprite", new Sprite { name = "CheckPointRewardWithRewardedAd" });
             SetField(multiplier, "skipItsCouponSprite", new Sprite { name = "CheckPointRewardWithSkipIts" });
             checkPoint.SetActive(true);
+            BuildCoinOffers();
         }
     }
 }

@@ -1,8 +1,9 @@
 /*
  * Drives a free-ad badge. It shows either the rewarded icon or the coupon icon depending on the
- * skip preference, fades in a cooldown ring, and then fills the ring over the cooldown. When a
- * countdown step drives the fill to zero, it raises OnTimerComplete, fades the ring out and starts
- * counting again. DOTween callbacks chain each fade to the next count.
+ * skip preference, fades in a cooldown ring, and then fills the ring over the cooldown. When the
+ * ring is full, or a countdown step drives the fill to zero, it raises OnTimerComplete, fades the
+ * ring out and starts counting again. A rewarded ad watched on the icon gives the slot its offered
+ * coins; a completed timer removes the offer. DOTween callbacks chain each fade to the next count.
  */
 using DG.Tweening;
 using UnityEngine;
@@ -34,6 +35,8 @@ public class FreeAdController : MonoBehaviour
 
     protected void Awake()
     {
+        freeAdIcon.OnRewardedCompletedEvent += delegate { gameObject.SetActive(false); belongingSlotItemBase.GiveClaimedCoinRewardNormal(); };
+        OnTimerComplete += delegate { gameObject.SetActive(false); belongingSlotItemBase.DeleteVirtualCoinOfferReward(OfferCoinType.Normal, OfferCoinType.Frozen); };
     }
 
     private void OnEnable()
@@ -58,6 +61,8 @@ public class FreeAdController : MonoBehaviour
         // of 5 a full sweep takes 5 seconds.
         if(isCounting)
             timerImage.fillAmount += Time.deltaTime / timerInitialValue;
+        if(isCounting && timerImage.fillAmount >= 1)
+            TimerCompleted();
     }
 
     private void OnDisable()
@@ -98,7 +103,6 @@ public class FreeAdController : MonoBehaviour
     {
         ResetTimerVisualValue();
 
-        // Invoked without a null check, so a handler must be subscribed before completion.
         OnTimerComplete();
 
         disappearTween.Kill();

@@ -19,9 +19,19 @@ public class FreeAdIcon : RewardedAdButtonBase
 	private void Start() { }
 	private void OnEnable() { }
 	private void OnDisable() { }
-	public override void OnRewardedCompleted() { }
+	public override void OnRewardedCompleted()
+	{
+		this.OnRewardedCompletedEvent?.Invoke();
+		this.SendRewardedRaiseEvent();
+	}
 	public override void OnRewardedDenied() { }
 	public override void OnRewardedClosed() { }
-	public override void OnRewardedButtonClicked() { }
-	private void SendRewardedRaiseEvent() { }
+	public override void OnRewardedButtonClicked()
+	{
+		base.OnRewardedButtonClicked();
+	}
+	private void SendRewardedRaiseEvent()
+	{
+		GameEventManager.Instance.Raise(null, EventTypes.REWARDED_AD_RECEIVED);
+	}
 }

@@ -397,6 +397,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
                break;
          }
       }
+      RaiseExtraCoinOfferRemovedEvent();
    }
 
    public void GiveClaimedCoinRewardNormal() {
@@ -410,6 +411,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       slots[0].SetVisiblePoint(false);
       slotController.RewardMultiplier = GlobalVariables.CurrentLevelData.GetMultiMergeRewardMultiplier();
       SpawnCoinsAfterMerge(slotController.Index, Mathf.RoundToInt(slotController.RewardMultiplier));
+      GameEventManager.Instance.Raise(slotController.Index, EventTypes.EXTRA_COIN_ADDED);
       slotController.RewardMultiplier = 0;
       yield return new WaitForSeconds(1);
       slots.ForEach(x => x.SetVisiblePoint(true));
@@ -493,6 +495,9 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
                   CoinBonusValue = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo().CoinBonusValue + 1,
                   LevelUpParticleObject = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo().LevelUpParticleObject
                });
+            SpawnManager.Instance.FreeAdIconController.belongingSlotItemBase = this;
+            SpawnManager.Instance.FreeAdIconController.ShowFreeAdsIcon(transform);
+            RaiseExtraCoinOfferedEvent(coinIndex, coinCount, "ExtraCoinOffer");
          }
       }
       else {
@@ -556,6 +561,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       parentSlotSystem.RaiseExtraCoinOfferedEvent(coinIndex, coinCount, placementName);
    }
    private void RaiseExtraCoinOfferRemovedEvent() {
+      parentSlotSystem.ExtraCoinOfferController.SetIsCoinOfferActivation(false);
       parentSlotSystem.RaiseExtraCoinOfferRemovedEvent();
    }
    #endregion

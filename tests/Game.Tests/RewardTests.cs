@@ -53,5 +53,38 @@ namespace Game.Tests
             Assert.Equal(money + 200, GlobalVariables.GameData.UserMoneyAmount);
             Assert.Null(Commands.Find("CheckPointRewardMultiplierButton"));
         }
+
+        [Fact]
+        public void CoinOfferAfterATargetGivesCoinsThroughTheAdOrRunsOut()
+        {
+            LoadGameSceneForAds();
+            SlotSystem slot = TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[0];
+            slot.offerSlotCoinConditionGiveChanceOperator = 100;
+            int offered = 0, added = 0, removed = 0;
+            GameEventManager.Instance.Subscribe(EventTypes.EXTRA_COIN_OFFERED, _ => offered++);
+            GameEventManager.Instance.Subscribe(EventTypes.EXTRA_COIN_ADDED, _ => added++);
+            GameEventManager.Instance.Subscribe(EventTypes.EXTRA_COIN_OFFER_REMOVED, _ => removed++);
+            int coins = slot.GetSlotOpened().GetAllAttachedCoins().Count;
+
+            slot.PanelController.ChangeTargetReachPanelActive(true);
+            SceneSingleton.isTargetReached = true;
+            slot.GetSlotOpened().CoinOfferActivationAfterTargetReach(0, 2);
+            Assert.Equal(1, offered);
+            Assert.True(Commands.Click("FreeAdIcon"));
+            Engine.Run(2f);
+            Assert.Equal(1, added);
+            Assert.Equal(1, removed);
+            Assert.Equal(coins + 2, slot.GetSlotOpened().GetAllAttachedCoins().Count);
+            Assert.Null(Commands.Find("FreeAdIcon"));
+
+            slot.PanelController.ChangeTargetReachPanelActive(true);
+            slot.GetSlotOpened().CoinOfferActivationAfterTargetReach(0, 2);
+            Assert.Equal(2, offered);
+            Engine.Run(5f);
+            Assert.Equal(2, removed);
+            Assert.Equal(1, added);
+            Assert.Null(Commands.Find("FreeAdIcon"));
+            SceneSingleton.isTargetReached = false;
+        }
     }
 }

@@ -1,0 +1,36 @@
+// The coin offer's "watch an ad" badge over a slot (its cooldown ring and ad icon), and the coin
+// kinds each slot of the table prefab spawns offered coins from.
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        private const int CoinKinds = 12;
+
+        private static void BuildCoinOffers()
+        {
+            GameObject badge = Create("FreeAdController", SpawnManager.Instance.transform);
+            badge.SetActive(false);
+            GameObject icon = Create("FreeAdIcon", badge.transform);
+            FreeAdIcon freeAdIcon = icon.AddComponent<FreeAdIcon>();
+            SetField(freeAdIcon, "placementName", "ExtraCoinOffer");
+            icon.AddComponent<Button>().onClick.AddListener(freeAdIcon.OnRewardedButtonClicked);
+            FreeAdController controller = badge.AddComponent<FreeAdController>();
+            controller.freeAdIcon = freeAdIcon;
+            SetField(controller, "timerImage", Create("TimerImage", badge.transform).AddComponent<Image>());
+            SetField(controller, "rewardedIcon", Create("RewardedIcon", icon.transform).transform);
+            SetField(controller, "skipItCouponIcon", Create("SkipItCouponIcon", icon.transform).transform);
+            SpawnManager.Instance.FreeAdIconController = controller;
+
+            var table = (TableController)typeof(TableManager).GetField("tableController", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(TableManager.Instance);
+            foreach (SlotSystem slot in table.GetSlotController().SlotSystems)
+            {
+                slot.CoinSpawnerSlot.CoinScriptables = new List<CoinInfo>();
+                for (int i = 0; i < CoinKinds; i++) slot.CoinSpawnerSlot.CoinScriptables.Add(new CoinInfo { coinIndex = i });
+            }
+        }
+    }
+}
