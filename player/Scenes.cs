@@ -44,10 +44,13 @@ namespace Player
             BuildAnalytics(managers);
             BuildMoney(managers);
             BuildBoard(managers);
+            BuildHud(managers);
             BuildRewardedButtons();
+            BuildRent();
             BuildShop();
             BuildCamera(camera);
             BuildEditor();
+            BuildRaceAndTutorial(managers);
             BuildSettings(managers);
         }
     }
