@@ -1,6 +1,6 @@
 // The game scene's settings objects: the sound (music and effects sources with their clips), the
 // haptics, the quality by device tier with its light and render pipeline assets, the themes, and the
-// settings hub with its panels, the quality panel's sliders and the sound toggle.
+// settings hub with its panels, the quality panel's sliders and the sound toggle, and the settings popup.
 using UnityEngine;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.UI;
@@ -65,7 +65,35 @@ namespace Player
             SettingsButton("QualityButton", hub.SettingsPanel.transform, hub.OnQualitySettingsButtonClicked);
             SettingsButton("EnergyButton", hub.SettingsPanel.transform, hub.OnEnergySettingsButtonClicked);
             SettingsButton("ResetGameButton", hub.SettingsPanel.transform, hub.OnResetGameButtonClicked);
+            SettingsButton("RestoreButton", hub.SettingsPanel.transform, hub.OnRestoreButtonClicked);
             SettingsButton("CloseButton", hub.SettingsPanel.transform, hub.OnSettingsButtonClosed);
+            BuildSettingsPopUp(canvas.transform);
+        }
+
+        // The settings popup the HUD's settings button opens: music, sound and vibration with their on
+        // and off sprites, restart, restore purchases, the privacy page and close.
+        private static SettingsPanel BuildSettingsPopUp(Transform canvas)
+        {
+            GameObject popUp = Create("SettingsPopUp", canvas);
+            popUp.SetActive(false);
+            SettingsPanel panel = popUp.AddComponent<SettingsPanel>();
+            Transform inner = Create("Panel", popUp.transform).transform;
+            SetField(panel, "SettingsPanelPanel", inner);
+            SetField(panel, "RestartController", Object.FindObjectOfType<RestartController>(true));
+            var buttons = new (string Name, UnityEngine.Events.UnityAction OnClick)[] { ("Music", panel.OnClickMusicButton), ("Sound", panel.OnClickSoundButton), ("Vibration", panel.OnClickVibrationButton), ("Restart", panel.OnClickRestartButton), ("Restore", panel.OnClickRestoreButton) };
+            foreach (var (name, onClick) in buttons)
+            {
+                GameObject button = Create(name + "Button", inner);
+                button.AddComponent<Image>();
+                button.AddComponent<Button>().onClick.AddListener(onClick);
+                SetField(panel, name + "Button", button.GetComponent<Button>());
+                SetField(panel, name + "EnableSprite", new Sprite { name = name + "On" });
+                SetField(panel, name + "DisableSprite", new Sprite { name = name + "Off" });
+            }
+            string privacyUrl = gdprSettings.privacyLinks[0];
+            SettingsButton("PrivacyButton", inner, () => panel.OpenUrl(privacyUrl));
+            SettingsButton("CloseButton", inner, panel.OnClickCloseButton);
+            return panel;
         }
 
         private static UniversalRenderPipelineAsset RenderPipelineAsset(string name)

@@ -118,6 +118,7 @@ public class SettingsPanel : MonoBehaviour {
     }
 
     public void OnClickRestoreButton() {
+        IAPManager.Instance.Restore();
     }
 
     public void OnClickVersionFirebaseButton() {

@@ -30,7 +30,7 @@ public class SettingsPanelController : MonoBehaviour
 		GameStateAdapter.ChangeGameState(GameStateFactory.GameStates.PLAYING);
 		if (ReloadTheScene) SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
 	}
-	public void OnRestoreButtonClicked() { }
+	public void OnRestoreButtonClicked() { IAPManager.Instance.Restore(); }
 	public void OnCameraSettingsButtonClicked()
 	{
 		SettingsPanel.SetActive(false);
