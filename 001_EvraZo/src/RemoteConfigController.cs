@@ -31,6 +31,7 @@ public class RemoteConfigController : MonoBehaviour
         {
             Instance = this;
         }
+        else Destroy(gameObject);
 
         DontDestroyOnLoad(this.gameObject);        
     }

@@ -205,12 +205,13 @@ namespace UnityEngine.SceneManagement
             pending = null;
             LoadNow(index);
         }
-        /// <summary>Replaces the scene at once: the old scene's objects go, then the new one is built.</summary>
+        /// <summary>Replaces the scene at once: the old scene's objects go, then the new one is built (objects destroyed in its Awake go before its first frame).</summary>
         public static void LoadNow(int index)
         {
             Engine.ClearScene();
             active = new Scene { buildIndex = index, name = scenes[index].name };
             scenes[index].build();
+            Engine.FlushDestroys();
         }
     }
 }

@@ -26,6 +26,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ResettingTheSceneGoesBackThroughTheSplashToTheGame()
+        {
+            Engine.Run(6f);
+            Engine.Execute(() => LevelManager.Instance.ResetTheScene());
+            Engine.Run(1f);
+            Assert.Equal("Splash", SceneManager.GetActiveScene().name);
+
+            Engine.Run(6f);
+            Assert.Equal("Game", SceneManager.GetActiveScene().name);
+            Assert.Single(UnityEngine.Object.FindObjectsOfType<RemoteConfigController>());
+        }
+
+        [Fact]
         public void RemoteKeysOverrideDefaultsAndRemoteTablesMergeOverDefaultTables()
         {
             string file = Path.Combine(Application.persistentDataPath, "remote.json");
