@@ -118,26 +118,7 @@ namespace Player
             controller.RaceButton.GetComponent<Button>().onClick.AddListener(controller.OnClickRaceButton);
             Create("Label", controller.RaceButton.transform).AddComponent<TextMeshProUGUI>().text = "Race";
 
-            SettingsPanelController hub = Object.FindObjectOfType<SettingsPanelController>(true);
-            SettingsPanel settings = hub.SettingsPanel.AddComponent<SettingsPanel>();
-            SetField(settings, "SettingsPanelPanel", hub.SettingsPanel.transform);
-            SetField(settings, "RestartController", controller.RestartController);
-            var settingsButtons = new System.Collections.Generic.Dictionary<string, UnityEngine.Events.UnityAction>
-            {
-                ["Music"] = settings.OnClickMusicButton, ["Sound"] = settings.OnClickSoundButton, ["Vibration"] = settings.OnClickVibrationButton,
-                ["Restart"] = settings.OnClickRestartButton, ["Restore"] = settings.OnClickRestoreButton,
-            };
-            foreach (var button in settingsButtons)
-            {
-                GameObject g = Create(button.Key + "Button", hub.SettingsPanel.transform);
-                g.AddComponent<Image>();
-                Button b = g.AddComponent<Button>();
-                b.onClick.AddListener(button.Value);
-                SetField(settings, button.Key + "Button", b);
-                SetField(settings, button.Key + "EnableSprite", new Sprite { name = button.Key + "Enable" });
-                SetField(settings, button.Key + "DisableSprite", new Sprite { name = button.Key + "Disable" });
-            }
-            controller.SettingsPanel = settings;
+            controller.SettingsPanel = Object.FindObjectOfType<SettingsPanel>(true);
             HudButton("SettingsButton", gamePlay, controller.OnClickSettingsButton);
 
             GameObject infoPrefabs = Create("LevelInfoPanelPrefab");
