@@ -164,15 +164,16 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       yield return new WaitForSeconds(0.5f);
       int coinCount = lastOrderCoinBundle.Count + (int) rewardCoinAmountForMerge - 1;
       RaiseMergeEvent(IsCombo ? 1 : 0, lastOrderCoinBundle[0].Index);
-      lastOrderCoinBundle.DestroyYourself();
      
       CoinOfferActivationAfterTargetReach(lastOrderCoinBundle[0].Index, coinCount);
       CoinOfferActivationAfterXSameCoin(lastOrderCoinBundle[0].Index, coinCount);
+      lastOrderCoinBundle.DestroyYourself();
       
       if (indexSpawnableCoin == parentSlotSystem.CoinSpawnerSlot.LastSpawnedCoinIndex) {
          var levelUpParticle = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo().LevelUpParticleObject;
          levelUpParticle.Play();
       }
+      RaiseNewCoinOpenedEvent(indexSpawnableCoin);
       parentSlotSystem.CoinSpawnerSlot.SpawnMergedCoin(parentSlotSystem, slots[0], indexSpawnableCoin, calculatedPrice, SlotCoinType.LastOrder);
       var targets = GlobalVariables.CurrentLevelData.GetTargetList();
       if (GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() < targets.Count && indexSpawnableCoin >= targets[GlobalVariables.CurrentLevelData.GetCurrentTargetIndex()].TargetCoinIndex)
@@ -181,6 +182,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       yield return new WaitForSeconds(0.5f);
 
       SetIsMerging(false);
+      RaiseIsMergeableEvent();
 
       Extensions.Log("IT IS WORKED!");
    }
@@ -542,7 +544,20 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       }
    }
    #endregion
+   private void RaiseIsMergeableEvent() {
+      GameEventManager.Instance.Raise(new HasMergeableSlotParemeters { IsMergeable = IsMergeableSlot(), SlotType = SlotType.SlotOpened, SlotIndex = SlotIndex }, EventTypes.HAS_MERGEABLE_SLOT);
+   }
+
+   // A kind above every coin on the table and every kind opened before is new.
+   private void RaiseNewCoinOpenedEvent(int openedCoinIndex) {
+      if (openedCoinIndex <= GlobalVariables.CurrentLevelData.GetLastOpenedCoinNumber() || GetComponentInParent<SlotController>().GetAllCoinsInTheGame().Exists(x => x.Index >= openedCoinIndex))
+         return;
+      GlobalVariables.CurrentLevelData.SetLastOpenedCoinNumber(openedCoinIndex);
+      GameEventManager.Instance.Raise(new NewCoinOpenedEventParameters { OpenedCoinIndex = openedCoinIndex }, EventTypes.NEW_COIN_OPENED);
+   }
+
    private void RaiseMergeEvent(int IsCombo, int coinIndex) {
+      GameEventManager.Instance.Raise(new MergeEventParameters { CoinIndex = coinIndex, IsCombo = IsCombo }, EventTypes.MERGE);
       this.parentSlotSystem.RaiseAlertMoneyTybeLabelEvent(IsCombo == 1 ? UtilsMethod.MoneyEfectType.Combo : UtilsMethod.MoneyEfectType.Mergeable);
       if (IsCombo == 1) {
          this.parentSlotSystem.RaiseComboMergeEvent(1);

@@ -46,7 +46,7 @@ public class CoinSpawnerSlot
     public void SpawnMergedCoin(SlotSystem slotSystem, SlotPlacePoint slotPlacePoint, int coinIndex, int price, SlotCoinType slotCoinType)
     {
         SpawnManager.Instance.StartCoroutine(SpawnManager.Instance.COR_Spawn(slotSystem, CoinUsageType.InGameCoin,
-            CoinSpawnReason.AfterMerge, coinIndex, 1, false, Guid.NewGuid().ToString()));
+            CoinSpawnReason.AfterMerge, coinIndex + 1, 1, false, Guid.NewGuid().ToString()));
     }
 }
 
