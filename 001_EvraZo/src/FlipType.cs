@@ -4,5 +4,7 @@ public enum FlipType : byte
 
 	Right,
 
-	Left
+	Left,
+
+	NoFlip = None
 }
