@@ -14,6 +14,7 @@ namespace Player
             canvas.tag = "Canvases";
             canvas.AddComponent<Canvas>();
             DealController dealController = managers.AddComponent<DealController>();
+            managers.AddComponent<TransferController>();
             managers.AddComponent<CalculatedCoinList>();
             DealButton deal = BuildDealButton(canvas.transform);
             deal.GetComponent<Button>().onClick.AddListener(() => dealController.StartCoroutine(dealController.Deal()));

@@ -6,4 +6,5 @@ public enum CoinMovementType : byte
     StartFromBack = 0,
     StartFromFront = 1,
     Spiral = 2,
+    Transfer = 3,
 }

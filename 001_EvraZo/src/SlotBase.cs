@@ -4,6 +4,7 @@ public class SlotBase : MonoBehaviour,ISlotSave,IClickSlot
 {
     [SerializeField] public int SlotIndex;
     public bool IsMergeable;
+    public CoinBundle _coinBundle => this is IPointsInSlot points ? new CoinBundle(points) : null;
     [SerializeField] protected bool IsClickable;
     
     [Header("Index Values")]

@@ -595,6 +595,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    }
    public override void ClickOnSlot() {
       base.ClickOnSlot();
+      TransferController.Instance.SelectSlot(this);
       Extensions.Log("Opened ClickOnSlot");
    }
    #endregion

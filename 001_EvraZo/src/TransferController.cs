@@ -21,6 +21,26 @@ public class TransferController : MonoBehaviour
     {
     }
 
+    private SlotBase selectedSlot;
+
+    // A tap on a slot with coins picks up its top run; the next tap moves it there (or puts it down).
+    public void SelectSlot(SlotBase slot)
+    {
+        if (selectedSlot == null)
+        {
+            if (slot._coinBundle == null || slot._coinBundle.GetTopRun().Count == 0)
+                return;
+            selectedSlot = slot;
+            slot._coinBundle.GetTopRun().ForEach(x => x.MovePosition(new Vector3(0f, 0.5f, 0f), 0.2f, Ease.OutSine));
+            return;
+        }
+        SlotBase from = selectedSlot;
+        selectedSlot = null;
+        from._coinBundle.GetTopRun().ForEach(x => x.MovePosition(Vector3.zero, 0.2f, 0f));
+        if (from != slot)
+            CheckAndStartTransfer(from, slot);
+    }
+
     public bool CheckAndStartTransfer(SlotBase from, SlotBase to)
     {
         if (from == null || from._coinBundle == null || from._coinBundle.StackedCoins == null || from._coinBundle.StackedCoins.Count <= 0)
@@ -92,7 +112,7 @@ public class TransferController : MonoBehaviour
 
     private void DeleteOfferedCoinOnGivenSlot(SlotBase givenSlot)
     {
-        if (givenSlot is PlayerSlot)
+        if (givenSlot is SlotOpened)
         {
             if (ItemController.Instance.CheckAnyOfferedItemIsExist())
             {
@@ -160,6 +180,11 @@ public class TransferController : MonoBehaviour
 
     private bool CanTransfer(SlotBase from, SlotBase to)
     {
+        // Onto another opened slot with a free point, whose top coin is none or of the moving kind.
+        if (from == to || !(to is SlotOpened target) || target.GetEmptySlotPlacePointCount() == 0 || from._coinBundle.GetTopRun().Count == 0)
+            return false;
+        if (target.GetLastFullSlotPlacePoint() != null && target.GetLastFullSlotPlacePoint().AttachedObject.Index != from._coinBundle.GetTopRun()[0].Index)
+            return false;
         return true;
     }
 
@@ -176,10 +201,12 @@ public class TransferController : MonoBehaviour
         {
             MoveAmount = selectedFromCoinBundle.Count
         };
+        GameEventManager.Instance.Raise(new TransferCompletedParameters { fromSlotIndex = from.SlotIndex, toSlotIndex = to.SlotIndex, coinIndex = selectedFromCoinBundle[0].Index, coinCount = additionalDataFromSuccessfulTransfer.MoveAmount }, EventTypes.TRANSFER_COMPLETE);
     }
 
     private void RaiseTransferFailedEvent(SlotBase from, SlotBase to)
     {
+        GameEventManager.Instance.Raise(new TransferFailedEventParameters { fromSlotIndex = from == null ? -1 : from.SlotIndex, toSlotIndex = to == null ? -1 : to.SlotIndex }, EventTypes.TRANSFER_FAIL);
         
     }
 }

@@ -48,5 +48,29 @@ namespace Game.Tests
             Assert.Equal(new[] { 3 }, Slot(0).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()));
             Assert.Equal(4, events.Count);
         }
+    
+        [Fact]
+        public void TappingTwoSlotsMovesTheTopRunOntoAFreeSlotOrOnlyOntoItsOwnKind()
+        {
+            LoadGameScene();
+            TransferCompletedParameters complete = null;
+            TransferFailedEventParameters failed = null;
+            GameEventManager.Instance.Subscribe(EventTypes.TRANSFER_COMPLETE, p => complete = (TransferCompletedParameters)p);
+            GameEventManager.Instance.Subscribe(EventTypes.TRANSFER_FAIL, p => failed = (TransferFailedEventParameters)p);
+
+            Assert.True(Player.Commands.Tap("Slot0/Opened"));
+            Assert.True(Player.Commands.Tap("Slot3/Opened"));
+            Engine.Run(1f);
+            Assert.Equal(new[] { 0, 0, 0 }, Slot(0).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()));
+            Assert.Equal(new[] { 1, 1 }, Slot(3).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()));
+            Assert.Equal((0, 3, 1, 2), (complete.fromSlotIndex, complete.toSlotIndex, complete.coinIndex, complete.coinCount));
+
+            // Slot 2's top 1 may not go onto slot 3's 2s.
+            Player.Commands.Tap("Slot2/Opened");
+            Player.Commands.Tap("Slot3/Opened");
+            Engine.Run(1f);
+            Assert.Equal((2, 3), (failed.fromSlotIndex, failed.toSlotIndex));
+            Assert.Equal(2, Slot(2).GetSlotOpened().GetAllAttachedCoins().Count);
+        }
     }
 }
