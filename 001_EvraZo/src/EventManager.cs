@@ -5,7 +5,7 @@ using GameAnalyticsSDK;
 using com.adjust.sdk;
 using LionStudios.Suite.Analytics.Events;
 
-public class EventManager : MonoBehaviour
+public partial class EventManager : MonoBehaviour
 {
     public static EventManager Instance;
 
