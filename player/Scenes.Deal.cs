@@ -15,11 +15,14 @@ namespace Player
             canvas.AddComponent<Canvas>();
             DealController dealController = managers.AddComponent<DealController>();
             managers.AddComponent<TransferController>();
+            ControlAndCheckManager checks = managers.AddComponent<ControlAndCheckManager>();
             managers.AddComponent<CalculatedCoinList>();
             DealButton deal = BuildDealButton(canvas.transform);
             deal.GetComponent<Button>().onClick.AddListener(() => dealController.StartCoroutine(dealController.Deal()));
             MergeButton merge = BuildMergeButton(canvas.transform);
             merge.GetComponent<Button>().onClick.AddListener(() => SlotController.Instance.MergeAllMergeableSlots());
+            SetField(checks, "dealButton", deal);
+            SetField(checks, "mergeButton", merge);
         }
 
         private static DealButton BuildDealButton(Transform canvas)

@@ -10,6 +10,8 @@ public class ControlAndCheckManager : MonoBehaviour
     [SerializeField] bool IsShuffling, IsDealing, IsCoinThrowing;
     public bool CanDeal;
     public bool CanMerge;
+    [SerializeField] private DealButton dealButton;
+    [SerializeField] private MergeButton mergeButton;
 
     private void Awake()
     {
@@ -79,72 +81,93 @@ public class ControlAndCheckManager : MonoBehaviour
 
     public void OnEnergyRenew(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnEnergyRanOut(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnDeal(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnCoinOfferAdded(object parameters)
     {
+        CheckMoves();
     }
 
     public void LevelInitializationComplete(object parameters)
     {
+        CheckMoves();
 
     }
 
     public void OnShuffleCompletes(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnTransferComplete(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnRentSlotOpened(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnRentSlotThrown(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnRentSlotClosed(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnTutorialChangedState(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnSlotOpened(object parameters)
     {
+        CheckMoves();
     }
 
     public void OnMerge(object parameters)
     {
+        CheckMoves();
     }
 
     public bool ControlCanDeal()//deal
     {
+        CanDeal = !IsDealing && !IsShuffling && SlotController.Instance.DetectEmptySlotPointsOnSlotOpened().Count > 0
+                  && HasAmountMoney(GlobalVariables.CurrentLevelData.GetFirstDealPrice())
+                  && (EnergyController.Instance.GetEnergySystemType() == EnergySystemType.Closed || !EnergyController.Instance.HasEnergyRanOut());
+        return CanDeal;
         return false;
     }
 
     public void OnTableChanged(object parameters)
     {
+        CheckMoves();
     }
 
     private void HandleDealButton()
     {
+        if (dealButton != null) dealButton.ChangeInteractable(ControlCanDeal());
     }  
     
     public void HandleMergeButtons()
     {
+        CanMerge = SlotController.Instance.HasAnyMergeableSlotSystems();
+        if (mergeButton != null) mergeButton.ChangeInteractable(CanMerge);
     }
     
     public void HandleRentableSlot()
@@ -157,6 +180,7 @@ public class ControlAndCheckManager : MonoBehaviour
 
     public void OnHasMergeableSlot(object parameters)
     {
+        CheckMoves();
     }
 
     public void CheckEmptySlotCountOpenedAndRentable()
@@ -174,6 +198,7 @@ public class ControlAndCheckManager : MonoBehaviour
 
     public bool HasAmountMoney(float value)
     {
+        return MoneyManager.Instance.GetMoneyAmount() >= value;
         return false;
     }
 
@@ -215,8 +240,11 @@ public class ControlAndCheckManager : MonoBehaviour
     {
     }
 
+    // No deal can be paid and the first locked slot costs more than the player has.
     public bool DiscountCondition()
     {
+        SlotSystem firstLocked = SlotController.Instance.GetFirstLockedSlot();
+        return !HasAmountMoney(GlobalVariables.CurrentLevelData.GetFirstDealPrice()) && firstLocked != null && !HasAmountMoney(firstLocked.GetSlotCurrentPrice());
         return false;
     }
 
@@ -233,7 +261,7 @@ public class ControlAndCheckManager : MonoBehaviour
     public bool NoMoreMovesActivationCondition()
     {
         Debug.Log("SHUFFLE SAY: isCoinThrowing: " + IsCoinThrowing + " canDeal: " + CanDeal + " canMerge: " + CanMerge);
-        return !IsCoinThrowing && BoardManager.Instance.CheckForEmptyOpenedSlot().Count == 0
+        return !IsCoinThrowing && SlotController.Instance.DetectEmptySlotPointsOnSlotOpened().Count == 0
                && !CanDeal && !CanMerge;
     }
 
@@ -245,6 +273,17 @@ public class ControlAndCheckManager : MonoBehaviour
     public bool HasRentFree()
     {
         return false;
+    }
+
+    // After each move the buttons follow the rules; with no move left the no-more-moves panel is asked for.
+    private void CheckMoves()
+    {
+        if (SlotController.Instance == null || GlobalVariables.CurrentLevelData == null)
+            return;
+        HandleDealButton();
+        HandleMergeButtons();
+        if (NoMoreMovesActivationCondition())
+            GameEventManager.Instance.Raise(null, EventTypes.NOMOREMOVESPANELOPENED);
     }
     #endregion //-EVENT HANDLERS
 }

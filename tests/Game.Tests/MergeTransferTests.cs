@@ -72,5 +72,43 @@ namespace Game.Tests
             Assert.Equal((2, 3), (failed.fromSlotIndex, failed.toSlotIndex));
             Assert.Equal(2, Slot(2).GetSlotOpened().GetAllAttachedCoins().Count);
         }
+    
+        [Fact]
+        public void HasMergeableSlotLightsTheMergeButtonAndTheMergeDimsIt()
+        {
+            LoadGameScene();
+            var group = Player.Commands.Find("MovesCanvas/MergeButton").GetComponent<CanvasGroup>();
+            FillSlot(0, 1);
+            GameEventManager.Instance.Raise(new HasMergeableSlotParemeters { IsMergeable = true }, EventTypes.HAS_MERGEABLE_SLOT);
+            Assert.True(group.interactable);
+            Player.Commands.Click("MovesCanvas/MergeButton");
+            Engine.Run(3f);
+            Assert.False(group.interactable);
+        }
+
+        [Fact]
+        public void DealIsAllowedOnlyWithAFreePointAndTheMoneyAndAFullTableWithoutMovesAsksForThePanel()
+        {
+            LoadGameScene();
+            var checks = ControlAndCheckManager.Instance;
+            Assert.True(checks.ControlCanDeal());
+            Assert.False(checks.DiscountCondition());
+
+            MoneyManager.Instance.SetMoneyAmount(5);
+            Assert.False(checks.ControlCanDeal());
+            Assert.True(checks.DiscountCondition());
+
+            bool panelAsked = false;
+            GameEventManager.Instance.Subscribe(EventTypes.NOMOREMOVESPANELOPENED, p => panelAsked = true);
+            MoneyManager.Instance.SetMoneyAmount(100);
+            for (int i = 0; i < 4; i++)
+            {
+                FillSlot(i, i);
+                Slot(i).GetSlotOpened().GetAllAttachedCoins()[9].SetAllValuesOfCoin(CoinUsageType.InGameCoin, 9);
+            }
+            GameEventManager.Instance.Raise(null, EventTypes.TRANSFER_COMPLETE);
+            Assert.False(checks.ControlCanDeal());
+            Assert.True(panelAsked);
+        }
     }
 }
