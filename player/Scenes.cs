@@ -54,6 +54,7 @@ namespace Player
             BuildRaceAndTutorial(managers);
             BuildSettings(managers);
             BuildGamePlayUI();
+            BuildIndicators();
         }
     }
 }

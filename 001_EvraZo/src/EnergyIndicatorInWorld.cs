@@ -1,8 +1,6 @@
 using LionStudios.Suite.Analytics;
-using MoreMountains.NiceVibrations;
 using UnityEngine;
 using DG.Tweening;
-using MoreMountains.Feedbacks;
 
 public class EnergyIndicatorInWorld : MergeRewardIndicatorBase
 {

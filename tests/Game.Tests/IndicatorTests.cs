@@ -1,0 +1,32 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class IndicatorTests : GameTestBase
+    {
+        private static string Text(string name) { return Player.Commands.Find(name).GetComponent<TMPro.TMP_Text>().text; }
+
+        [Fact]
+        public void MergeRewardPopsOnTheMoneyIndicatorsAndADealLowersTheEnergyShown()
+        {
+            LoadGameScene();
+            SlotOpened slot = TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[0].GetSlotOpened();
+            slot.GetAllAttachedCoins().ForEach(x => x.DestroyYourself());
+            foreach (SlotPlacePoint point in slot.GetEmptySlotPlacePoints())
+            {
+                Vector3 velocity = Vector3.zero;
+                CoinManagerOpened.Instance.CreateCoin(1).SetSpawnedCoinInformation(point.transform.position, ref velocity, slot.GetComponentInParent<SlotSystem>(), point, 0f);
+            }
+            Engine.Run(1f);
+            Player.Commands.Click("MovesCanvas/MergeButton");
+            Engine.Run(3f);
+            Assert.Equal("+300$ M", Text("MovesCanvas/MoneyIndicator"));
+            Assert.Equal("+300$ M", Text("WorldIndicators/MoneyIndicator"));
+
+            Player.Commands.Click("DealButton");
+            Engine.Run(2f);
+            Assert.Equal("<size=80>29</size>", Text("MovesCanvas/EnergyIndicator"));
+        }
+    }
+}
