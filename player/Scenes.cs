@@ -55,6 +55,7 @@ namespace Player
             BuildSettings(managers);
             BuildGamePlayUI();
             BuildIndicators();
+            BuildHack();
         }
     }
 }

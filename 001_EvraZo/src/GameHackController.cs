@@ -74,17 +74,17 @@ public class GameHackController : MonoBehaviour
     
     public void OnClickMergeButton()
     {
-        StartCoroutine(MergeController.Instance.StartMerge(DealController.Instance.totalSpawnedCoinCount));
+        SlotController.Instance.MergeAllMergeableSlots();
     }
     
     public void OnClickIncreaseEnergyCheatButton()
     {
-        WeldetecApp.Instance.playerController.IncreaseEnergy(1);
+        EnergyController.Instance.ChangeCurrentEnergyAmount(1, false);
     }
     
     public void OnClickConsumeEnergyCheatButton()
     {
-        WeldetecApp.Instance.playerController.ConsumeEnergy();
+        EnergyController.Instance.ConsumeEnergy();
     }
     
     public void OnClickSpawnBonusMergeIndicatorButton()
@@ -92,7 +92,7 @@ public class GameHackController : MonoBehaviour
     }
     public void ChangeEnergyAmount(int value)
     {
-        PlayerPrefs.SetInt(PLAYER_PREFS.ENERGY_AMOUNT.ToString(), value);
+        EnergyController.Instance.ChangeCurrentEnergyAmount(value - EnergyController.Instance.GetCurrentEnergyAmount(), false);
     }
     public void OnClickChangeSkipItsCouponButton(int value)
     {
