@@ -56,6 +56,7 @@ namespace Player
             BuildGamePlayUI();
             BuildIndicators();
             BuildHack();
+            BuildHiddenCoins();
         }
     }
 }

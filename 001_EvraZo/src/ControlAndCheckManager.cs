@@ -250,6 +250,7 @@ public class ControlAndCheckManager : MonoBehaviour
 
     public bool CanDealHiddenCoinAfterOpenXAmountSlot()
     {
+        return SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).Count >= GlobalVariables.FirebaseRemoteConfigData.DealHiddenCoinAfterSlotX;
         return false;
     }
 

@@ -16,6 +16,7 @@ public class DealController : MonoBehaviour
     private Coroutine dealCoroutine;
     
     public int totalSpawnedCoinCount;
+    private int hiddenCoinCount;
 
     private DealCalculations dealCalculations;
     private DealGetSpawnableCoinInfo dealGetSpawnableCoinInfo;
@@ -70,7 +71,7 @@ public class DealController : MonoBehaviour
                 {
                     if (availableSlotIndex == -1 || spawnableCoinInfo == null) {break;}
                     
-                    SpawnIngameCoinWithoutHiddenCoin(spawnableCoinInfo, availableSlotIndex);
+                    SpawnIngameOrHiddenCoin(spawnableCoinInfo, availableSlotIndex);
                     totalSpawnedCoinCount++;
                     
                     CalculatedCoinList.Instance.IncreaseCalculatedCoin(spawnableCoinInfo.Index);
@@ -80,7 +81,7 @@ public class DealController : MonoBehaviour
                 {
                     if (availableSlotIndex == -1 || spawnableCoinInfo == null) {break;}
                     
-                    SpawnIngameCoinWithoutHiddenCoin(spawnableCoinInfo, availableSlotIndex);
+                    SpawnIngameOrHiddenCoin(spawnableCoinInfo, availableSlotIndex);
                     totalSpawnedCoinCount++;
                     
                     CalculatedCoinList.Instance.IncreaseCalculatedCoin(spawnableCoinInfo.Index);
@@ -96,6 +97,20 @@ public class DealController : MonoBehaviour
             RaiseDealEvent(totalSpawnedCoinCount);
             yield break;
         }
+    }
+
+    // Once the set number of slots is opened, a dealt coin is hidden by the remote percentage, up to the remote count a deal.
+    private void SpawnIngameOrHiddenCoin(CoinInfo spawnableCoinInfo, int i)
+    {
+        var config = GlobalVariables.FirebaseRemoteConfigData;
+        if (ControlAndCheckManager.Instance.CanDealHiddenCoinAfterOpenXAmountSlot() && hiddenCoinCount < config.MaxHiddenCoinCountWithDeal
+            && Random.Range(0, 100) < config.PercentageOfHiddenCoinDeal)
+        {
+            hiddenCoinCount++;
+            StartCoroutine(new SpawnHiddenCoinWithDeal().SpawnCoinWithDeal(SlotController.Instance.SlotSystems[i], 1, spawnableCoinInfo));
+            return;
+        }
+        SpawnIngameCoinWithoutHiddenCoin(spawnableCoinInfo, i);
     }
 
     private void SpawnIngameCoinWithoutHiddenCoin(CoinInfo spawnableCoinInfo, int i)
@@ -151,6 +166,7 @@ public class DealController : MonoBehaviour
     private void ResetCounts()
     {
         totalSpawnedCoinCount = 0;
+        hiddenCoinCount = 0;
     }
     
     private void RaiseDealEvent(int spawnableCoinCount)

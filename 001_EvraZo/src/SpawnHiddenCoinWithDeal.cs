@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using UnityEngine;
 
@@ -5,6 +6,8 @@ public class SpawnHiddenCoinWithDeal : SpawnWithDealCoinBase
 {
     public override IEnumerator SpawnCoinWithDeal(SlotSystem availableSlot, int spawnableCoinCount, CoinInfo spawnableCoinInfo)
     {
+        yield return SpawnManager.Instance.COR_Spawn(availableSlot, CoinUsageType.HiddenCoin, CoinSpawnReason.ByDeal,
+            spawnableCoinInfo.Index + 1, spawnableCoinCount, false, Guid.NewGuid().ToString());
         yield break;
     }
 }

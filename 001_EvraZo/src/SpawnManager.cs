@@ -214,6 +214,7 @@ public class SpawnManager : MonoBehaviour
             switch (spawnedCoin.coinUsageType)
             {
                 case CoinUsageType.InGameCoin:
+                case CoinUsageType.HiddenCoin:
                     spawnedCoin.coinVisualController.EnableBlock(true, 0.25f, 0f);                    
                     
                     slotSystem.SlotPlacePoint.AddObjectToList(spawnedCoin);
