@@ -278,7 +278,7 @@ public class ControlAndCheckManager : MonoBehaviour
     // After each move the buttons follow the rules; with no move left the no-more-moves panel is asked for.
     private void CheckMoves()
     {
-        if (SlotController.Instance == null || GlobalVariables.CurrentLevelData == null)
+        if (SlotController.Instance == null || GlobalVariables.CurrentLevelData == null || !SlotController.Instance.SlotSystems.Exists(x => x.IsValidSlotType(SlotType.SlotOpened)))
             return;
         HandleDealButton();
         HandleMergeButtons();

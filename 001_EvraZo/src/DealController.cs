@@ -92,6 +92,9 @@ public class DealController : MonoBehaviour
             
             CalculateAndGetMoneyFromPlayer();
 
+            // The dealt coins take their points at the end of this frame (SpawnManager.COR_Spawn); the deal
+            // ends, and its handle is let go, once they stand there.
+            yield return new WaitForSeconds(0.05f);
             ResetDealCoroutine();
             RaiseDealEvent(totalSpawnedCoinCount);
             yield break;

@@ -77,6 +77,7 @@ public class GamePlayUIController : MonoBehaviour
     {
         SetMoneyText(MoneyManager.Instance.GetMoneyAmount());
         DealButton.EnergyPopUpOpened += ActivateEnergyRanOutPanel;
+        GameEventManager.Instance.Subscribe(EventTypes.NOMOREMOVESPANELOPENED, OpenNoMoreMovesPanel);
     }
 
     #endregion
@@ -286,6 +287,14 @@ public class GamePlayUIController : MonoBehaviour
 
             isEnergyRanOutPopUpOpening = false;
         });
+    }
+
+    // No move is left: the panel opens with its rent and shuffle choices, which its Awake hid.
+    void OpenNoMoreMovesPanel(object parameters)
+    {
+        NoMoreMovesPanel.gameObject.SetActive(true);
+        NoMoreMovesPanel.RentASlotButton.gameObject.SetActive(true);
+        NoMoreMovesPanel.ShuffleButtonOnPanel.gameObject.SetActive(true);
     }
 
     public void ActivationBeforeInterstitialShowPanel(bool value, float waitTimer)

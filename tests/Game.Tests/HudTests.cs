@@ -10,19 +10,35 @@ namespace Game.Tests
         public void WithNoMoveLeftThePanelOpensAndItsRestartStartsTheTableAgain()
         {
             LoadGameScene();
-            NoMoreMovesPanel panel = Object.FindObjectOfType<NoMoreMovesPanel>(true);
-            // ControlAndCheckManager (issue 7) is not in the build yet: the panel is opened as it opens it.
-            panel.gameObject.SetActive(true);
-            Engine.Run(1f);
+            int coins = SlotController.Instance.GetAllCoinsInTheGame().Count;
+            // Every opened point but one takes a coin, the kinds alternating so that no slot merges; the deal fills the last.
+            foreach (SlotSystem slot in SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)))
+            {
+                var points = slot.GetSlotOpened().GetEmptySlotPlacePoints();
+                for (int i = 0; i < points.Count - (slot.Index == 0 ? 1 : 0); i++)
+                {
+                    Vector3 velocity = Vector3.zero;
+                    CoinManagerOpened.Instance.CreateCoin(i % 2).SetSpawnedCoinInformation(points[i].transform.position, ref velocity, slot, points[i], 0f);
+                }
+            }
+            NoMoreMovesPanel panel = GamePlayUIController.Instance.NoMoreMovesPanel;
+            Assert.False(panel.gameObject.activeSelf);
+            Assert.True(Player.Commands.Click("DealButton"));
+            Engine.Run(2f);
+            Assert.True(panel.gameObject.activeSelf);
+            Assert.True(panel.ShuffleButtonOnPanel.gameObject.activeSelf);
             RentButtonType rentedFrom = RentButtonType.MainUI;
             panel.RentASlotButton.OnRewardedCompletedEvent = (type, watched) => rentedFrom = type;
-            panel.RentASlotButton.OnRewardedCompleted();
+            Assert.True(Player.Commands.Click("NoMoreMovesPopUp/RentASlotButton"));
             Assert.Equal(RentButtonType.NoMoreMoves, rentedFrom);
 
             Assert.True(Player.Commands.Click("NoMoreMovesPopUp/RestartButton"));
             Assert.False(panel.gameObject.activeSelf);
             Engine.Run(1f);
             Assert.Equal("Splash", SceneManager.GetActiveScene().name);
+            LoadGameScene();
+            Assert.Equal(coins, SlotController.Instance.GetAllCoinsInTheGame().Count);
+            Assert.False(GamePlayUIController.Instance.NoMoreMovesPanel.gameObject.activeSelf);
         }
 
         [Fact]
