@@ -40,6 +40,8 @@ public class DealController : MonoBehaviour
 
         if (!HasAnyDealableSlot() || !CanPayDeal())
         {
+            if (EnergyController.Instance.GetEnergySystemType() != EnergySystemType.Closed && EnergyController.Instance.HasEnergyRanOut())
+                GamePlayUIController.Instance.DealButton.EnergyPopUpOpened?.Invoke();
             yield break;
         }
         

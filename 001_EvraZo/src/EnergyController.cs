@@ -120,13 +120,14 @@ public class EnergyController : MonoBehaviour
 		{
 			return;
 		}
-		SetRemainingTimeToGiveEnergy(remainingTimeToGiveEnergy - Time.deltaTime);
+		// A countdown at zero stands for a frame before the energy comes, so that the ran-out panel sees it.
 		if (remainingTimeToGiveEnergy <= 0f)
 		{
 			ChangeCurrentEnergyAmount(1, true);
 			ResetCounter();
 			GameEventManager.Instance.Raise(currentEnergyAmount, EventTypes.ENERGY_RENEW);
 		}
+		SetRemainingTimeToGiveEnergy(remainingTimeToGiveEnergy - Time.deltaTime);
 	}
 
 	[Token(Token = "0x60002A8")]
@@ -209,7 +210,8 @@ public class EnergyController : MonoBehaviour
 			currentEnergyAmount = Mathf.Max(previousEnergyAmount, maxEnergyAmount);
 		}
 		PlayerPrefs.SetInt("CurrentEnergyAmount", currentEnergyAmount);
-		if (IsEnergyFull())
+		// A gain on a countdown at zero (the ran-out panel's one) starts the countdown again.
+		if (IsEnergyFull() || remainingTimeToGiveEnergy <= 0f)
 		{
 			SetRemainingTimeToGiveEnergy(remainingTimeToGiveEnergyMaxValue);
 		}

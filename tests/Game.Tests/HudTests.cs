@@ -61,11 +61,11 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void WithNoEnergyTheRanOutPanelOpensAndCountsDown()
+        public void WithNoEnergyADealOpensTheRanOutPanelWhichCountsDownAndClosesWhenTheEnergyComes()
         {
             LoadGameScene();
             EnergyController.Instance.ChangeCurrentEnergyAmount(-EnergyController.Instance.GetCurrentEnergyAmount(), false);
-            GamePlayUIController.Instance.DealButton.EnergyPopUpOpened();
+            Assert.True(Player.Commands.Click("DealButton"));
             Engine.Run(1f);
             EnergyRanOutPanel panel = GamePlayUIController.Instance.EnergyRanOutPanel;
             Assert.True(panel.gameObject.activeSelf);
@@ -73,6 +73,9 @@ namespace Game.Tests
             string first = refill.text;
             Engine.Run(2f);
             Assert.NotEqual(first, refill.text);
+            Engine.Run(58f);
+            Assert.False(panel.gameObject.activeSelf);
+            Assert.Equal(1, EnergyController.Instance.GetCurrentEnergyAmount());
         }
 
         [Fact]
