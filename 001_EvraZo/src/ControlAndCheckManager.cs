@@ -161,6 +161,8 @@ public class ControlAndCheckManager : MonoBehaviour
 
     private void HandleDealButton()
     {
+        if (dealButton != null) dealButton.ChangeCurrentPrice(GlobalVariables.CurrentLevelData.GetFirstDealPrice());
+        GamePlayUIController.Instance.SetDealPriceText();
         if (dealButton != null) dealButton.ChangeInteractable(ControlCanDeal());
     }  
     

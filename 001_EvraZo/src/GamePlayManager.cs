@@ -33,6 +33,12 @@ public class GamePlayManager : MonoBehaviour
         GameEventManager.Instance.Subscribe(EventTypes.RESTART, parameters => RestarDataManipulation());
     }
 
+    // The first table of the scene is laid out by TableManager.Start; as after SetNexTableValues, the level is ready two frames on.
+    private void Start()
+    {
+        StartCoroutine(AfterTwoFrameDelay(RaiseGameInitializationCompleteEvent));
+    }
+
     public void StageComplete()
     {
         StartCoroutine(WaitForStageComplete());

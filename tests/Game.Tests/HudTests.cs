@@ -79,6 +79,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheDealButtonShowsTheDealPriceOrFree()
+        {
+            LoadGameScene();
+            var price = Player.Commands.Find("DealButton/DealPrice").GetComponent<TMPro.TextMeshProUGUI>();
+            Assert.Equal("10", price.text);
+            GlobalVariables.CurrentLevelData.SetFirstDealPrice(0);
+            Assert.True(Player.Commands.Click("DealButton"));
+            Engine.Run(1f);
+            Assert.Equal("Free", price.text);
+        }
+
+        [Fact]
         public void TheSideButtonsSlideToTheirSmallFormAndBack()
         {
             LoadGameScene();
