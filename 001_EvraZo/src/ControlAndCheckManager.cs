@@ -161,6 +161,8 @@ public class ControlAndCheckManager : MonoBehaviour
 
     private void HandleDealButton()
     {
+        if (dealButton != null) dealButton.ChangeCurrentPrice(GlobalVariables.CurrentLevelData.GetFirstDealPrice());
+        GamePlayUIController.Instance.SetDealPriceText();
         if (dealButton != null) dealButton.ChangeInteractable(ControlCanDeal());
     }  
     
@@ -279,7 +281,7 @@ public class ControlAndCheckManager : MonoBehaviour
     // After each move the buttons follow the rules; with no move left the no-more-moves panel is asked for.
     private void CheckMoves()
     {
-        if (SlotController.Instance == null || GlobalVariables.CurrentLevelData == null)
+        if (SlotController.Instance == null || GlobalVariables.CurrentLevelData == null || !SlotController.Instance.SlotSystems.Exists(x => x.IsValidSlotType(SlotType.SlotOpened)))
             return;
         HandleDealButton();
         HandleMergeButtons();
