@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// The coin kinds of this game and how many of each the deals have given: a kind counts from the
+// The coin kinds of this game and how many of each the running deal has given: a kind counts from the
 // first time it is on the table.
 public class CalculatedCoinList : MonoBehaviour
 {

@@ -40,6 +40,7 @@ public class DealCalculations
     public void ResetCounts()
     {
         reservedPoints.Clear();
+        CalculatedCoinList.Instance.CalculatedCoinsInfos.ForEach(x => x.CoinCount = 0);
     }
 
     // A random opened slot with a free point; the point is kept for the coin on its way.

@@ -21,6 +21,15 @@ namespace Game.Tests
             Assert.InRange(CoinsOnTable() - coins, 3, 6);
             Assert.Equal(money - 10, MoneyManager.Instance.GetMoneyAmount());
             Assert.Equal(energy - 1, EnergyController.Instance.GetCurrentEnergyAmount());
+
+            // Each deal gives coins of the kinds on the table again, not only the first ones.
+            for (int deal = 0; deal < 2; deal++)
+            {
+                coins = CoinsOnTable();
+                Player.Commands.Click("DealButton");
+                Engine.Run(2f);
+                Assert.True(CoinsOnTable() > coins);
+            }
         }
 
         [Fact]
