@@ -353,6 +353,8 @@ public class EnergyController : MonoBehaviour
 	[Address(RVA = "0x204C988", Offset = "0x204C988", VA = "0x204C988")]
 	private void SetEnergyFillRate(int previousEnergyAmount)
 	{
+		energyFillBarChangeTween?.Kill();
+		energyFillBarChangeTween = DOVirtual.Float(previousEnergyAmount, currentEnergyAmount, 0.5f, OnEnergyFillBarTweenUpdate);
 	}
 
 	[Token(Token = "0x60002C2")]
@@ -393,5 +395,6 @@ public class EnergyController : MonoBehaviour
 	[Address(RVA = "0x204CF08", Offset = "0x204CF08", VA = "0x204CF08")]
 	private void OnEnergyFillBarTweenUpdate(float calculatedValue)
 	{
+		GamePlayUIController.Instance.DealButton.FetchAndSetEnergyFillRate(calculatedValue, maxEnergyAmount);
 	}
 }

@@ -21,6 +21,8 @@ namespace Game.Tests
             Assert.InRange(CoinsOnTable() - coins, 3, 6);
             Assert.Equal(money - 10, MoneyManager.Instance.GetMoneyAmount());
             Assert.Equal(energy - 1, EnergyController.Instance.GetCurrentEnergyAmount());
+            Assert.Equal((energy - 1) / (float)EnergyController.Instance.GetMaxEnergyAmount(),
+                Engine.AllGameObjects().First(g => g.name == "EnergyFill").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
 
             // Each deal gives coins of the kinds on the table again, not only the first ones.
             for (int deal = 0; deal < 2; deal++)
