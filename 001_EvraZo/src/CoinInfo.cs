@@ -15,6 +15,15 @@ public class CoinInfo : BaseData
     public int Index => coinIndex;
     public int CoinType => coinIndex;
 
+    public List<Material> Materials;
+    public float AmountInThisGame;
+    public bool IsClosed => HasClosed;
+
+    public void CloseCoin()
+    {
+        HasClosed = true;
+    }
+
     [Serializable]
     public class OfferRewardInfo
     {

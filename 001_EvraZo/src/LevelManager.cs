@@ -51,6 +51,10 @@ public class LevelManager : MonoBehaviour
         if (MoneyManager.Instance == null) return;
 
     }
+    public int ReturnCurrentLevel()
+    {
+        return _levelNumber;
+    }
     public void NextLevel()
     {
         ElreNix.Utils.FirebaseAnalytics.LogEvent("level_complete", new Dictionary<string, object>() { { "Level_Number", _levelNumber } });

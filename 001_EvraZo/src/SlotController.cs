@@ -175,6 +175,11 @@ public class SlotController : MonoBehaviour
         return coins;
     }
 
+    public void CloseCoin(int coinIndex)
+    {
+        DeleteAllGivenCoinTypeEvent?.Invoke(coinIndex);
+    }
+
     private void OnDeleteAllGivenCoinType(int deleteableCoinIndex)
     {
         
