@@ -184,7 +184,7 @@ public partial class GameDataContainer : MonoBehaviour
         var pos = mainCamera.WorldToScreenPoint(startPoint);
         var change = WeldetecApp.Instance.levelController.ReturnCurrentLevel();
 
-        if (LevelController.Instance.ReturnCurrentLevel() > 25)
+        if (LevelManager.Instance.ReturnCurrentLevel() > 25)
         {
             pos = TargetManager.Instance.StartPoint.transform.position;
             
@@ -237,12 +237,12 @@ public partial class GameDataContainer : MonoBehaviour
     
     private void RaiseNewCoinOpenedEvent(int openedCoinIndex)
     {
-        GameEvents.InvokeOnNewCoinOpened(openedCoinIndex);
+        GameEventManager.Instance.Raise(new NewCoinOpenedEventParameters { OpenedCoinIndex = openedCoinIndex }, EventTypes.NEW_COIN_OPENED);
     }
     
     private void RaiseCoinRemovedFromGameEvent(int removedCoinIndex)
     {
-        GameEvents.InvokeOnCoinRemovedFromGame(removedCoinIndex);
+        GameEventManager.Instance.Raise(new CoinRemovedFromGameEventParameters { RemovedCoinIndex = removedCoinIndex }, EventTypes.COIN_REMOVED_FROM_GAME);
     }
     
     private void SendLevelStartEvent()
