@@ -47,8 +47,6 @@ namespace Game.Tests
             Assert.True(Player.Commands.Click("ConfirmButton"));
             Engine.Run(1f);
             Assert.Equal("Splash", SceneManager.GetActiveScene().name);
-            // The splash does not pass to the game a second time in one run: start again on the same data.
-            Restart();
             LoadGameScene();
 
             Assert.Equal(SlotType.SlotLocked, Slot(4).GetSlotType());
@@ -72,7 +70,6 @@ namespace Game.Tests
         {
             LoadGameScene();
             Object.FindObjectOfType<InputFieldLevelNumber>().OnValueChanged("2");
-            Restart();
             LoadGameScene();
             Assert.Equal(2, LevelManager.Instance._levelIndex);
             Assert.Equal(300f, Slot(4).GetSlotLocked().GetCurrentSlotPrice());
