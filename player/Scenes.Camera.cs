@@ -21,7 +21,7 @@ namespace Player
             follow.Speed = 5f;
             free.transform.position = follow.PositionOffset;
             mainCamera.transform.SetParent(Create("CameraRig", free.transform).transform, true);
-            Set(parentController, "_cameraFollow", follow);
+            SetField(parentController, "_cameraFollow", follow);
             // No code of the repo gives the table's bounds and zoom limits yet: the scene sets them.
             parentController.SetMoveBoundry(-10f, 10f, -10f, 10f);
             follow.SetCameraZoomMaxValue(10f);
@@ -91,7 +91,7 @@ namespace Player
             slider.minValue = min;
             slider.maxValue = max;
             slider.wholeNumbers = wholeNumbers;
-            slider.onValueChanged.AddListener(onChange);
+            if (onChange != null) slider.onValueChanged.AddListener(onChange);
             Create("Label", row.transform).AddComponent<Text>().text = name;
             SliderBinder binder = row.AddComponent<SliderBinder>();
             binder.Slider = slider;

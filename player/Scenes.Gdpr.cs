@@ -113,8 +113,8 @@ namespace Player
                 GdprButton("Accept", layout.transform, () => BribeNor.GetGDPR().Accept(true));
                 GdprButton("Back", layout.transform, () => BribeNor.GetGDPR().ShowPrompt(0));
             }
-            Set(screenTwo, "_vertical", vertical.AddComponent<VerticalLayoutGroup>());
-            Set(screenTwo, "_horizontal", horizontal.AddComponent<HorizontalLayoutGroup>());
+            SetField(screenTwo, "_vertical", vertical.AddComponent<VerticalLayoutGroup>());
+            SetField(screenTwo, "_horizontal", horizontal.AddComponent<HorizontalLayoutGroup>());
 
             GameObject privacy = Create("PrivacyPage", popup._Panels.transform);
             Create("Title", privacy.transform).AddComponent<Text>();
@@ -129,11 +129,11 @@ namespace Player
             Create("Message", popup._FixItBanner.transform).AddComponent<Text>();
             popup._FixItBanner.SetActive(false);
 
-            Set(view, "backgroundImageList", new System.Collections.Generic.List<Image> { background });
-            Set(view, "secondaryImageList", new System.Collections.Generic.List<Image> { awesome });
-            Set(view, "borderImageList", new System.Collections.Generic.List<Image> { border });
-            Set(view, "titleTextList", new System.Collections.Generic.List<Text> { title });
-            Set(view, "textList", new System.Collections.Generic.List<Text> { body });
+            SetField(view, "backgroundImageList", new System.Collections.Generic.List<Image> { background });
+            SetField(view, "secondaryImageList", new System.Collections.Generic.List<Image> { awesome });
+            SetField(view, "borderImageList", new System.Collections.Generic.List<Image> { border });
+            SetField(view, "titleTextList", new System.Collections.Generic.List<Text> { title });
+            SetField(view, "textList", new System.Collections.Generic.List<Text> { body });
             return popup;
         }
 
@@ -156,12 +156,6 @@ namespace Player
             toggle.off = Create("Off", g.transform);
             toggle.off.AddComponent<Text>().text = "[ ]";
             return toggle;
-        }
-
-        // A private serialized field, set as the scene file sets it.
-        private static void Set(Object target, string field, object value)
-        {
-            target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
         }
     }
 }

@@ -37,25 +37,12 @@ namespace Player
             GameObject panel = Create("EnergySettingsPanel", canvas);
             panel.SetActive(false);
             EnergySettingsPanel settings = panel.AddComponent<EnergySettingsPanel>();
-            settings.MaxEnergyAmount = CreateSliderBinder("MaxEnergyAmount", panel.transform, 1f, 100f, settings.OnMaxEnergyAmountChange);
-            settings.RenewableEnergyAmount = CreateSliderBinder("RenewableEnergyAmount", panel.transform, 0f, 100f, null);
-            settings.RemainingMaxTimeToGiveEnergy = CreateSliderBinder("RemainingMaxTimeToGiveEnergy", panel.transform, 1f, 600f, settings.OnRemainingTimeToGiveEnergyChange);
-            settings.EnergySystemType = CreateSliderBinder("EnergySystemType", panel.transform, 0f, 2f, settings.EnergySystemTypeChange);
+            settings.MaxEnergyAmount = DebugSlider("MaxEnergyAmount", panel.transform, 1f, 100f, false, settings.OnMaxEnergyAmountChange);
+            settings.RenewableEnergyAmount = DebugSlider("RenewableEnergyAmount", panel.transform, 0f, 100f, false, null);
+            settings.RemainingMaxTimeToGiveEnergy = DebugSlider("RemainingMaxTimeToGiveEnergy", panel.transform, 1f, 600f, false, settings.OnRemainingTimeToGiveEnergyChange);
+            settings.EnergySystemType = DebugSlider("EnergySystemType", panel.transform, 0f, 2f, false, settings.EnergySystemTypeChange);
             Button reset = Create("ResetButton", panel.transform).AddComponent<Button>();
             reset.onClick.AddListener(settings.OnResetButtonClicked);
-        }
-
-        private static SliderBinder CreateSliderBinder(string name, Transform parent, float min, float max, UnityEngine.Events.UnityAction<float> onChange)
-        {
-            GameObject g = Create(name, parent);
-            Slider slider = g.AddComponent<Slider>();
-            slider.minValue = min;
-            slider.maxValue = max;
-            if (onChange != null) slider.onValueChanged.AddListener(onChange);
-            SliderBinder binder = g.AddComponent<SliderBinder>();
-            binder.Slider = slider;
-            binder.ValueText = Create("Value", g.transform).AddComponent<Text>();
-            return binder;
         }
 
         // The flying money, energy and coupon icons: a prefab loaded from Resources, with its icon

@@ -57,16 +57,16 @@ namespace Player
             qualityPanel.AntiAlising = DebugSlider("AntiAlising", hub.QualitySettingsPanel.transform, 0f, 8f, true, qualityPanel.OnAntiAlisingChange);
             qualityPanel.RenderScale = DebugSlider("RenderScale", hub.QualitySettingsPanel.transform, 0.1f, 2f, false, qualityPanel.OnRenderScaleChange);
             qualityPanel.FPS = DebugSlider("FPS", hub.QualitySettingsPanel.transform, 15f, 120f, true, qualityPanel.OnFPSChange);
-            SettingsButton("ResetButton", hub.QualitySettingsPanel.transform, qualityPanel.OnResetButtonClicked);
-            SettingsButton("CloseButton", hub.QualitySettingsPanel.transform, hub.OnQualitySettingsPanelClosed);
+            HudButton("ResetButton", hub.QualitySettingsPanel.transform, qualityPanel.OnResetButtonClicked);
+            HudButton("CloseButton", hub.QualitySettingsPanel.transform, hub.OnQualitySettingsPanelClosed);
             hub.EnergySettingsPanel = Create("EnergySettingsPanel", canvas.transform);
-            SettingsButton("CameraButton", hub.SettingsPanel.transform, hub.OnCameraSettingsButtonClicked);
-            SettingsButton("ControlButton", hub.SettingsPanel.transform, hub.OnControlSettingsButtonClicked);
-            SettingsButton("QualityButton", hub.SettingsPanel.transform, hub.OnQualitySettingsButtonClicked);
-            SettingsButton("EnergyButton", hub.SettingsPanel.transform, hub.OnEnergySettingsButtonClicked);
-            SettingsButton("ResetGameButton", hub.SettingsPanel.transform, hub.OnResetGameButtonClicked);
-            SettingsButton("RestoreButton", hub.SettingsPanel.transform, hub.OnRestoreButtonClicked);
-            SettingsButton("CloseButton", hub.SettingsPanel.transform, hub.OnSettingsButtonClosed);
+            HudButton("CameraButton", hub.SettingsPanel.transform, hub.OnCameraSettingsButtonClicked);
+            HudButton("ControlButton", hub.SettingsPanel.transform, hub.OnControlSettingsButtonClicked);
+            HudButton("QualityButton", hub.SettingsPanel.transform, hub.OnQualitySettingsButtonClicked);
+            HudButton("EnergyButton", hub.SettingsPanel.transform, hub.OnEnergySettingsButtonClicked);
+            HudButton("ResetGameButton", hub.SettingsPanel.transform, hub.OnResetGameButtonClicked);
+            HudButton("RestoreButton", hub.SettingsPanel.transform, hub.OnRestoreButtonClicked);
+            HudButton("CloseButton", hub.SettingsPanel.transform, hub.OnSettingsButtonClosed);
             BuildSettingsPopUp(canvas.transform);
         }
 
@@ -91,8 +91,8 @@ namespace Player
                 SetField(panel, name + "DisableSprite", new Sprite { name = name + "Off" });
             }
             string privacyUrl = gdprSettings.privacyLinks[0];
-            SettingsButton("PrivacyButton", inner, () => panel.OpenUrl(privacyUrl));
-            SettingsButton("CloseButton", inner, panel.OnClickCloseButton);
+            HudButton("PrivacyButton", inner, () => panel.OpenUrl(privacyUrl));
+            HudButton("CloseButton", inner, panel.OnClickCloseButton);
             return panel;
         }
 
@@ -101,13 +101,6 @@ namespace Player
             UniversalRenderPipelineAsset asset = ScriptableObject.CreateInstance<UniversalRenderPipelineAsset>();
             asset.name = name;
             return asset;
-        }
-
-        private static void SettingsButton(string name, Transform panel, UnityEngine.Events.UnityAction onClick)
-        {
-            GameObject button = Create(name, panel);
-            button.AddComponent<Button>().onClick.AddListener(onClick);
-            Create("Label", button.transform).AddComponent<Text>().text = name.Replace("Button", "");
         }
 
         /// <summary>The remote config's quality values by device tier (very low, low, normal, high), as
