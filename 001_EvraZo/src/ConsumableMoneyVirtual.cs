@@ -1,7 +1,6 @@
 /*
  * A flying money icon: spreads from where it was spawned, flies to its counter and is gone on arrival.
  */
-using DG.Tweening;
 using TMPro;
 using UnityEngine;
 
@@ -16,9 +15,6 @@ public class ConsumableMoneyVirtual : ConsumableVirtualBase
 
     public override void MoveTo(Vector3 spreadPosition, Transform targetTransform, float delay)
     {
-        moveTween = DOTween.Sequence()
-            .Append(transform.DOLocalMove(spreadPosition, delay))
-            .Append(transform.DOMove(targetTransform.position, 0.5f))
-            .OnComplete(() => Destroy(gameObject));
+        SpreadAndFlyTo(spreadPosition, targetTransform, delay);
     }
 }

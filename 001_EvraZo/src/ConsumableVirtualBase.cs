@@ -38,4 +38,13 @@ public abstract class ConsumableVirtualBase : MonoBehaviour
     }
 
     public abstract void MoveTo(Vector3 spreadPosition, Transform targetTransform, float delay);
+
+    // The flight every pickup makes: out to its spread point, then to its counter, gone on arrival.
+    protected void SpreadAndFlyTo(Vector3 spreadPosition, Transform targetTransform, float delay)
+    {
+        moveTween = DOTween.Sequence()
+            .Append(transform.DOLocalMove(spreadPosition, delay))
+            .Append(transform.DOMove(targetTransform.position, 0.5f))
+            .OnComplete(() => Destroy(gameObject));
+    }
 }
