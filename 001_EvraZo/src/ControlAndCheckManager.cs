@@ -148,8 +148,7 @@ public class ControlAndCheckManager : MonoBehaviour
     public bool ControlCanDeal()//deal
     {
         CanDeal = !IsDealing && !IsShuffling && SlotController.Instance.DetectEmptySlotPointsOnSlotOpened().Count > 0
-                  && HasAmountMoney(GlobalVariables.CurrentLevelData.GetFirstDealPrice())
-                  && (EnergyController.Instance.GetEnergySystemType() == EnergySystemType.Closed || !EnergyController.Instance.HasEnergyRanOut());
+                  && DealController.Instance.CanPayDeal();
         return CanDeal;
         return false;
     }

@@ -41,7 +41,7 @@ public class DealController : MonoBehaviour
 
         if (!HasAnyDealableSlot() || !CanPayDeal())
         {
-            if (EnergyController.Instance.GetEnergySystemType() != EnergySystemType.Closed && EnergyController.Instance.HasEnergyRanOut())
+            if (!HasEnergyForDeal())
                 GamePlayUIController.Instance.DealButton.EnergyPopUpOpened?.Invoke();
             yield break;
         }
@@ -142,10 +142,14 @@ public class DealController : MonoBehaviour
     }
     
     // Without the deal price in money or, while the energy system runs, an energy left, no coin is dealt.
-    private bool CanPayDeal()
+    public bool CanPayDeal()
     {
-        return MoneyManager.Instance.GetMoneyAmount() >= GlobalVariables.CurrentLevelData.GetFirstDealPrice()
-            && (EnergyController.Instance.GetEnergySystemType() == EnergySystemType.Closed || !EnergyController.Instance.HasEnergyRanOut());
+        return ControlAndCheckManager.Instance.HasAmountMoney(GlobalVariables.CurrentLevelData.GetFirstDealPrice()) && HasEnergyForDeal();
+    }
+
+    private bool HasEnergyForDeal()
+    {
+        return EnergyController.Instance.GetEnergySystemType() == EnergySystemType.Closed || !EnergyController.Instance.HasEnergyRanOut();
     }
 
     private void CalculateAndGetMoneyFromPlayer()
