@@ -87,8 +87,10 @@ namespace Player
             TutorialController controller = tutorial.AddComponent<TutorialController>();
             TutorialSection<MovementFromClickSection>(controller.TutorialList1, tutorial, EventTypes.PICK_UP_COINS, v => TableManager.Instance.GetCurrentActiveTable().ActivationMovementFromClickTutorialObject(v));
             TutorialSection<MovementToClickSection>(controller.TutorialList1, tutorial, EventTypes.TRANSFER_COMPLETE, v => TableManager.Instance.GetCurrentActiveTable().ActivationMovementToClickTutorialObject(v));
-            TutorialSection<MergeSection>(controller.TutorialList1, tutorial, EventTypes.MERGE, null);
-            TutorialSection<DealSection>(controller.TutorialList1, tutorial, EventTypes.DEAL, null);
+            MergeButton merge = Object.FindObjectOfType<MergeButton>(true);
+            DealButton deal = Object.FindObjectOfType<DealButton>(true);
+            TutorialSection<MergeSection>(controller.TutorialList1, tutorial, EventTypes.MERGE, v => merge.ActivationTutorialHandParentCanvas(v, 0f));
+            TutorialSection<DealSection>(controller.TutorialList1, tutorial, EventTypes.DEAL, v => deal.ActivationTutorialHandParentCanvas(v, 0f));
             TutorialSection<OpenSlotSection>(controller.TutorialList1, tutorial, EventTypes.SLOT_OPENED, v => TableManager.Instance.GetCurrentActiveTable().ActivationOpenSlotTutorialObject(v));
             TutorialSection<MovementFromClickSection>(controller.TutorialList2, tutorial, EventTypes.PICK_UP_COINS, v => TableManager.Instance.GetCurrentActiveTable().ActivationMovementFromClickTutorialObject(v));
             TutorialSection<MovementToClickSection>(controller.TutorialList2, tutorial, EventTypes.TRANSFER_COMPLETE, v => TableManager.Instance.GetCurrentActiveTable().ActivationMovementToClickTutorialObject(v));

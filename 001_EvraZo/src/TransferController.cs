@@ -32,6 +32,7 @@ public class TransferController : MonoBehaviour
                 return;
             selectedSlot = slot;
             slot._coinBundle.GetTopRun().ForEach(x => x.MovePosition(new Vector3(0f, 0.5f, 0f), 0.2f, Ease.OutSine));
+            GameEventManager.Instance.Raise(new PickUpCoinsEventParameters { slotIndex = slot.SlotIndex }, EventTypes.PICK_UP_COINS);
             return;
         }
         SlotBase from = selectedSlot;

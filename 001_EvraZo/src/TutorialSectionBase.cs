@@ -38,6 +38,7 @@ public class MovementToClickSection : TutorialSectionBase
     public override void StartSection()
     {
         base.StartSection();
+        TutorialController.Instance.SetTutorialShownCount(TutorialController.Instance.GetTutorialShownCount() + 1);
         GameEventManager.Instance.Subscribe(EventTypes.TRANSFER_FAIL, OnTransferFail);
     }
 

@@ -30,10 +30,11 @@ namespace Game.Tests
             Assert.IsType<MovementFromClickSection>(TutorialController.Instance.GetActiveTutorialSection());
             Assert.NotNull(Player.Commands.Find("MovementFromClickTutorialHand"));
 
-            GameEventManager.Instance.Raise(null, EventTypes.PICK_UP_COINS);
+            Assert.True(Player.Commands.Tap("Slot0/Opened"));
             Assert.IsType<MovementToClickSection>(TutorialController.Instance.GetActiveTutorialSection());
             Assert.Null(Player.Commands.Find("MovementFromClickTutorialHand"));
-            GameEventManager.Instance.Raise(null, EventTypes.TRANSFER_FAIL);
+            // Slot 0's top 2s may not go onto slot 1's 1s: the failed move shows the pick-up again.
+            Assert.True(Player.Commands.Tap("Slot1/Opened"));
             Assert.IsType<MovementFromClickSection>(TutorialController.Instance.GetActiveTutorialSection());
 
             var output = new StringWriter();
@@ -41,13 +42,20 @@ namespace Game.Tests
             Console.SetOut(output);
             try
             {
-                foreach (EventTypes step in new[] { EventTypes.PICK_UP_COINS, EventTypes.TRANSFER_COMPLETE, EventTypes.MERGE, EventTypes.DEAL })
-                    GameEventManager.Instance.Raise(step == EventTypes.MERGE ? new MergeEventParameters() : null, step);
+                string[] hands = { "MovementToClickTutorialHand", "MergeTutorialHand", "DealTutorialHand", "OpenSlotTutorialHand" };
+                EventTypes[] steps = { EventTypes.PICK_UP_COINS, EventTypes.TRANSFER_COMPLETE, EventTypes.MERGE, EventTypes.DEAL };
+                for (int i = 0; i < steps.Length; i++)
+                {
+                    GameEventManager.Instance.Raise(steps[i] == EventTypes.MERGE ? new MergeEventParameters() : null, steps[i]);
+                    Engine.Run(0.1f);
+                    Assert.NotNull(Player.Commands.Find(hands[i]));
+                    if (i > 0) Assert.Null(Player.Commands.Find(hands[i - 1]));
+                }
                 Assert.True(TutorialController.Instance.IsCurrentStateValid(typeof(OpenSlotSection)));
                 GameEventManager.Instance.Raise(null, EventTypes.SLOT_OPENED);
             }
             finally { Console.SetOut(console); }
-            Assert.Contains("[analytics] Lion transfer_made_on_first_level", output.ToString());
+            Assert.Contains("[analytics] Lion transfer_made_on_first_level move_amount=2", output.ToString());
             Assert.False(TutorialController.Instance.IsActiveTutorial());
 
             Restart();
