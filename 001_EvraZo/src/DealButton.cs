@@ -154,6 +154,7 @@ public class DealButton : MonoBehaviour
 		this.dealButtonCanvasGroup.interactable = true;
 		this.dealButtonCanvasGroup.gameObject.SetActive(true);
 		this.energyAreaCanvasGroup.gameObject.SetActive(false);
+		this.OnEnergyTypeCheckEvent?.Invoke();
 		Action<bool> onPriceSet = DiscountPopUpWithButtonValue.onPriceSet;
 		if (onPriceSet != null)
 		{

@@ -58,6 +58,8 @@ public class EnergyController : MonoBehaviour
 	[FieldOffset(Offset = "0x58")]
 	private Tween energyFillBarChangeTween;
 
+	private float shownEnergyAmount;
+
 	[Token(Token = "0x17000033")]
 	public static EnergyController Instance
 	{
@@ -90,6 +92,7 @@ public class EnergyController : MonoBehaviour
 		SetCurrentEnergy();
 		GiveOfflineEnergy();
 		SetDescriptionInDealButton();
+		GamePlayUIController.Instance.DealButton.OnEnergyTypeCheckEvent += SetDescriptionInDealButton;
 	}
 
 	[Token(Token = "0x60002A5")]
@@ -216,8 +219,8 @@ public class EnergyController : MonoBehaviour
 			SetRemainingTimeToGiveEnergy(remainingTimeToGiveEnergyMaxValue);
 		}
 		SetLastRecordTime();
-		SetEnergyTextInDealButton(currentEnergyAmount);
 		SetEnergyFillRate(previousEnergyAmount);
+		SetEnergyTextInDealButton(currentEnergyAmount);
 		if (value < 0 && HasEnergyRanOut())
 		{
 			GameEventManager.Instance.Raise(currentEnergyAmount, EventTypes.ENERGY_RAN_OUT);
@@ -293,12 +296,18 @@ public class EnergyController : MonoBehaviour
 	[Address(RVA = "0x204C8A0", Offset = "0x204C8A0", VA = "0x204C8A0")]
 	private void SetEnergyTextInDealButton(int currentEnergyAmount)
 	{
+		energyTextChangeTween?.Kill();
+		energyTextChangeTween = DOVirtual.Float(shownEnergyAmount, currentEnergyAmount, 0.5f, OnEnergyTextTweenUpdate);
+		GameEventManager.Instance.Raise(currentEnergyAmount, EventTypes.UPDATE_ENERGY_TEXT);
 	}
 
 	[Token(Token = "0x60002BC")]
 	[Address(RVA = "0x204BEC0", Offset = "0x204BEC0", VA = "0x204BEC0")]
 	private void SetDescriptionInDealButton()
 	{
+		GamePlayUIController.Instance.DealButton.ChangeTransparencyEnergyArea(energySystemType == EnergySystemType.Closed ? 0f : 1f);
+		SetEnergyFillRate(currentEnergyAmount);
+		SetEnergyTextInDealButton(currentEnergyAmount);
 	}
 
 	[Token(Token = "0x60002BD")]
@@ -389,6 +398,8 @@ public class EnergyController : MonoBehaviour
 	[Address(RVA = "0x204CE08", Offset = "0x204CE08", VA = "0x204CE08")]
 	private void OnEnergyTextTweenUpdate(float calculatedValue)
 	{
+		shownEnergyAmount = calculatedValue;
+		GamePlayUIController.Instance.DealButton.SetEnergyAmountText(Mathf.RoundToInt(calculatedValue).ToString());
 	}
 
 	[Token(Token = "0x60002C6")]

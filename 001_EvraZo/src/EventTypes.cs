@@ -1,7 +1,7 @@
 /// <summary>
-/// Byte-backed list of 57 event kinds, numbered 0 to 56 with no gaps. The names cover merges,
+/// Byte-backed list of 58 event kinds, numbered 0 to 57 with no gaps. The names cover merges,
 /// deals, slot opening and locking, rented slots, extra-coin offers, doubled money, tutorials, ads,
-/// purchases, levels, energy, coin pickup and drop, shuffles, screen touches, quitting and the money counter. Every
+/// purchases, levels, energy, coin pickup and drop, shuffles, screen touches, quitting and the money and energy counters. Every
 /// member has an explicit value, so moving entries around does not change any number. A stored or
 /// logged number therefore keeps meaning the same event only while these assignments stay fixed.
 /// Because the type is a byte, no more than 256 kinds can fit.
@@ -65,4 +65,5 @@ public enum EventTypes : byte
     TABLE_CHANGING = 54,
     ONQUIT = 55,
     UPDATE_MONEY_TEXT = 56,
+    UPDATE_ENERGY_TEXT = 57,
 }

@@ -41,7 +41,7 @@ public abstract class MergeRewardIndicatorBase : MonoBehaviour
 		if (indicatorType <= MergeRewardIndicatorTypes.MoneyIndicatorInWorld)
 			return new[] { EventTypes.UPDATE_MONEY_TEXT };
 		if (indicatorType <= MergeRewardIndicatorTypes.EnergyIndicatorInWorld)
-			return new[] { EventTypes.ENERGY_RENEW, EventTypes.DEAL };
+			return new[] { EventTypes.UPDATE_ENERGY_TEXT };
 		return new[] { EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED };
 	}
 
