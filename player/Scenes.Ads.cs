@@ -54,18 +54,6 @@ namespace Player
             free100.AddComponent<Button>().onClick.AddListener(free100Button.OnRewardedButtonClicked);
             free100.SetActive(true);
 
-            // The energy-ran-out panel's refill button (the panel is built with the HUD's panels).
-            GameObject energy = Create("EnergyRanOutRewardEnergyButton", canvas.transform);
-            energy.SetActive(false);
-            EnergyRanOutRewardEnergyButton energyButton = energy.AddComponent<EnergyRanOutRewardEnergyButton>();
-            SetField(energyButton, "placementName", "EnergyRefill");
-            SetField(energyButton, "rewardedButton", energy.AddComponent<Image>());
-            SetField(energyButton, "rewardedRewardSprite", new Sprite { name = "EnergyRefillWithRewardedAd" });
-            SetField(energyButton, "freeRewardSprite", new Sprite { name = "EnergyRefillFree" });
-            SetField(energyButton, "skipItRewardSprite", new Sprite { name = "EnergyRefillWithSkipIts" });
-            energy.AddComponent<Button>().onClick.AddListener(energyButton.OnRewardedButtonClicked);
-            energy.SetActive(true);
-
             // The checkpoint panel's multiplier button and the checkpoint reward it multiplies.
             RewardMultiplierResourceProvider provider = Create("RewardMultiplierResourceProvider", canvas.transform).AddComponent<RewardMultiplierResourceProvider>();
             SetField(provider, "currentReward", 100f);

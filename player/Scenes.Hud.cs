@@ -202,7 +202,7 @@ namespace Player
             return button;
         }
 
-        // The energy ran-out pop-up (hidden): the refill countdown, the energy pack and the close button.
+        // The energy ran-out pop-up (hidden): the refill countdown, the refill-by-ad button, the energy pack and the close button.
         private static EnergyRanOutPanel BuildEnergyRanOut(Transform gamePlay)
         {
             GameObject g = Create("EnergyRanOutPanel", gamePlay);
@@ -214,6 +214,13 @@ namespace Player
             GameObject getX = Create("GetXEnergyButton", background);
             SetField(panel, "GetXEnergyButton", getX.transform);
             SetField(panel, "getXEnergyButtonText", Create("Label", getX.transform).AddComponent<TextMeshProUGUI>());
+            EnergyRanOutRewardEnergyButton energyButton = getX.AddComponent<EnergyRanOutRewardEnergyButton>();
+            SetField(energyButton, "placementName", "EnergyRefill");
+            SetField(energyButton, "rewardedButton", getX.AddComponent<Image>());
+            SetField(energyButton, "rewardedRewardSprite", new Sprite { name = "EnergyRefillWithRewardedAd" });
+            SetField(energyButton, "freeRewardSprite", new Sprite { name = "EnergyRefillFree" });
+            SetField(energyButton, "skipItRewardSprite", new Sprite { name = "EnergyRefillWithSkipIts" });
+            getX.AddComponent<Button>().onClick.AddListener(energyButton.OnRewardedButtonClicked);
             GameObject iap = HudButton("IAPEnergyBuyButton", background, panel.OnClickIAPPurchaseEnergyButton);
             panel.IAPEnergySpawnPoint = iap.transform;
             panel.IAPEnergyBuyButtonText = iap.GetComponentInChildren<TextMeshProUGUI>();

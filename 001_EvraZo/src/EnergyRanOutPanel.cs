@@ -40,6 +40,7 @@ public class EnergyRanOutPanel : MonoBehaviour
     void OnEnable()
     {
         SetRefillTextValue(EnergyController.Instance.GetRemainingTimeValueForEnergyPopUp() + "s");
+        SetGetxEnergyButtonText(GlobalVariables.FirebaseRemoteConfigData.EnergySetup.EnergyRefillRV.ToString());
     }
 
     private void OnDisable()
@@ -52,8 +53,8 @@ public class EnergyRanOutPanel : MonoBehaviour
 
     void Update()
     {
-        // With energy at 1 or more nothing runs. When the countdown reaches zero, one energy is
-        // added and the panel hides, which fires OnDisable.
+        // With energy at 1 or more (an ad refill) the panel hides. When the countdown reaches zero,
+        // one energy is added and the panel hides; either fires OnDisable.
         if (EnergyController.Instance.GetCurrentEnergyAmount() < 1)
         {
             var remainingTime = EnergyController.Instance.GetRemainingTimeToGiveEnergy();
@@ -65,6 +66,10 @@ public class EnergyRanOutPanel : MonoBehaviour
             }
 
             SetRefillTextValue(EnergyController.Instance.GetRemainingTimeValueForEnergyPopUp() + "s");
+        }
+        else
+        {
+            gameObject.SetActive(false);
         }
     }
 

@@ -14,21 +14,37 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FreeCoinsAndEnergyRefillButtonsGiveTheirRewardsThroughTheAd()
+        public void FreeCoinsButtonGivesItsRewardThroughTheAd()
         {
             LoadGameSceneForAds();
             int received = 0;
             GameEventManager.Instance.Subscribe(EventTypes.REWARDED_AD_RECEIVED, _ => received++);
             float money = GlobalVariables.GameData.UserMoneyAmount;
-            EnergyController.Instance.ConsumeEnergy();
-            int energy = EnergyController.Instance.GetCurrentEnergyAmount();
 
             Assert.True(Commands.Click("Free100CoinsButton"));
             Assert.Equal(money + 100, GlobalVariables.GameData.UserMoneyAmount);
+            Assert.Equal(1, received);
+        }
 
-            Assert.True(Commands.Click("EnergyRanOutRewardEnergyButton"));
-            Assert.Equal(energy + GlobalVariables.FirebaseRemoteConfigData.EnergySetup.EnergyRefillRV, EnergyController.Instance.GetCurrentEnergyAmount());
-            Assert.Equal(2, received);
+        [Fact]
+        public void TheRanOutPanelsAdRefillGivesTheEnergyShowsItAndClosesThePanel()
+        {
+            LoadGameSceneForAds();
+            Assert.Null(Commands.Find("GetXEnergyButton"));
+            EnergyController.Instance.ChangeCurrentEnergyAmount(-EnergyController.Instance.GetCurrentEnergyAmount(), false);
+            Assert.True(Commands.Click("DealButton"));
+            Engine.Run(1f);
+            EnergyRanOutPanel panel = GamePlayUIController.Instance.EnergyRanOutPanel;
+            Assert.True(panel.gameObject.activeSelf);
+            string refill = GlobalVariables.FirebaseRemoteConfigData.EnergySetup.EnergyRefillRV.ToString();
+            Assert.Equal(refill, Commands.Find("GetXEnergyButton/Label").GetComponent<TMPro.TMP_Text>().text);
+
+            Assert.True(Commands.Click("GetXEnergyButton"));
+            Engine.Run(1f);
+            Assert.Equal(refill, EnergyController.Instance.GetCurrentEnergyAmount().ToString());
+            Assert.Equal(refill, Commands.Find("DealButton/EnergyArea/EnergyAmount").GetComponent<TMPro.TMP_Text>().text);
+            Assert.Equal("<size=48>+" + refill + "</size> ENRG", Commands.Find("MovesCanvas/EnergyIndicator").GetComponent<TMPro.TMP_Text>().text);
+            Assert.False(panel.gameObject.activeSelf);
         }
 
         [Fact]
