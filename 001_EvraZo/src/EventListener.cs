@@ -39,6 +39,7 @@ public class EventListener : MonoBehaviour
         GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_AVAILABLE, CustomRentSlotAvailable);
         GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_OPENED, CustomRentSlotOpened);
         GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_CLOSED, CustomRentSlotClosed);
+        GameEventManager.Instance.Subscribe(EventTypes.MONEY_2X_ACTIVATED, Custom2xIncome);
 
 
     }
@@ -75,6 +76,7 @@ public class EventListener : MonoBehaviour
         GameEventManager.Instance.UnSubscribe(EventTypes.RENT_SLOT_AVAILABLE, CustomRentSlotAvailable);
         GameEventManager.Instance.UnSubscribe(EventTypes.RENT_SLOT_OPENED, CustomRentSlotOpened);
         GameEventManager.Instance.UnSubscribe(EventTypes.RENT_SLOT_CLOSED, CustomRentSlotClosed);
+        GameEventManager.Instance.UnSubscribe(EventTypes.MONEY_2X_ACTIVATED, Custom2xIncome);
 
     }
 

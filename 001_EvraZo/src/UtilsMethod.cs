@@ -24,7 +24,7 @@ public static class UtilsMethod
 
     public static void GiveMoney(float amount)
     {
-        MoneyManager.Instance.ChangeMoneyAmount(amount);
+        MoneyManager.Instance.ChangeMoneyAmount(amount * GlobalVariables.EarningMoneyMultiplierValue);
     }
 
     public static RewardedAdCoinConditionTypes RewardedAdsForCoinOfferSwitch = RewardedAdCoinConditionTypes.None;

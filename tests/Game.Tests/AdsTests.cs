@@ -87,6 +87,24 @@ namespace Game.Tests
             Assert.True(InterstitialConditions.GetInterstitialShowFifthCondition(0, 1f, true, false));
         }
 
+        // Merges slot 0's top run (a merge of 1s pays 3 x 10^2) and gives the money it earned.
+        private static int MergePay()
+        {
+            int money = MoneyManager.Instance.GetMoneyAmount();
+            SlotSystem slot = TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[0];
+            slot.GetSlotOpened().GetAllAttachedCoins().ForEach(x => x.DestroyYourself());
+            var points = slot.GetSlotOpened().GetEmptySlotPlacePoints();
+            for (int i = 0; i < 2; i++)
+            {
+                Vector3 velocity = Vector3.zero;
+                CoinManagerOpened.Instance.CreateCoin(1).SetSpawnedCoinInformation(points[i].transform.position, ref velocity, slot, points[i], 0f);
+            }
+            Engine.Run(1f);
+            slot.GetSlotOpened().Merge(0);
+            Engine.Run(3f);
+            return MoneyManager.Instance.GetMoneyAmount() - money;
+        }
+
         [Fact]
         public void DoubleMoneyButtonDoublesEarningsForSixtySeconds()
         {
@@ -96,9 +114,11 @@ namespace Game.Tests
             GameEventManager.Instance.Subscribe(EventTypes.MONEY_2X_ACTIVATED, p => activated++);
             GameEventManager.Instance.Subscribe(EventTypes.MONEY_2X_DEACTIVATED, p => deactivated++);
 
-            Assert.True(Commands.Click("EarnDoubleMoneyButton"));
+            string[] lines = AnalyticsTests.Lines(() => Commands.Click("EarnDoubleMoneyButton"));
             Assert.Equal(2f, GlobalVariables.EarningMoneyMultiplierValue);
             Assert.Equal(1, activated);
+            Assert.Contains(lines, l => l.Contains("slot_active_x2"));
+            Assert.Equal(600, MergePay());
             Engine.Run(30f);
             Assert.True(Commands.Click("EarnDoubleMoneyButton"));
             Assert.Equal(1, activated);
@@ -106,6 +126,7 @@ namespace Game.Tests
             Engine.Run(31f);
             Assert.Equal(1f, GlobalVariables.EarningMoneyMultiplierValue);
             Assert.Equal(1, deactivated);
+            Assert.Equal(300, MergePay());
         }
 
         [Fact]
