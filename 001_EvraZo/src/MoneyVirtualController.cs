@@ -78,7 +78,12 @@ public class MoneyVirtualController : MonoBehaviour
         {
             MoneyManager.Instance.ChangeMoneyAmount(count);
         }
+        SpawnMoneyVirtual(spawnPoint, count);
+    }
 
+    // The flight alone, for money already credited.
+    public void SpawnMoneyVirtual(Transform spawnPoint, int count)
+    {
         // Maps viewport 0–1 onto the canvas size, centred on the origin: x = vx·w − w/2. On a
         // canvas 1080 wide, viewport x 0.75 gives 810 − 540 = 270. The result is correct only
         // while this object's origin is at the canvas centre, which Start sets up.

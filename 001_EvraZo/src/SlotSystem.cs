@@ -44,6 +44,13 @@ public class SlotSystem : MonoBehaviour
         SlotLocked.OnSlotSaveAction += SaveSlot;
         SlotInactive.OnSlotSaveAction += SaveSlot;
         SlotRentable.OnSlotSaveAction += SaveSlot;
+        OnShowMoneyForMergeBonus += ShowMergeMoneyVirtual;
+    }
+
+    // The merge money just given flies from the slot to the money counter.
+    private void ShowMergeMoneyVirtual(float value, string text)
+    {
+        MoneyVirtualController.Instance.SpawnMoneyVirtual(SlotPlacePoint.transform, (int)UtilsMethod.LastGivenMoney);
     }
 
     void Start()

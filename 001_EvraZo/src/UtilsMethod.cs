@@ -22,9 +22,12 @@ public static class UtilsMethod
         return DOVirtual.DelayedCall(duration, () => { });
     }
 
+    public static float LastGivenMoney;
+
     public static void GiveMoney(float amount)
     {
-        MoneyManager.Instance.ChangeMoneyAmount(amount * GlobalVariables.EarningMoneyMultiplierValue);
+        LastGivenMoney = amount * GlobalVariables.EarningMoneyMultiplierValue;
+        MoneyManager.Instance.ChangeMoneyAmount(LastGivenMoney);
     }
 
     public static RewardedAdCoinConditionTypes RewardedAdsForCoinOfferSwitch = RewardedAdCoinConditionTypes.None;

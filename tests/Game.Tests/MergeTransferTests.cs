@@ -48,6 +48,20 @@ namespace Game.Tests
             Assert.Equal(new[] { 3 }, Slot(0).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()));
             Assert.Equal(4, events.Count);
         }
+
+        [Fact]
+        public void AMergeRewardFliesToTheMoneyCounter()
+        {
+            LoadGameScene();
+            FillSlot(0, 1);
+            Engine.Run(1f);
+            Slot(0).GetSlotOpened().Merge(0);
+            for (int frame = 0; frame < 180 && Player.Commands.Find("MoneyVirtual(Clone)") == null; frame++)
+                Engine.Frame();
+            Assert.Equal("+300", Player.Commands.Find("MoneyVirtual(Clone)/Count").GetComponent<TMPro.TMP_Text>().text);
+            Engine.Run(2f);
+            Assert.Null(Player.Commands.Find("MoneyVirtual(Clone)"));
+        }
     
         [Fact]
         public void TappingTwoSlotsMovesTheTopRunOntoAFreeSlotOrOnlyOntoItsOwnKind()
