@@ -11,6 +11,6 @@ public class BeforeInterstitialShowPanel : MonoBehaviour
 
     public void DirectlyAdActionController(float waitTimer)
     {
-        DOVirtual.DelayedCall(waitTimer, () => AdsManager.Instance.ShowAds(AdsManager.AdsTypes.INTERSTITIAL, "BeforeInterstitial"));
+        DOVirtual.DelayedCall(waitTimer, () => { gameObject.SetActive(false); AdsManager.Instance.ShowAds(AdsManager.AdsTypes.INTERSTITIAL, "BeforeInterstitial"); });
     }
 }

@@ -40,6 +40,7 @@ public class EventListener : MonoBehaviour
         GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_OPENED, CustomRentSlotOpened);
         GameEventManager.Instance.Subscribe(EventTypes.RENT_SLOT_CLOSED, CustomRentSlotClosed);
         GameEventManager.Instance.Subscribe(EventTypes.MONEY_2X_ACTIVATED, Custom2xIncome);
+        GameEventManager.Instance.Subscribe(EventTypes.DEAL, CustomEventDeal);
 
 
     }
@@ -77,11 +78,14 @@ public class EventListener : MonoBehaviour
         GameEventManager.Instance.UnSubscribe(EventTypes.RENT_SLOT_OPENED, CustomRentSlotOpened);
         GameEventManager.Instance.UnSubscribe(EventTypes.RENT_SLOT_CLOSED, CustomRentSlotClosed);
         GameEventManager.Instance.UnSubscribe(EventTypes.MONEY_2X_ACTIVATED, Custom2xIncome);
+        GameEventManager.Instance.UnSubscribe(EventTypes.DEAL, CustomEventDeal);
 
     }
 
     public void CustomEventDeal(object paramaters)
     {
+        GlobalVariables.GameData.Player.DealCount++;
+        new EvraZo.SaveLoadManager.DataManagerFacade().Save(GlobalVariables.GameData);
     }
     private void CustomLowSlotBroker(object paramaters)
     {
@@ -266,6 +270,8 @@ public class EventListener : MonoBehaviour
     }
     private void CustomMerge(object parameters)
     {
+        GlobalVariables.GameData.Player.MergeCount++;
+        new EvraZo.SaveLoadManager.DataManagerFacade().Save(GlobalVariables.GameData);
         if (!FirstTime("merge"))
             return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide

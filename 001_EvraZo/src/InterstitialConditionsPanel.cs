@@ -38,6 +38,10 @@ public class InterstitialConditionsPanel : MonoBehaviour
     { 
         
     }
+    private void OnEnable()
+    {
+        AdsManager.Instance.IsInterstitialConditionsHold(true);
+    }
     public void OnClickCloseButton()
     {
         gameObject.SetActive(false);

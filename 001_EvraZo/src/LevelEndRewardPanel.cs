@@ -51,11 +51,10 @@ public class LevelEndRewardPanel : MonoBehaviour
         AdsManager.Instance.OnInterstitialDismissed.RemoveAllListeners();
         UnityAction endLevel = () => { AdsManager.Instance.OnInterstitialDismissed.RemoveAllListeners(); MoneyVirtualController.Instance.SpawnMoneyVirtualAndSet(noThanksVirtualMoneySpawnPoint, (int)coinRewardAmount); ChangeActivation(false); GamePlayManager.Instance.StartCoroutine(GamePlayManager.Instance.SetCreatedLevelValues()); };
 
-        var player = GlobalVariables.GameData.Player;
         bool panelActive = InterstitialConditionsPanel.Instance != null && InterstitialConditionsPanel.Instance.gameObject.activeInHierarchy;
-        if (InterstitialConditions.InterstitialBlockCondition() || !InterstitialConditions.GetInterstitialShowFirstCondition(player.Inter_Count, player.MergeCount, panelActive) || !AdsManager.Instance.IsAdsReady(AdsManager.AdsTypes.INTERSTITIAL)) { endLevel(); return; }
+        if (!AdsManager.Instance.IsInterstitialConditionsHold(panelActive) || !AdsManager.Instance.IsAdsReady(AdsManager.AdsTypes.INTERSTITIAL)) { endLevel(); return; }
         AdsManager.Instance.OnInterstitialDismissed.AddListener(endLevel);
-        AdsManager.Instance.ShowAds(AdsManager.AdsTypes.INTERSTITIAL, "NoThanksLevelEnd");
+        GamePlayUIController.Instance.ActivationBeforeInterstitialShowPanel(true, 1f);
     }
 
     public void ChangeActivation(bool value)

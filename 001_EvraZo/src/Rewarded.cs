@@ -112,6 +112,7 @@ public class Rewarded : MonoBehaviour
 	private void OnRewardedAdDisplayedEvent(string adUnitId, MaxSdkBase.AdInfo adInfo)
 	{
 		UnityEngine.Debug.Log("OnInterstitialDisplayedEvent");
+		AdsManager.Instance.CountAdShow(false);
 		UnityEvent onRewardedDisplayed = AdsManager.Instance.OnRewardedDisplayed;
 		if (onRewardedDisplayed != null)
 		{

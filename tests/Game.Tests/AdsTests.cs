@@ -129,6 +129,44 @@ namespace Game.Tests
             Assert.Equal(300, MergePay());
         }
 
+        private static string Row(string name)
+        {
+            return Commands.Find("InterstitialConditionsPanel/" + name).GetComponent<TMPro.TMP_Text>().text;
+        }
+
+        [Fact]
+        public void InterstitialAtALevelEndFollowsItsConditionsAfterItsPanel()
+        {
+            LoadGameScene();
+            Engine.Run(40f);
+            Assert.True(Commands.Click("EarnDoubleMoneyButton"));
+            Engine.Run(61f);
+            Assert.True(Commands.Click("DealButton"));
+            Engine.Run(2f);
+            MergePay();
+            MergePay();
+            GlobalVariables.CurrentLevelData.SetTargetList(new System.Collections.Generic.List<Target> { new Target { TargetCoinIndex = 2 } });
+            MergePay();
+            PlayerData player = GlobalVariables.GameData.Player;
+            Assert.Equal(new[] { 1, 1, 3, 0 }, new[] { player.RV_Count, player.DealCount, player.MergeCount, player.Inter_Count });
+
+            string[] before = AnalyticsTests.Lines(() => Commands.Click("ContinueButton"));
+            Assert.True(GamePlayUIController.Instance.BeforeInterstitialShowPanel.gameObject.activeSelf);
+            Assert.DoesNotContain(before, l => l.Contains("adFormat=INTER"));
+            string[] shown = AnalyticsTests.Lines(() => Engine.Run(2f));
+            Assert.Contains(shown, l => l.Contains("adFormat=INTER"));
+            Assert.Contains(shown, l => l.Contains("interstitial_showed"));
+            Assert.False(GamePlayUIController.Instance.BeforeInterstitialShowPanel.gameObject.activeSelf);
+            Assert.Equal(1, LevelManager.Instance._levelIndex);
+            Assert.Equal(1, new EvraZo.SaveLoadManager.DataManagerFacade().Load<GameData>().Player.Inter_Count);
+
+            Assert.True(Commands.Click("InterstitialsInfoButton"));
+            Assert.Equal(new[] { "1 / 1", "5", "3", "1 / 90", "1 / 60" },
+                new[] { "showedInterstitialCountText", "currentTargetText", "mergeCountText", "passedtimeAfterLastAdShowText1", "passedtimeAfterLastAdShowText2" }.Select(Row));
+            Assert.EndsWith(" / 30", Row("maxIdleTimerText"));
+            Assert.NotEqual("", Row("readyToMergeSlotText"));
+        }
+
         [Fact]
         public void FreeCoinsButtonHidesWhenSkipItCouponsArrive()
         {
