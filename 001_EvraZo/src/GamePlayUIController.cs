@@ -76,6 +76,7 @@ public class GamePlayUIController : MonoBehaviour
     void Start()
     {
         SetMoneyText(MoneyManager.Instance.GetMoneyAmount());
+        if (GlobalVariables.FirebaseRemoteConfigData.IsBannerActive) AdsManager.Instance.ShowAds(AdsManager.AdsTypes.BANNER, "Banner");
         DealButton.EnergyPopUpOpened += ActivateEnergyRanOutPanel;
         GameEventManager.Instance.Subscribe(EventTypes.NOMOREMOVESPANELOPENED, OpenNoMoreMovesPanel);
     }

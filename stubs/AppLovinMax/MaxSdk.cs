@@ -1,8 +1,9 @@
 // Stand-in for the AppLovin MAX SDK (MaxSdk, MaxSdkBase, MaxSdkCallbacks): there is no ad network,
 // so an ad loads at once and reports loaded; showing a loaded ad reports displayed, then (rewarded)
 // the reward, then hidden; showing one that is not loaded reports a failed display. Banners are
-// created (and so loaded), shown and hidden. InitializeSdk starts the SDK as a new run of the game
-// does: the ads and ad callbacks of an earlier start are dropped.
+// created (and so loaded), shown and hidden, each show or hide printing one line. InitializeSdk
+// starts the SDK as a new run of the game does: the ads and ad callbacks of an earlier start are
+// dropped.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -140,11 +141,13 @@ public class MaxSdk : MaxSdkBase
     public static void ShowBanner(string adUnitId)
     {
         if (banners.ContainsKey(adUnitId)) banners[adUnitId] = true;
+        Debug.Log("MAX banner shown: " + adUnitId);
     }
 
     public static void HideBanner(string adUnitId)
     {
         if (banners.ContainsKey(adUnitId)) banners[adUnitId] = false;
+        Debug.Log("MAX banner hidden: " + adUnitId);
     }
 }
 

@@ -186,5 +186,20 @@ namespace Game.Tests
             LoadGameScene();
             Assert.True(AdsManager.Instance.IsAdsReady(AdsManager.AdsTypes.BANNER));
         }
+
+        [Theory]
+        [InlineData("true", 1)]
+        [InlineData("false", 0)]
+        public void BannerIsShownInPlayWhenTheRemoteConfigHasItOn(string active, int shown)
+        {
+            TextWriter old = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try { StartWithRemoteConfig("{\"IsBannerAdsActive\": \"" + active + "\"}"); }
+            finally { Console.SetOut(old); }
+            string[] lines = output.ToString().Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+            Assert.Contains("MAX banner hidden: YOUR_BANNER_AD_UNIT_ID", lines);
+            Assert.Equal(shown, lines.Count(l => l == "MAX banner shown: YOUR_BANNER_AD_UNIT_ID"));
+        }
     }
 }
