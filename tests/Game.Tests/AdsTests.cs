@@ -87,6 +87,24 @@ namespace Game.Tests
             Assert.True(InterstitialConditions.GetInterstitialShowFifthCondition(0, 1f, true, false));
         }
 
+        // Merges slot 0's top run (a merge of 1s pays 3 x 10^2) and gives the money it earned.
+        private static int MergePay()
+        {
+            int money = MoneyManager.Instance.GetMoneyAmount();
+            SlotSystem slot = TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[0];
+            slot.GetSlotOpened().GetAllAttachedCoins().ForEach(x => x.DestroyYourself());
+            var points = slot.GetSlotOpened().GetEmptySlotPlacePoints();
+            for (int i = 0; i < 2; i++)
+            {
+                Vector3 velocity = Vector3.zero;
+                CoinManagerOpened.Instance.CreateCoin(1).SetSpawnedCoinInformation(points[i].transform.position, ref velocity, slot, points[i], 0f);
+            }
+            Engine.Run(1f);
+            slot.GetSlotOpened().Merge(0);
+            Engine.Run(3f);
+            return MoneyManager.Instance.GetMoneyAmount() - money;
+        }
+
         [Fact]
         public void DoubleMoneyButtonDoublesEarningsForSixtySeconds()
         {
@@ -96,9 +114,11 @@ namespace Game.Tests
             GameEventManager.Instance.Subscribe(EventTypes.MONEY_2X_ACTIVATED, p => activated++);
             GameEventManager.Instance.Subscribe(EventTypes.MONEY_2X_DEACTIVATED, p => deactivated++);
 
-            Assert.True(Commands.Click("EarnDoubleMoneyButton"));
+            string[] lines = AnalyticsTests.Lines(() => Commands.Click("EarnDoubleMoneyButton"));
             Assert.Equal(2f, GlobalVariables.EarningMoneyMultiplierValue);
             Assert.Equal(1, activated);
+            Assert.Contains(lines, l => l.Contains("slot_active_x2"));
+            Assert.Equal(600, MergePay());
             Engine.Run(30f);
             Assert.True(Commands.Click("EarnDoubleMoneyButton"));
             Assert.Equal(1, activated);
@@ -106,6 +126,45 @@ namespace Game.Tests
             Engine.Run(31f);
             Assert.Equal(1f, GlobalVariables.EarningMoneyMultiplierValue);
             Assert.Equal(1, deactivated);
+            Assert.Equal(300, MergePay());
+        }
+
+        private static string Row(string name)
+        {
+            return Commands.Find("InterstitialConditionsPanel/" + name).GetComponent<TMPro.TMP_Text>().text;
+        }
+
+        [Fact]
+        public void InterstitialAtALevelEndFollowsItsConditionsAfterItsPanel()
+        {
+            LoadGameScene();
+            Engine.Run(40f);
+            Assert.True(Commands.Click("EarnDoubleMoneyButton"));
+            Engine.Run(61f);
+            Assert.True(Commands.Click("DealButton"));
+            Engine.Run(2f);
+            MergePay();
+            MergePay();
+            GlobalVariables.CurrentLevelData.SetTargetList(new System.Collections.Generic.List<Target> { new Target { TargetCoinIndex = 2 } });
+            MergePay();
+            PlayerData player = GlobalVariables.GameData.Player;
+            Assert.Equal(new[] { 1, 1, 3, 0 }, new[] { player.RV_Count, player.DealCount, player.MergeCount, player.Inter_Count });
+
+            string[] before = AnalyticsTests.Lines(() => Commands.Click("ContinueButton"));
+            Assert.True(GamePlayUIController.Instance.BeforeInterstitialShowPanel.gameObject.activeSelf);
+            Assert.DoesNotContain(before, l => l.Contains("adFormat=INTER"));
+            string[] shown = AnalyticsTests.Lines(() => Engine.Run(2f));
+            Assert.Contains(shown, l => l.Contains("adFormat=INTER"));
+            Assert.Contains(shown, l => l.Contains("interstitial_showed"));
+            Assert.False(GamePlayUIController.Instance.BeforeInterstitialShowPanel.gameObject.activeSelf);
+            Assert.Equal(1, LevelManager.Instance._levelIndex);
+            Assert.Equal(1, new EvraZo.SaveLoadManager.DataManagerFacade().Load<GameData>().Player.Inter_Count);
+
+            Assert.True(Commands.Click("InterstitialsInfoButton"));
+            Assert.Equal(new[] { "1 / 1", "5", "3", "1 / 90", "1 / 60" },
+                new[] { "showedInterstitialCountText", "currentTargetText", "mergeCountText", "passedtimeAfterLastAdShowText1", "passedtimeAfterLastAdShowText2" }.Select(Row));
+            Assert.EndsWith(" / 30", Row("maxIdleTimerText"));
+            Assert.NotEqual("", Row("readyToMergeSlotText"));
         }
 
         [Fact]
@@ -126,6 +185,21 @@ namespace Game.Tests
         {
             LoadGameScene();
             Assert.True(AdsManager.Instance.IsAdsReady(AdsManager.AdsTypes.BANNER));
+        }
+
+        [Theory]
+        [InlineData("true", 1)]
+        [InlineData("false", 0)]
+        public void BannerIsShownInPlayWhenTheRemoteConfigHasItOn(string active, int shown)
+        {
+            TextWriter old = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try { StartWithRemoteConfig("{\"IsBannerAdsActive\": \"" + active + "\"}"); }
+            finally { Console.SetOut(old); }
+            string[] lines = output.ToString().Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+            Assert.Contains("MAX banner hidden: YOUR_BANNER_AD_UNIT_ID", lines);
+            Assert.Equal(shown, lines.Count(l => l == "MAX banner shown: YOUR_BANNER_AD_UNIT_ID"));
         }
     }
 }
