@@ -1,5 +1,6 @@
 // The coin offer's "watch an ad" badge over a slot (its cooldown ring and ad icon), and the coin
-// kinds each slot of the table prefab spawns offered coins from.
+// kinds each slot of the table prefab spawns offered coins from, and each slot's offer: after a merge
+// of X same coins it offers (chance 100) the kind of reward its type says, the types taking turns.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,6 +10,7 @@ namespace Player
     public static partial class Scenes
     {
         private const int CoinKinds = 12;
+        private static readonly OfferCoinType[] SlotOfferTypes = { OfferCoinType.Vibrate, OfferCoinType.Frozen, OfferCoinType.Money, OfferCoinType.Normal };
 
         private static void BuildCoinOffers()
         {
@@ -30,6 +32,13 @@ namespace Player
             {
                 slot.CoinSpawnerSlot.CoinScriptables = new List<CoinInfo>();
                 for (int i = 0; i < CoinKinds; i++) slot.CoinSpawnerSlot.CoinScriptables.Add(new CoinInfo { coinIndex = i });
+                slot.offerSlotCoinConditionGiveChanceOperator = 100;
+                var offer = new CoinInfo.OfferCondition { MergeConditionType = MergeConditionType.XSameCoin, GiveBonusChance = 100 };
+                offer.offer.offerType = SlotOfferTypes[table.GetSlotController().SlotSystems.IndexOf(slot) % SlotOfferTypes.Length];
+                offer.offer.bonusMoney = 2;
+                var slotCoinInfo = new CoinInfo();
+                slotCoinInfo.OfferReward.offerConditions.Add(offer);
+                SetField(slot.GetSlotOpened(), "coinInfo", slotCoinInfo);
             }
         }
     }

@@ -44,6 +44,18 @@ public class SlotSystem : MonoBehaviour
         SlotLocked.OnSlotSaveAction += SaveSlot;
         SlotInactive.OnSlotSaveAction += SaveSlot;
         SlotRentable.OnSlotSaveAction += SaveSlot;
+        GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, OnTargetReached);
+    }
+
+    private void OnDestroy()
+    {
+        GameEventManager.Instance?.UnSubscribe(EventTypes.TARGET_REACHED, OnTargetReached);
+    }
+
+    private void OnTargetReached(object parameters)
+    {
+        SceneSingleton.isTargetReached = true;
+        PanelController.ChangeTargetReachPanelActive(true);
     }
 
     void Start()

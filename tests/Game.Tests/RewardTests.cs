@@ -54,6 +54,45 @@ namespace Game.Tests
             Assert.Null(Commands.Find("CheckPointRewardMultiplierButton"));
         }
 
+        private static SlotSystem FullSlot(int index, int coinIndex)
+        {
+            SlotSystem slot = TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[index];
+            slot.GetSlotOpened().GetAllAttachedCoins().ForEach(x => x.DestroyYourself());
+            foreach (SlotPlacePoint point in slot.GetSlotOpened().GetEmptySlotPlacePoints())
+            {
+                Vector3 velocity = Vector3.zero;
+                CoinManagerOpened.Instance.CreateCoin(coinIndex).SetSpawnedCoinInformation(point.transform.position, ref velocity, slot, point, 0f);
+            }
+            return slot;
+        }
+
+        [Fact]
+        public void SceneOffersAfterAMergeOrAReachedTargetGiveTheirRewardThroughTheAd()
+        {
+            LoadGameSceneForAds();
+            int offered = 0, added = 0, removed = 0;
+            GameEventManager.Instance.Subscribe(EventTypes.EXTRA_COIN_OFFERED, _ => offered++);
+            GameEventManager.Instance.Subscribe(EventTypes.EXTRA_COIN_ADDED, _ => added++);
+            GameEventManager.Instance.Subscribe(EventTypes.EXTRA_COIN_OFFER_REMOVED, _ => removed++);
+
+            FullSlot(3, 1);
+            Assert.True(Commands.Click("MovesCanvas/MergeButton"));
+            Engine.Run(2f);
+            Assert.Equal(1, offered);
+            Assert.True(Commands.Click("FreeAdIcon"));
+            Engine.Run(2f);
+            Assert.Equal((1, 1), (added, removed));
+            Assert.Null(Commands.Find("FreeAdIcon"));
+
+            TargetController.Instance.RaiseTargetReachEvent(true);
+            FullSlot(0, 1);
+            Commands.Click("MovesCanvas/MergeButton");
+            Engine.Run(2f);
+            Assert.Equal(2, offered);
+            Assert.NotNull(Commands.Find("FreeAdIcon"));
+            SceneSingleton.isTargetReached = false;
+        }
+
         [Fact]
         public void CoinOfferAfterATargetGivesCoinsThroughTheAdOrRunsOut()
         {
