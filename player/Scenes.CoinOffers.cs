@@ -1,7 +1,9 @@
-// The coin offer's "watch an ad" badge over a slot (its cooldown ring and ad icon), and the coin
+// The coin offer's "watch an ad" badge over a slot (its cooldown ring and ad icon), the normal and
+// frozen offers' reward counts and the frozen offer's ice block, and the coin
 // kinds each slot of the table prefab spawns offered coins from, and each slot's offer: after a merge
 // of X same coins it offers (chance 100) the kind of reward its type says, the types taking turns.
 using System.Collections.Generic;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -26,6 +28,20 @@ namespace Player
             SetField(controller, "rewardedIcon", Create("RewardedIcon", icon.transform).transform);
             SetField(controller, "skipItCouponIcon", Create("SkipItCouponIcon", icon.transform).transform);
             SpawnManager.Instance.FreeAdIconController = controller;
+
+            foreach (CoinOfferUIBase ui in new CoinOfferUIBase[] { Create("NormalCoinOfferUI", SpawnManager.Instance.transform).AddComponent<NormalCoinOfferUI>(),
+                Create("NewFrozenCoinOfferUI", SpawnManager.Instance.transform).AddComponent<NewFrozenCoinOfferUI>() })
+            {
+                ui.RAdsRewardCoinItemUI = new CoinOfferUIBase.RewardCoinItemUI { RewardQuantityText = Create("RewardQuantityText", ui.transform).AddComponent<TextMeshProUGUI>() };
+                ui.rewardedAdsDataController = new CoinOfferUIBase.RewardedAdsDataController();
+            }
+            GameObject frozen = Create("FrozenCoinOfferMesh", SpawnManager.Instance.transform);
+            FrozenCoinOfferMesh mesh = frozen.AddComponent<FrozenCoinOfferMesh>();
+            SetField(mesh, "FrozenMeshParent", Create("FrozenMesh", frozen.transform).transform);
+            SetField(mesh, "FrozenSmokeParticle", Create("FrozenSmokeParticle", frozen.transform).AddComponent<ParticlePlayer>());
+            mesh.whiteBGImage = Create("WhiteBGImage", frozen.transform).transform;
+            frozen.SetActive(false);
+            SpawnManager.Instance.FrozenCoinOfferMesh = mesh;
 
             var table = (TableController)typeof(TableManager).GetField("tableController", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(TableManager.Instance);
             foreach (SlotSystem slot in table.GetSlotController().SlotSystems)

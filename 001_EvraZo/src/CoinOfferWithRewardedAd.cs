@@ -9,6 +9,12 @@ public class CoinOfferWithRewardedAd
     private List<CoinScript> coinList;
     private OfferCoinType offerCoinType;
 
+    public CoinOfferWithRewardedAd(OfferCoinType offerCoinType, List<CoinScript> coinList)
+    {
+        this.offerCoinType = offerCoinType;
+        this.coinList = coinList;
+    }
+
     public OfferCoinType GetOfferCoinType()
     {
         return offerCoinType;

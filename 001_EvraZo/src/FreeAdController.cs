@@ -35,8 +35,16 @@ public class FreeAdController : MonoBehaviour
 
     protected void Awake()
     {
-        freeAdIcon.OnRewardedCompletedEvent += delegate { gameObject.SetActive(false); belongingSlotItemBase.GiveClaimedCoinRewardNormal(); };
+        freeAdIcon.OnRewardedCompletedEvent += delegate { gameObject.SetActive(false); GiveClaimedReward(); };
         OnTimerComplete += delegate { gameObject.SetActive(false); belongingSlotItemBase.DeleteVirtualCoinOfferReward(OfferCoinType.Normal, OfferCoinType.Frozen); };
+    }
+
+    private void GiveClaimedReward()
+    {
+        if (belongingSlotItemBase.GetComponentInParent<SlotSystem>().OfferedCoinType == OfferCoinType.Frozen)
+            belongingSlotItemBase.GiveClaimedCoinRewardFrozen();
+        else
+            belongingSlotItemBase.GiveClaimedCoinRewardNormal();
     }
 
     private void OnEnable()

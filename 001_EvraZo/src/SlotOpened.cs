@@ -475,7 +475,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
                parentSlotSystem.RaiseShowMoneyForMergeBonusEvent(usingCurrentOffer.offer.bonusMoney);
                break;
             case OfferCoinType.Frozen:
-               parentSlotSystem.RaiseFreezeTimeEvent(8);
+               CoinOfferFreezeType(coinIndex, coinCount);
                break;
             case OfferCoinType.Vibrate:
                VibrationController.Instance.SelectionHaptic();
@@ -500,6 +500,8 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
                   CoinBonusValue = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo().CoinBonusValue + 1,
                   LevelUpParticleObject = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo().LevelUpParticleObject
                });
+            parentSlotSystem.SetAttachedCoinOffer(new CoinOfferWithRewardedAd(OfferCoinType.Normal,
+               SpawnManager.Instance.COR_SpawnTransparentCoinsForRewardedAdsNormal(parentSlotSystem, CoinSpawnReason.ByOfferedRewardCoin, coinIndex, 1)));
             SpawnManager.Instance.FreeAdIconController.belongingSlotItemBase = this;
             SpawnManager.Instance.FreeAdIconController.ShowFreeAdsIcon(transform);
             RaiseExtraCoinOfferedEvent(coinIndex, coinCount, "ExtraCoinOffer");
@@ -531,6 +533,13 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
                CoinBonusValue = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo().CoinBonusValue + 1,
                LevelUpParticleObject = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo().LevelUpParticleObject
             });
+         parentSlotSystem.SetAttachedCoinOffer(new CoinOfferWithRewardedAd(OfferCoinType.Frozen,
+            SpawnManager.Instance.COR_SpawnTransparentCoinsForRewardedAdsForFrozen(parentSlotSystem, CoinSpawnReason.ByOfferedRewardCoin, coinIndex, 1)));
+         SpawnManager.Instance.FrozenCoinOfferMesh.transform.position = transform.position;
+         SpawnManager.Instance.FrozenCoinOfferMesh.gameObject.SetActive(true);
+         SpawnManager.Instance.FreeAdIconController.belongingSlotItemBase = this;
+         SpawnManager.Instance.FreeAdIconController.ShowFreeAdsIcon(transform);
+         RaiseExtraCoinOfferedEvent(coinIndex, coinCount, "ExtraCoinOffer");
       }
       else {
          parentSlotSystem.ExtraCoinOfferController.DoInitializedHandTutImg(false);
@@ -580,6 +589,10 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    }
    private void RaiseExtraCoinOfferRemovedEvent() {
       parentSlotSystem.ExtraCoinOfferController.SetIsCoinOfferActivation(false);
+      parentSlotSystem.GetCoinOfferWithRewardedAd()?.GetCoinList().ForEach(x => Destroy(x.gameObject));
+      if (parentSlotSystem.OfferedCoinType == OfferCoinType.Frozen)
+         SpawnManager.Instance.FrozenCoinOfferMesh.gameObject.SetActive(false);
+      parentSlotSystem.SetAttachedCoinOffer(null);
       parentSlotSystem.RaiseExtraCoinOfferRemovedEvent();
    }
    #endregion

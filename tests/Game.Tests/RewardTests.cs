@@ -84,11 +84,22 @@ namespace Game.Tests
             Assert.Equal((1, 1), (added, removed));
             Assert.Null(Commands.Find("FreeAdIcon"));
 
+            float frozenSeconds = 0;
+            FullSlot(1, 1).OnFreezeTime += x => frozenSeconds = x;
+            Commands.Click("MovesCanvas/MergeButton");
+            Engine.Run(2f);
+            Assert.Equal(2, offered);
+            Assert.NotNull(Commands.Find("FrozenCoinOfferMesh"));
+            Assert.True(Commands.Click("FreeAdIcon"));
+            Engine.Run(2f);
+            Assert.Equal((8f, 1, 2), (frozenSeconds, added, removed));
+            Assert.Null(Commands.Find("FrozenCoinOfferMesh"));
+
             TargetController.Instance.RaiseTargetReachEvent(true);
             FullSlot(0, 1);
             Commands.Click("MovesCanvas/MergeButton");
             Engine.Run(2f);
-            Assert.Equal(2, offered);
+            Assert.Equal(3, offered);
             Assert.NotNull(Commands.Find("FreeAdIcon"));
             SceneSingleton.isTargetReached = false;
         }
