@@ -1,4 +1,4 @@
-// Extra-coin offers put on every opened slot at once (the cheat key): each slot offers its smallest coin.
+// Extra-coin offers put on every opened slot at once (the cheat key): each slot offers the table's smallest coin as a merge would.
 public class CoinOfferController
 {
     private static readonly CoinOfferController instance = new CoinOfferController();
@@ -8,10 +8,8 @@ public class CoinOfferController
     {
         foreach (SlotSystem slot in SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)))
         {
-            int coinIndex = slot.coinSpawner.GetSmallestPointInBallTable();
-            slot.ExtraCoinOfferController.SetIsCoinOfferActivation(isOpen);
-            slot.ExtraCoinOfferController.SetOfferCount(new SlotCoinInfo { Index = coinIndex, RewardMultiplier = 1 });
-            slot.RaiseExtraCoinOfferedEvent(coinIndex, 1, "ExtraCoinOffer");
+            if (isOpen)
+                slot.GetSlotOpened().CoinOfferStandard(slot.coinSpawner.GetSmallestPointInBallTable(), 1);
         }
     }
 }

@@ -486,7 +486,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    #endregion
 
    #region ICoinOffer - OfferPart: GinveCoin Offers Type Fill-Logic
-   private void CoinOfferStandard(int coinIndex, int coinCount) {
+   public void CoinOfferStandard(int coinIndex, int coinCount) {
       if (parentSlotSystem.ExtraCoinOfferController.GetIsCoinOfferActivation() == false 
           && GlobalVariables.GameData.Player.ExtraCoinCount <= 0) {
          if (Manager.Instance.baseGame.GetCalculateChance(parentSlotSystem.offerSlotCoinConditionGiveChanceOperator, 100)) {

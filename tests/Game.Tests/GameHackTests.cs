@@ -28,6 +28,7 @@ namespace Game.Tests
 
             Key(KeyCode.Alpha1);
             Assert.True(ItemController.Instance.CheckAnyOfferedItemIsExist());
+            Assert.NotNull(Player.Commands.Find("FreeAdIcon"));
         }
     }
 }
