@@ -100,6 +100,7 @@ public partial class CoinScript : MonoBehaviour
   public void SetHidden(float price, bool value)
   {
     coinUsageType = value ? CoinUsageType.HiddenCoin : CoinUsageType.InGameCoin;
+    SetAllValuesOfCoin(coinUsageType, coinIndex + 1);
   }
 
   public void SetActive(bool value) => gameObject.SetActive(value);
@@ -356,6 +357,9 @@ public partial class CoinScript : MonoBehaviour
           texts[i].text = coinIndex < 10 ? $"{coinIndex}" : $"{coinIndex.ToString()[i]}";
         break;
     }
+    if (coinUsageType == CoinUsageType.HiddenCoin)
+      foreach (TextMeshPro text in texts)
+        text.text = "?";
   }
 
   /// <summary>

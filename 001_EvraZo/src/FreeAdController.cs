@@ -2,8 +2,9 @@
  * Drives a free-ad badge. It shows either the rewarded icon or the coupon icon depending on the
  * skip preference, fades in a cooldown ring, and then fills the ring over the cooldown. When the
  * ring is full, or a countdown step drives the fill to zero, it raises OnTimerComplete, fades the
- * ring out and starts counting again. A rewarded ad watched on the icon gives the slot its offered
- * coins; a completed timer removes the offer. DOTween callbacks chain each fade to the next count.
+ * ring out and starts counting again. A rewarded ad watched on the icon reveals the hidden coins it
+ * stands over, or else gives the slot its offered coins (or the frozen offer's reward); a completed
+ * timer removes the offer. DOTween callbacks chain each fade to the next count.
  */
 using DG.Tweening;
 using UnityEngine;
@@ -41,7 +42,12 @@ public class FreeAdController : MonoBehaviour
 
     private void GiveClaimedReward()
     {
-        if (belongingSlotItemBase.GetComponentInParent<SlotSystem>().OfferedCoinType == OfferCoinType.Frozen)
+        var hiddenCoins = belongingSlotItemBase.GetAllHiddenCoins().FindAll(x => x.GetAttachedFreeAdController() == this);
+        hiddenCoins.ForEach(x => x.SetHidden(x.Price, false));
+        SlotSystem slotSystem = belongingSlotItemBase.GetComponentInParent<SlotSystem>();
+        if (hiddenCoins.Count > 0 || !slotSystem.ExtraCoinOfferController.GetIsCoinOfferActivation())
+            return;
+        if (slotSystem.OfferedCoinType == OfferCoinType.Frozen)
             belongingSlotItemBase.GiveClaimedCoinRewardFrozen();
         else
             belongingSlotItemBase.GiveClaimedCoinRewardNormal();

@@ -218,6 +218,8 @@ public class SpawnManager : MonoBehaviour
                     spawnedCoin.coinVisualController.EnableBlock(true, 0.25f, 0f);                    
                     
                     slotSystem.SlotPlacePoint.AddObjectToList(spawnedCoin);
+                    if (spawnedCoin.coinUsageType == CoinUsageType.HiddenCoin)
+                        slotSystem.GetSlotOpened().StartCoroutine(slotSystem.GetSlotOpened().CheckHiddenCoins());
                     
                     break;
                 
@@ -320,6 +322,9 @@ public class SpawnManager : MonoBehaviour
             
             hiddenCoin.SpawnTransform = hiddenCoin.transform.parent;
             
+            FreeAdIconController.belongingSlotItemBase = hiddenCoin.MemberOfSlotPlacePoint.GetComponentInParent<SlotOpened>();
+            hiddenCoin.SetAttachedAdIconController(FreeAdIconController);
+
             FreeAdIconController.ShowFreeAdsIcon(hiddenCoin.transform);
 
             if (QuestionMarkIcon.isQuestionMarkAlive)

@@ -28,6 +28,9 @@ public class TransferController : MonoBehaviour
     {
         if (selectedSlot == null)
         {
+            // A hidden coin on top keeps the slot's coins from being picked up.
+            if (slot._coinBundle != null && slot._coinBundle.StackedCoins.Count > 0 && slot._coinBundle.GetTopRun().Count == 0)
+                RaiseTransferFailedEvent(slot, null);
             if (slot._coinBundle == null || slot._coinBundle.GetTopRun().Count == 0)
                 return;
             selectedSlot = slot;
