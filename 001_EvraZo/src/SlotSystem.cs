@@ -44,7 +44,19 @@ public class SlotSystem : MonoBehaviour
         SlotLocked.OnSlotSaveAction += SaveSlot;
         SlotInactive.OnSlotSaveAction += SaveSlot;
         SlotRentable.OnSlotSaveAction += SaveSlot;
+        GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, OnTargetReached);
         OnShowMoneyForMergeBonus += ShowMergeMoneyVirtual;
+    }
+
+    private void OnDestroy()
+    {
+        GameEventManager.Instance?.UnSubscribe(EventTypes.TARGET_REACHED, OnTargetReached);
+    }
+
+    private void OnTargetReached(object parameters)
+    {
+        SceneSingleton.isTargetReached = true;
+        PanelController.ChangeTargetReachPanelActive(true);
     }
 
     // The merge money just given flies from the slot to the money counter.
