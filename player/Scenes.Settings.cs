@@ -59,7 +59,11 @@ namespace Player
             qualityPanel.FPS = DebugSlider("FPS", hub.QualitySettingsPanel.transform, 15f, 120f, true, qualityPanel.OnFPSChange);
             HudButton("ResetButton", hub.QualitySettingsPanel.transform, qualityPanel.OnResetButtonClicked);
             HudButton("CloseButton", hub.QualitySettingsPanel.transform, hub.OnQualitySettingsPanelClosed);
-            hub.EnergySettingsPanel = Create("EnergySettingsPanel", canvas.transform);
+            hub.EnergySettingsPanel = Object.FindObjectOfType<EnergySettingsPanel>(true).gameObject;
+            HudButton("CloseButton", hub.CameraSettingsPanel.transform, hub.OnCameraSettingsPanelClosed);
+            HudButton("CameraResetButton", hub.CameraSettingsPanel.transform, hub.OnCameraSettingsResetButtonClicked);
+            HudButton("CloseButton", hub.ControlSettingsPanel.transform, hub.OnControllSettingsPanelClosed);
+            HudButton("CloseButton", hub.EnergySettingsPanel.transform, hub.OnEnergySettingsClosed);
             HudButton("CameraButton", hub.SettingsPanel.transform, hub.OnCameraSettingsButtonClicked);
             HudButton("ControlButton", hub.SettingsPanel.transform, hub.OnControlSettingsButtonClicked);
             HudButton("QualityButton", hub.SettingsPanel.transform, hub.OnQualitySettingsButtonClicked);
@@ -71,7 +75,9 @@ namespace Player
         }
 
         // The settings popup the HUD's settings button opens: music, sound and vibration with their on
-        // and off sprites, restart, restore purchases, the privacy page and close.
+        // and off sprites, restart, restore purchases, the version (tapped five times it shows the
+        // Firebase id, its copy button and the debug console button that opens the hub), the privacy
+        // page and close.
         private static SettingsPanel BuildSettingsPopUp(Transform canvas)
         {
             GameObject popUp = Create("SettingsPopUp", canvas);
@@ -90,6 +96,14 @@ namespace Player
                 SetField(panel, name + "EnableSprite", new Sprite { name = name + "On" });
                 SetField(panel, name + "DisableSprite", new Sprite { name = name + "Off" });
             }
+            GameObject version = HudButton("VersionButton", inner, panel.OnClickVersionFirebaseButton);
+            SetField(panel, "VersionNumberText", version.GetComponentInChildren<TMPro.TextMeshProUGUI>(true));
+            GameObject firebaseId = Create("FirebaseIDContainer", inner);
+            firebaseId.SetActive(false);
+            SetField(panel, "FirebaseIDContainer", firebaseId.transform);
+            SetField(panel, "FirebaseIDText", Create("FirebaseID", firebaseId.transform).AddComponent<TMPro.TextMeshProUGUI>());
+            HudButton("CopyButton", firebaseId.transform, panel.OnClickFirebaseIDCopyButton);
+            HudButton("DebugConsoleButton", firebaseId.transform, panel.OnClickOpenDebugConsole);
             string privacyUrl = gdprSettings.privacyLinks[0];
             HudButton("PrivacyButton", inner, () => panel.OpenUrl(privacyUrl));
             HudButton("CloseButton", inner, panel.OnClickCloseButton);

@@ -76,6 +76,7 @@ public class SettingsPanel : MonoBehaviour {
     }
 
     private void Start() {
+        VersionNumberText.text = Application.version;
     }
 
     private void OnEnable() {
@@ -85,6 +86,12 @@ public class SettingsPanel : MonoBehaviour {
     }
 
     private void Update() {
+        if (clickCount == 0) return;
+        timer += Time.deltaTime;
+        if (timer > timeLimit) {
+            clickCount = 0;
+            timer = 0f;
+        }
     }
 
     public void OnClickCloseButton() {
@@ -122,12 +129,21 @@ public class SettingsPanel : MonoBehaviour {
     }
 
     public void OnClickVersionFirebaseButton() {
+        clickCount++;
+        if (clickCount < 5) return;
+        clickCount = 0;
+        timer = 0f;
+        FirebaseIDText.text = PlayerPrefs.GetString("PushToken");
+        FirebaseIDContainer.gameObject.SetActive(true);
     }
 
     public void OnClickFirebaseIDCopyButton() {
+        GUIUtility.systemCopyBuffer = FirebaseIDText.text;
     }
 
     public void OnClickOpenDebugConsole() {
+        gameObject.SetActive(false);
+        FindObjectOfType<SettingsPanelController>().OnSettingsButtonClicked();
     }
 
     private void OnActiveRestoreButton(bool value) {
