@@ -65,6 +65,10 @@ public class GameHackController : MonoBehaviour
     
     public void OnClickSpawnLastOpenedCoinButton()
     {
+        SlotSystem slot = SlotController.Instance.SlotSystems.Find(x => x.IsValidSlotType(SlotType.SlotOpened) && x.GetSlotOpened().GetEmptySlotPlacePointCount() > 0);
+        if (slot == null) return;
+        SpawnManager.Instance.StartCoroutine(SpawnManager.Instance.COR_Spawn(slot, CoinUsageType.InGameCoin, CoinSpawnReason.ByDeal,
+            GlobalVariables.CurrentLevelData.GetLastOpenedCoinNumber() + 1, 1, false, System.Guid.NewGuid().ToString()));
     }
 
     public void OnClickDeal()
@@ -89,6 +93,7 @@ public class GameHackController : MonoBehaviour
     
     public void OnClickSpawnBonusMergeIndicatorButton()
     {
+        FindObjectOfType<MoneyIndicatorInCanvas>().PlayIndicator(GlobalVariables.CurrentLevelData.GetMergeRewardMoney());
     }
     public void ChangeEnergyAmount(int value)
     {

@@ -250,15 +250,17 @@ public class GamePlayUIController : MonoBehaviour
 
     public void OnClickConsumeEnergyButton()
     {
-        EnergyController.Instance.SetMaxEnergy();
+        EnergyController.Instance.ChangeCurrentEnergyAmount(Mathf.Max(0, EnergyController.Instance.GetMaxEnergyAmount() - EnergyController.Instance.GetCurrentEnergyAmount()), false);
     }
 
     public void OnClickCheatSkipItCouponButton()
     {
+        SkipItController.Instance.ChangeSkipItCouponCount(1);
     }
 
     public void OnClickConsumeSkipItCouponButton()
     {
+        if (SkipItController.Instance.HasAmountSkipItCoupon(1)) SkipItController.Instance.ChangeSkipItCouponCount(-1);
     }
 
     #endregion
