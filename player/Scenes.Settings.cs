@@ -36,7 +36,8 @@ namespace Player
             SetField(themes, "TopShadowUIImage", Create("TopShadow", canvas.transform).AddComponent<Image>());
             SetField(themes, "FloorPlane", Create("Floor").AddComponent<MeshRenderer>());
             themes.ThemeList = new System.Collections.Generic.List<Theme>();
-            for (int index = 0; index < 2; index++)
+            // The themes the level tables carry (DefaultLevelTables: 1 and 2).
+            for (int index = 1; index <= 2; index++)
                 themes.ThemeList.Add(new Theme { ThemeIndex = index, TopShadowSprite = new Sprite { name = "TopShadow" + index }, FloorMaterial = new Material { name = "Floor" + index } });
 
             SettingsPanelController hub = canvas.AddComponent<SettingsPanelController>();

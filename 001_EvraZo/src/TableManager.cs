@@ -62,6 +62,7 @@ public class TableManager : MonoBehaviour
         SetSpawnedTableValues(spawnedTable);
 
         SetCurrentActiveTable(spawnedTable);
+        ThemeManager.Instance.ChangeTheme(GlobalVariables.CurrentLevelData.GetLevelThemeValue());
         
         SpawnTableJustForVisual(distanceEveryTableBucket1);
 

@@ -32,7 +32,6 @@ public class ThemeManager : MonoBehaviour
 
     private void Start()
     {
-        ChangeTheme(0);
     }
 
     public void ChangeTheme(int themeNumber)

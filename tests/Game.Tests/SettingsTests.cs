@@ -77,13 +77,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ThemeChangePutsItsShadowAndFloorInPlace()
+        public void EachTableShowsItsLevelsThemeFromTheStartOfTheTable()
         {
             LoadGameScene();
-            Assert.Equal("Floor0", Player.Commands.Find("Floor").GetComponent<MeshRenderer>().material.name);
-            ThemeManager.Instance.ChangeTheme(1);
-            Assert.Equal("TopShadow1", Player.Commands.Find("TopShadow").GetComponent<Image>().sprite.name);
             Assert.Equal("Floor1", Player.Commands.Find("Floor").GetComponent<MeshRenderer>().material.name);
+            GlobalVariables.CurrentLevelData.SetTargetList(new System.Collections.Generic.List<Target> { new Target { TargetCoinIndex = 2 } });
+            TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[0].GetSlotOpened().Merge(0);
+            Engine.Run(3f);
+            Assert.True(Player.Commands.Click("ContinueButton"));
+            Engine.Run(2f);
+            Assert.Equal(2, GlobalVariables.CurrentLevelData.GetLevelThemeValue());
+            Assert.Equal("TopShadow2", Player.Commands.Find("TopShadow").GetComponent<Image>().sprite.name);
+            Assert.Equal("Floor2", Player.Commands.Find("Floor").GetComponent<MeshRenderer>().material.name);
         }
     }
 }
