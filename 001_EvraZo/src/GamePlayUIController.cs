@@ -261,7 +261,7 @@ public class GamePlayUIController : MonoBehaviour
 
     public void OnClickConsumeSkipItCouponButton()
     {
-        if (SkipItController.Instance.HasAmountSkipItCoupon(1)) SkipItController.Instance.ChangeSkipItCouponCount(-1);
+        SkipItController.Instance.ChangeSkipItCouponCount(-1);
     }
 
     #endregion
