@@ -302,7 +302,11 @@ namespace UnityEngine
         /// <summary>Destroys every object not kept with DontDestroyOnLoad (a scene change).</summary>
         public static void ClearScene()
         {
-            foreach (GameObject g in Roots) if (!g.dontDestroyOnLoad) Destroy(g);
+            // As in Unity, every OnDisable of the unloaded scene runs before any OnDestroy.
+            List<GameObject> unloaded = Roots.Where(g => !g.dontDestroyOnLoad).ToList();
+            foreach (MonoBehaviour mb in unloaded.SelectMany(Tree).SelectMany(d => d.components.OfType<MonoBehaviour>()).ToList())
+                if (mb.enabledCalled) { mb.enabledCalled = false; Call(mb, "OnDisable"); }
+            foreach (GameObject g in Enumerable.Reverse(unloaded)) Destroy(g);
             FlushDestroys();
         }
         /// <summary>Destroys everything and resets the clock and the global registries: a fresh start.</summary>

@@ -72,5 +72,19 @@ namespace Game.Tests
             Assert.StartsWith("[analytics] Firebase free_spend_opened_3 item_value=3 level=1 ", Assert.Single(rent));
             Assert.StartsWith("[analytics] Firebase application_quit level=1 level_in_table=0 ", Assert.Single(quit));
         }
+
+        [Fact]
+        public void ARestartUnloadsTheTableWithEveryHandlerUnsubscribedCleanly()
+        {
+            LoadGameScene();
+            var output = new System.IO.StringWriter();
+            System.IO.TextWriter console = System.Console.Out;
+            System.Console.SetOut(output);
+            try { Player.Commands.Click("RestartButton"); Player.Commands.Click("ConfirmButton"); Engine.Run(1f); }
+            finally { System.Console.SetOut(console); }
+
+            Assert.Equal("Splash", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.DoesNotContain("EXCEPTION", output.ToString());
+        }
     }
 }
