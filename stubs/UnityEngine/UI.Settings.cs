@@ -1,11 +1,12 @@
 // Part of the Unity engine stand-in for the settings panel: a button's image (the Image on its
-// object, as the editor assigns it), and opening a URL, which has no browser here: it keeps the URL.
+// object, as the editor assigns it), and opening a URL, which has no browser here: it keeps the URL
+// and prints one line with it.
 namespace UnityEngine
 {
     public static partial class Application
     {
         public static string lastOpenedURL { get; private set; }
-        public static void OpenURL(string url) { lastOpenedURL = url; }
+        public static void OpenURL(string url) { lastOpenedURL = url; System.Console.WriteLine("[open url] " + url); }
     }
 }
 
