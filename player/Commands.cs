@@ -29,7 +29,7 @@ namespace Player
                 foreach (IPointerUpHandler h in g.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
                 foreach (IPointerClickHandler h in g.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);
                 Button button = g.GetComponent<Button>();
-                if (button != null && button.enabled && button.interactable) button.onClick.Invoke();
+                if (button != null && Interactable(button)) button.onClick.Invoke();
             });
             Engine.Frame();
             EventSystem.pointerOverUI = false;
@@ -71,6 +71,56 @@ namespace Player
             Input.SetTouches();
         }
 
+        /// <summary>One finger down at (x, y) for a frame, kept still for the given seconds, then lifted.</summary>
+        public static void Hold(float x, float y, float seconds)
+        {
+            Touch touch = new Touch { position = new Vector2(x, y), phase = TouchPhase.Began };
+            Input.SetTouches(touch);
+            Engine.Frame();
+            touch.phase = TouchPhase.Stationary;
+            Input.SetTouches(touch);
+            Engine.Run(seconds);
+            touch.phase = TouchPhase.Ended;
+            Input.SetTouches(touch);
+            Engine.Frame();
+            Input.SetTouches();
+        }
+
+        /// <summary>Types TEXT into the input field NAME: its text is set, then its change and end-of-edit events are raised.</summary>
+        public static bool Type(string name, string text)
+        {
+            GameObject g = Find(name);
+            TMPro.TMP_InputField field = g == null ? null : g.GetComponent<TMPro.TMP_InputField>();
+            if (field == null || !Interactable(field)) return false;
+            Engine.Execute(() =>
+            {
+                field.text = text;
+                field.onValueChanged.Invoke(text);
+                field.onEndEdit.Invoke(text);
+            });
+            Engine.Frame();
+            return true;
+        }
+
+        /// <summary>
+        /// The inspector's part: calls the public method TYPE.METHOD of the component TYPE on NAME,
+        /// with no argument or one text or number argument.
+        /// </summary>
+        public static bool Call(string name, string method, string argument)
+        {
+            GameObject g = Find(name);
+            int dot = method.LastIndexOf('.');
+            Component c = g == null || dot < 0 ? null : g.GetComponents<Component>().FirstOrDefault(x => x.GetType().Name == method.Substring(0, dot));
+            System.Reflection.MethodInfo m = c == null ? null : c.GetType().GetMethods()
+                .FirstOrDefault(x => x.Name == method.Substring(dot + 1) && x.GetParameters().Length == (argument.Length == 0 ? 0 : 1));
+            if (m == null) return false;
+            object[] args = argument.Length == 0 ? new object[0]
+                : new[] { System.Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) };
+            Engine.Execute(() => m.Invoke(c, args));
+            Engine.Frame();
+            return true;
+        }
+
         /// <summary>Drags the handle of the UI slider NAME by dx pixels along its track (its width).</summary>
         public static bool DragSlider(string name, float dx)
         {
@@ -98,8 +148,17 @@ namespace Player
             if (c is Behaviour b && !b.enabled) return null;
             if (c is Graphic) { string text = TextOf(c); if (text != null) return "text \"" + text + "\""; }
             if (c is Image image && image.fillAmount < 1f) return "fill " + image.fillAmount.ToString("0.00");
-            if (c is Button button) return button.interactable ? "button" : "button (disabled)";
+            if (c is Button button) return Interactable(button) ? "button" : "button (disabled)";
             return null;
+        }
+
+        /// <summary>As Unity's Selectable: interactable itself and under no canvas group that is not.</summary>
+        private static bool Interactable(Selectable s)
+        {
+            if (!s.enabled || !s.interactable) return false;
+            for (Transform t = s.transform; t != null; t = t.parent)
+                if (t.GetComponents<CanvasGroup>().Any(g => g.enabled && !g.interactable)) return false;
+            return true;
         }
 
         // UI Text keeps its text in a field, TextMeshPro in a property.

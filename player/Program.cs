@@ -1,6 +1,6 @@
 // The start: builds scene 0 and runs the frame loop, reading one typed command a line (wait S,
-// click NAME, tap NAME, drag X Y DX DY, drag NAME DX, key K, screen, quit) until quit or the end
-// of input.
+// click NAME, tap NAME, drag X Y DX DY, drag NAME DX, hold X Y S, type NAME TEXT, call NAME
+// TYPE.METHOD [ARG], key K, screen, quit) until quit or the end of input.
 using System;
 using System.Globalization;
 using System.IO;
@@ -54,6 +54,18 @@ namespace Player
                     if (a.Length == 4 && float.TryParse(a[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x))
                         Commands.Drag(x, Number(a[1]), Number(a[2]), Number(a[3]));
                     else if (!Commands.DragSlider(a[0], Number(a[1]))) output.WriteLine("no active slider named " + a[0]);
+                    break;
+                case "hold":
+                    string[] h = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    Commands.Hold(Number(h[0]), Number(h[1]), Number(h[2]));
+                    break;
+                case "type":
+                    string[] t = argument.Split(' ', 2);
+                    if (!Commands.Type(t[0], t.Length > 1 ? t[1] : "")) output.WriteLine("no active input field named " + t[0]);
+                    break;
+                case "call":
+                    string[] c = argument.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                    if (!Commands.Call(c[0], c[1], c.Length > 2 ? c[2] : "")) output.WriteLine("no public " + c[1] + " on an active object named " + c[0]);
                     break;
                 case "key":
                     Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument));

@@ -25,10 +25,13 @@ namespace Player
             Resources.Register("Level/Level0", level);
 
             GameObject board = Create("Board");
+            board.SetActive(false);
             LevelManager levelManager = board.AddComponent<LevelManager>();
+            levelManager.LevelEditor = BuildEditor();
             levelManager.LevelResourcePaths = new List<string> { "Level/Level0", "Level/Level0", "Level/Level0" };
             levelManager.BuildTypeObjects = new List<GameObject>();
             levelManager.BuildType = LevelManager.BuildTypes.RELEASE;
+            board.SetActive(true);
 
             CoinManagerOpened coinManager = board.AddComponent<CoinManagerOpened>();
             SetField(coinManager, "coinPrefab", coin);

@@ -6,7 +6,7 @@ namespace Player
 {
     public static partial class Scenes
     {
-        private static void BuildEditor()
+        private static Transform BuildEditor()
         {
             GameObject prefabs = Create("EditorPrefabs");
             prefabs.SetActive(false);
@@ -21,6 +21,7 @@ namespace Player
             editorObject.AddComponent<LevelEditor>().SampleTile = sampleTile;
 
             Create("LevelGenerator").AddComponent<LevelGenerator>().SampleTile = sampleTile;
+            return editorObject.transform;
         }
 
         private static GameObject BuildSampleTile(Transform parent)

@@ -191,7 +191,8 @@ namespace Player
             Create("CloseButton", conditions.transform).AddComponent<Button>().onClick.AddListener(panel.OnClickCloseButton);
             Create("InterstitialsInfoButton", hud).AddComponent<Button>().onClick.AddListener(() => conditions.SetActive(true));
 
-            Create("LevelNumberInput", hud).AddComponent<InputFieldLevelNumber>();
+            GameObject levelNumber = Create("LevelNumberInput", hud);
+            levelNumber.AddComponent<TMP_InputField>().onEndEdit.AddListener(levelNumber.AddComponent<InputFieldLevelNumber>().OnValueChanged);
         }
 
         private static GameObject HudButton(string name, Transform parent, UnityEngine.Events.UnityAction onClick)

@@ -50,7 +50,6 @@ namespace Player
             BuildRent();
             BuildShop();
             BuildCamera(camera);
-            BuildEditor();
             BuildRaceAndTutorial(managers);
             BuildSettings(managers);
             BuildGamePlayUI();

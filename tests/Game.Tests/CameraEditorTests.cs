@@ -61,7 +61,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EditorLaysTheSheetsGridAndTheGeneratorLaysItAgain()
+        public void CallReadsTheSheetIntoTheEditorsGridAndTheGeneratorLaysItAgain()
         {
             string sheets = Path.Combine(DataDir, "sheets");
             Directory.CreateDirectory(sheets);
@@ -71,9 +71,8 @@ namespace Game.Tests
             try
             {
                 LoadGameScene();
-                GameObject editor = Inactive("LevelEditor");
-                editor.SetActive(true);
-                Engine.Execute(() => editor.GetComponent<ReadGoogleSheet>().ReadSheet());
+                GameObject editor = Commands.Find("LevelEditor");
+                Run("call LevelEditor ReadGoogleSheet.ReadSheet");
                 Engine.Run(0.1f);
 
                 Tiles[] laid = editor.GetComponentsInChildren<Tiles>();
@@ -82,9 +81,8 @@ namespace Game.Tests
                 Assert.True(Commands.Find("LevelEditor/Level/Tile_1_0/Lock").activeInHierarchy);
                 Assert.Null(Commands.Find("LevelEditor/Level/Tile_0_0/Lock"));
 
-                LevelGenerator.Instance.SetLevelData("1");
-                LevelGenerator.Instance.GenerateLevel();
-                Engine.Frame();
+                Run("call LevelGenerator LevelGenerator.SetLevelData 1");
+                Run("call LevelGenerator LevelGenerator.GenerateLevel");
                 List<string> again = LevelGenerator.Instance.GetComponentsInChildren<Tiles>().Select(t => t.CreateCodeName()).ToList();
                 Assert.Equal(new[] { "000", "211", "410", "100", "300", "030" }, again);
                 Assert.Equal(laid.Select(t => t.transform.localPosition), LevelGenerator.Instance.GetComponentsInChildren<Tiles>().Select(t => t.transform.localPosition));

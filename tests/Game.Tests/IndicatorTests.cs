@@ -19,6 +19,7 @@ namespace Game.Tests
                 CoinManagerOpened.Instance.CreateCoin(1).SetSpawnedCoinInformation(point.transform.position, ref velocity, slot.GetComponentInParent<SlotSystem>(), point, 0f);
             }
             Engine.Run(1f);
+            ControlAndCheckManager.Instance.HandleMergeButtons();
             Player.Commands.Click("MovesCanvas/MergeButton");
             Engine.Run(3f);
             Assert.Equal("+300$ M", Text("MovesCanvas/MoneyIndicator"));

@@ -23,6 +23,7 @@ namespace Game.Tests
                 CoinScript coin = CoinManagerOpened.Instance.CreateCoin(coinIndex);
                 coin.SetSpawnedCoinInformation(point.transform.position, ref velocity, Slot(index), point, 0f);
             }
+            ControlAndCheckManager.Instance.HandleMergeButtons();
         }
 
         [Fact]
