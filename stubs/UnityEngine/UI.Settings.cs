@@ -1,6 +1,6 @@
 // Part of the Unity engine stand-in for the settings panel: a button's image (the Image on its
-// object, as the editor assigns it), opening a URL, which has no browser here: it keeps the URL, and
-// the system clipboard (GUIUtility.systemCopyBuffer), which keeps the text copied.
+// object, as the editor assigns it), opening a URL, which has no browser here: it keeps the URL and
+// prints one line with it, and the system clipboard (GUIUtility.systemCopyBuffer), which keeps the text copied.
 namespace UnityEngine
 {
     public static class GUIUtility
@@ -11,7 +11,7 @@ namespace UnityEngine
     public static partial class Application
     {
         public static string lastOpenedURL { get; private set; }
-        public static void OpenURL(string url) { lastOpenedURL = url; }
+        public static void OpenURL(string url) { lastOpenedURL = url; System.Console.WriteLine("[open url] " + url); }
     }
 }
 
