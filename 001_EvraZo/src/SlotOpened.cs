@@ -49,6 +49,9 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       optionalShadow.SetVisible();
       optionalShadow.DisableBackground();
       RaiseSlotOpenedOnEnableEvent();
+      GameEventManager.Instance.Subscribe(EventTypes.DEAL, OnSlotSave);
+      GameEventManager.Instance.Subscribe(EventTypes.TRANSFER_COMPLETE, OnSlotSave);
+      GameEventManager.Instance.Subscribe(EventTypes.HAS_MERGEABLE_SLOT, OnSlotSave);
       ShowVirtualCoinOfferIfPossible(parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo());
       parentSlotSystem.UICoinController.MoveBallAppropriateCountStart(parentSlotSystem, () => {
          UseCaseMethod.CreateDelayedMethod(slotOpenedDecorator.ShowVisibleCoin, waitForcreateIndicatorMerge);
@@ -63,6 +66,9 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
 
    // Executes the last registered methods on scene end
    private void OnDisable() {
+      GameEventManager.Instance.UnSubscribe(EventTypes.DEAL, OnSlotSave);
+      GameEventManager.Instance.UnSubscribe(EventTypes.TRANSFER_COMPLETE, OnSlotSave);
+      GameEventManager.Instance.UnSubscribe(EventTypes.HAS_MERGEABLE_SLOT, OnSlotSave);
       if (!GetIsClickable())
          return;
       if (Manager.Instance.gameManager.GetAllowForSlotSaveOnDisable()) {
@@ -605,9 +611,10 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       OnSlotSaveAction?.Invoke();
    }
 
-   private void OnSlotSave(object parameters) { } 
-   // SlotSave method for merge slot reason is merging. This will be mean that there is not slot save.
-   // So when the gameObject SetActive(false) was comed, base methods disable fuction then was called for OnSlotSave.
+   // The slot's coins are saved after each deal, transfer and merge (a merge ends with HAS_MERGEABLE_SLOT).
+   private void OnSlotSave(object parameters) {
+      OnSlotSave();
+   }
    #region Extra Funcs
    public void SlideAllCoinsToBack() {
       GetAllCoinBundles().ForEach(coinBundle => {

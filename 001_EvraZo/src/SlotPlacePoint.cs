@@ -55,7 +55,7 @@ public class SlotPlacePoint : MonoBehaviour
 
     public void AddObjectToList(CoinScript coin)
     {
-        var slotOpened = GetComponentInParent<SlotSystem>().GetSlotOpened();
+        var slotOpened = (IPointsInSlot)GetComponentInParent<SlotSystem>().GetCurrentActiveSlot();
         var point = slotOpened.GetAvailableSlotPlacePoint();
         var lastPoint = slotOpened.GetLastFullSlotPlacePoint();
         coin.SetAllValuesOfCoin(coin.coinUsageType, coin.coinDataController.wasntSpawnableCoin);

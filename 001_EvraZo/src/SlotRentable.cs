@@ -89,6 +89,9 @@ public class SlotRentable : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinIn
  
     private void OnEnable()
     {
+        GameEventManager.Instance.Subscribe(EventTypes.DEAL, OnSlotSave);
+        GameEventManager.Instance.Subscribe(EventTypes.TRANSFER_COMPLETE, OnSlotSave);
+        GameEventManager.Instance.Subscribe(EventTypes.HAS_MERGEABLE_SLOT, OnSlotSave);
         BuyArea.gameObject.SetActive(RentableState == RentableSlotState.Buy);
         OpenedArea.gameObject.SetActive(RentableState == RentableSlotState.Opened);
         if (CheckRentableSlotState(RentableSlotState.Buy))
@@ -104,6 +107,9 @@ public class SlotRentable : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinIn
  
     private void OnDisable()
     {
+        GameEventManager.Instance.UnSubscribe(EventTypes.DEAL, OnSlotSave);
+        GameEventManager.Instance.UnSubscribe(EventTypes.TRANSFER_COMPLETE, OnSlotSave);
+        GameEventManager.Instance.UnSubscribe(EventTypes.HAS_MERGEABLE_SLOT, OnSlotSave);
         StopSlotsAreAlmostFullSequence();
     }
  
@@ -524,6 +530,11 @@ public class SlotRentable : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinIn
         base.OnSlotSave();
         OnSlotSaveAction?.Invoke();
     }
+
+    private void OnSlotSave(object parameters)
+    {
+        OnSlotSave();
+    }
  
     public void SlideAllCoinsToBack()
     {
@@ -542,6 +553,7 @@ public class SlotRentable : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinIn
             return;
         rentFromWhere = rentButtonType;
         ChangeState(RentableSlotState.Opened);
+        OnSlotSave();
         RaiseRentSlotOpenedEvent(rvAdWatched);
     }
 }

@@ -105,7 +105,8 @@ public class SlotSystem : MonoBehaviour
         SlotLocked.SetInitialSlotOpenPrice(slotData.GetSlotOpenPrice());
         SlotLocked.SetSlotCurrentPrice(slotData.GetSlotCurrentPrice());
         ChangeSlotType(slotData.GetSlotType(), false, true);
-        if (slotData.GetSlotType() == SlotType.SlotOpened) StartCoroutine(SpawnPlacedCoins(slotData));
+        if (SlotType == SlotType.SlotRentable) SlotRentable.ChangeState(slotData.GetRentableSlotState());
+        if (CurrentActiveSlot is IPointsInSlot) StartCoroutine(SpawnPlacedCoins(slotData));
     }
 
     private System.Collections.IEnumerator SpawnPlacedCoins(SlotVirtual slotData)
@@ -127,9 +128,10 @@ public class SlotSystem : MonoBehaviour
         var slotData = GlobalVariables.CurrentLevelData.GetSlot(Index);
         slotData.SetSlotType(SlotType);
         slotData.SetSlotCurrentPrice(GetSlotCurrentPrice());
-        if (SlotType == SlotType.SlotOpened)
+        slotData.SetRentableSlotState(SlotRentable.GetRentableSlotState());
+        if (CurrentActiveSlot is IPointsInSlot holder)
         {
-            var coins = SlotOpened.GetAllCoinBundleInfos();
+            var coins = holder.GetAllCoinBundleInfos();
             slotData.SetPlacedCoinIndexes(coins.Select(x => x.coinIndex).ToList());
             slotData.SetCoinUsageTypes(coins.Select(x => x.coinUsageType).ToList());
             slotData.SetGUIDList(coins.Select(x => x.guiid).ToList());

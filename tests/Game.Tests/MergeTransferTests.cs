@@ -74,6 +74,28 @@ namespace Game.Tests
         }
     
         [Fact]
+        public void TheTableAfterAMoveADealAndAMergeComesBackAfterARestart()
+        {
+            LoadGameScene();
+            string Table() => string.Join("|", Enumerable.Range(0, 8).Select(i => string.Join(",", Slot(i).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()))));
+            Player.Commands.Tap("Slot0/Opened");
+            Player.Commands.Tap("Slot3/Opened");
+            Engine.Run(1f);
+            Player.Commands.Click("DealButton");
+            Engine.Run(2f);
+            FillSlot(1, 1);
+            Player.Commands.Click("MovesCanvas/MergeButton");
+            Engine.Run(3f);
+            string table = Table();
+            Assert.Equal("2", table.Split('|')[1]);
+
+            Restart();
+            LoadGameScene();
+            Engine.Run(2f);
+            Assert.Equal(table, Table());
+        }
+
+        [Fact]
         public void HasMergeableSlotLightsTheMergeButtonAndTheMergeDimsIt()
         {
             LoadGameScene();
