@@ -6,7 +6,7 @@ public partial class CoinScript
 {
   public IEnumerator PlaceCoinToConveyorPlace(SlotPlacePoint targetPoint, float duration, FlipType flipType, bool setParent)
   {
-    var lastPoint = targetPoint.GetComponentInParent<SlotOpened>().GetLastFullSlotPlacePoint();
+    var lastPoint = targetPoint.GetComponentInParent<IPointsInSlot>().GetLastFullSlotPlacePoint();
     BundleCount = lastPoint == null ? 0 : lastPoint.AttachedObject.Index == Index ? lastPoint.AttachedObject.BundleCount : lastPoint.AttachedObject.BundleCount + 1;
     targetPoint.SetAttachedCoin(this);
     SetMemberOfSlotPlacePoint(targetPoint);

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// The numbers of one deal: the empty points of the opened slots, how many coins the level's deal
+// The numbers of one deal: the empty points of the opened and rented slots, how many coins the level's deal
 // bounds give (the high bound first, the low bound after it) and which slot takes the next coin.
 public class DealCalculations
 {
@@ -9,13 +9,13 @@ public class DealCalculations
 
     private List<SlotSystem> GetOpenedSlots()
     {
-        return SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened));
+        return SlotController.Instance.SlotSystems.FindAll(x => x.GetCoinHolder() != null);
     }
 
     private int GetFreePointCount(SlotSystem slot)
     {
         reservedPoints.TryGetValue(slot.Index, out int reserved);
-        return slot.GetSlotOpened().GetEmptySlotPlacePointCount() - reserved;
+        return slot.GetCoinHolder().GetEmptySlotPlacePointCount() - reserved;
     }
 
     public int GetRemainingEmptySlotCount()

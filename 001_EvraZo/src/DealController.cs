@@ -138,7 +138,7 @@ public class DealController : MonoBehaviour
     
     private bool HasAnyDealableSlot()
     {
-        return SlotController.Instance.HasAnyEmptySlotByGivenSlotType(SlotType.SlotOpened);
+        return SlotController.Instance.HasAnyEmptySlotByGivenSlotType(SlotType.SlotOpened, SlotType.SlotRentable);
     }
     
     // Without the deal price in money or, while the energy system runs, an energy left, no coin is dealt.

@@ -128,7 +128,7 @@ public class SlotController : MonoBehaviour
     }
     public bool HasAnyEmptySlotByGivenSlotType(params SlotType[] slotTypes)
     {
-        return SlotSystems.Exists(x => x.IsValidSlotType(slotTypes) && x.IsValidSlotType(SlotType.SlotOpened) && !x.GetSlotOpened().IsFullAllSlots());
+        return SlotSystems.Exists(x => x.IsValidSlotType(slotTypes) && x.GetCoinHolder() != null && !x.GetCoinHolder().IsFullAllSlots());
     }
 
     public bool HasAnyEmptyPointOnOpenedSlotExceptThis(int index)
@@ -157,7 +157,7 @@ public class SlotController : MonoBehaviour
     }
     public List<SlotSystem> DetectEmptySlotPointsOnSlotOpened()
     {
-        return SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened) && !x.GetSlotOpened().IsFullAllSlots());
+        return SlotSystems.FindAll(x => x.GetCoinHolder() != null && !x.GetCoinHolder().IsFullAllSlots());
     }
 
     public List<SlotSystem> DetectEmptyAndNotCoinOfferedSlotSystemOnSlotOpened()

@@ -522,6 +522,8 @@ public class SlotRentable : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinIn
     public override void ClickOnSlot()
     {
         base.ClickOnSlot();
+        if (CheckRentableSlotState(RentableSlotState.Opened))
+            TransferController.Instance.SelectSlot(this);
         Extensions.Log("Rentable ClickOnSlot");
     }
  

@@ -214,6 +214,13 @@ public class SlotSystem : MonoBehaviour
     {
         return SlotRentable;
     }
+    // The slot that holds coins now: the opened one, or the rentable one while its rent runs.
+    public IPointsInSlot GetCoinHolder()
+    {
+        if (SlotType == SlotType.SlotRentable)
+            return SlotRentable.CheckRentableSlotState(RentableSlotState.Opened) ? SlotRentable : null;
+        return SlotType == SlotType.SlotOpened ? SlotOpened : null;
+    }
     public bool IsMergeable()
     {
         return SlotType == SlotType.SlotOpened ? SlotOpened.IsMergeableSlot() : SlotType == SlotType.SlotRentable && SlotRentable.IsMergeableSlot();

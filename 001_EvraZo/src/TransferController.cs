@@ -180,8 +180,8 @@ public class TransferController : MonoBehaviour
 
     private bool CanTransfer(SlotBase from, SlotBase to)
     {
-        // Onto another opened slot with a free point, whose top coin is none or of the moving kind.
-        if (from == to || !(to is SlotOpened target) || target.GetEmptySlotPlacePointCount() == 0 || from._coinBundle.GetTopRun().Count == 0)
+        // Onto another opened (or rented) slot with a free point, whose top coin is none or of the moving kind.
+        if (from == to || !(to is IPointsInSlot target) || target.GetEmptySlotPlacePointCount() == 0 || from._coinBundle.GetTopRun().Count == 0)
             return false;
         if (target.GetLastFullSlotPlacePoint() != null && target.GetLastFullSlotPlacePoint().AttachedObject.Index != from._coinBundle.GetTopRun()[0].Index)
             return false;

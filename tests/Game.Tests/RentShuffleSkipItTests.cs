@@ -53,6 +53,38 @@ namespace Game.Tests
             Assert.Equal(new[] { EventTypes.RENT_SLOT_OPENED, EventTypes.RENT_SLOT_THROWN, EventTypes.RENT_SLOT_CLOSED }, events);
         }
 
+        private static void FillPoints(SlotSystem slot, IPointsInSlot points, int coinIndex)
+        {
+            Vector3 velocity = Vector3.zero;
+            foreach (SlotPlacePoint point in points.GetEmptySlotPlacePoints())
+                CoinManagerOpened.Instance.CreateCoin(coinIndex).SetSpawnedCoinInformation(point.transform.position, ref velocity, slot, point, 0f);
+        }
+
+        [Fact]
+        public void RentedSlotTakesATransferADealAndMergesAFullRun()
+        {
+            LoadGameScene();
+            SlotRentable rentable = Slot(6).GetSlotRentable();
+            Assert.True(Commands.Click("RentASlotButton"));
+            Assert.True(Commands.Tap("Slot0/Opened"));
+            Assert.True(Commands.Tap("Slot6/Rentable"));
+            Engine.Run(1f);
+            Assert.Equal(new[] { 1, 1 }, rentable.GetAllAttachedCoins().Select(x => x.GetCoinIndex()));
+
+            for (int i = 0; i < 4; i++)
+                FillPoints(Slot(i), Slot(i).GetSlotOpened(), 5);
+            Assert.True(Commands.Click("DealButton"));
+            Engine.Run(2f);
+            Assert.True(rentable.GetAllAttachedCoins().Count > 2);
+
+            rentable.DestroyAllAttachedCoins();
+            FillPoints(Slot(6), rentable, 1);
+            Engine.Run(1f);
+            Assert.True(Commands.Click("MovesCanvas/MergeButton"));
+            Engine.Run(3f);
+            Assert.Equal(new[] { 2 }, rentable.GetAllAttachedCoins().Select(x => x.GetCoinIndex()));
+        }
+
         [Fact]
         public void ShuffleGathersEqualCoinsSoTheyCanMerge()
         {
