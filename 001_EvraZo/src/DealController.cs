@@ -39,13 +39,14 @@ public class DealController : MonoBehaviour
             yield break;
         }
 
-        if (!HasAnyDealableSlot() || !CanPayDeal())
+        if (!HasAnyDealableSlot() || !ControlAndCheckManager.Instance.ControlCanDeal())
         {
             if (!HasEnergyForDeal())
                 GamePlayUIController.Instance.DealButton.EnergyPopUpOpened?.Invoke();
             yield break;
         }
         
+        ControlAndCheckManager.Instance.SetIsDealing(true);
         dealCalculations.ResetCounts();
         ResetCounts();
 
@@ -99,6 +100,7 @@ public class DealController : MonoBehaviour
             // ends, and its handle is let go, once they stand there.
             yield return new WaitForSeconds(0.05f);
             ResetDealCoroutine();
+            ControlAndCheckManager.Instance.SetIsDealing(false);
             RaiseDealEvent(totalSpawnedCoinCount);
             yield break;
         }

@@ -42,6 +42,7 @@ public class ShuffleButton : RewardedAdButtonBase
 	// Biggest groups first, each into the opened slot with the most room left.
 	private IEnumerator Shuffle(bool isRewardedWatched)
 	{
+		ControlAndCheckManager.Instance.SetIsShuffling(true);
 		SlotController slotController = TableManager.Instance.GetCurrentActiveTable().GetSlotController();
 		List<SlotSystem> openedSlots = slotController.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened));
 		List<CoinScript> coins = slotController.GetAllCoinsInTheGame();
@@ -60,6 +61,7 @@ public class ShuffleButton : RewardedAdButtonBase
 			}
 		}
 		slotController.FetchSaveableSlotsList();
+		ControlAndCheckManager.Instance.SetIsShuffling(false);
 		GameEventManager.Instance.Raise(new ShuffleCompleteEventParameters { IsRewardedWatched = isRewardedWatched }, EventTypes.SHUFFLE_COMPLETE);
 	}
 }
