@@ -46,6 +46,7 @@ public class NoMoreMovesPanel : MonoBehaviour
         noMoreMovesPanel.localScale = Vector3.zero;
         NoMoreMovesOpenedEvent = NoMoreMovesPanelOpened;
         NoMoreMovesClosedEvent = NoMoreMovesPanelClosed;
+        RentASlotButton.OnRewardedCompleteAction += OnClickCloseButton;
     }
     /// <summary>
     /// The listener is added here and removed in OnDisable, so a rewarded ad closes the panel only
@@ -75,6 +76,7 @@ public class NoMoreMovesPanel : MonoBehaviour
     public void ClosePanel(object parameters = null)
     {
         this.gameObject.SetActive(false);
+        GameEventManager.Instance.Raise(null, EventTypes.NOMOREMOVESPANELCLOSED);
     }
 
     /// <summary>

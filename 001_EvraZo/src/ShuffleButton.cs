@@ -43,6 +43,8 @@ public class ShuffleButton : RewardedAdButtonBase
 	private IEnumerator Shuffle(bool isRewardedWatched)
 	{
 		ControlAndCheckManager.Instance.SetIsShuffling(true);
+		if (GetComponentInParent<NoMoreMovesPanel>() != null)
+			GetComponentInParent<NoMoreMovesPanel>().ClosePanel();
 		SlotController slotController = TableManager.Instance.GetCurrentActiveTable().GetSlotController();
 		List<SlotSystem> openedSlots = slotController.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened));
 		List<CoinScript> coins = slotController.GetAllCoinsInTheGame();

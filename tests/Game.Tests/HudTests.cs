@@ -31,7 +31,9 @@ namespace Game.Tests
             panel.RentASlotButton.OnRewardedCompletedEvent = (type, watched) => rentedFrom = type;
             Assert.True(Player.Commands.Click("NoMoreMovesPopUp/RentASlotButton"));
             Assert.Equal(RentButtonType.NoMoreMoves, rentedFrom);
+            Assert.False(panel.gameObject.activeSelf);
 
+            GameEventManager.Instance.Raise(null, EventTypes.NOMOREMOVESPANELOPENED);
             Assert.True(Player.Commands.Click("NoMoreMovesPopUp/RestartButton"));
             Assert.False(panel.gameObject.activeSelf);
             Engine.Run(1f);
