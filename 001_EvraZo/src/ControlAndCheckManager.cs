@@ -184,8 +184,19 @@ public class ControlAndCheckManager : MonoBehaviour
         CheckMoves();
     }
 
+    // The free points left in the opened and the rented slots, told when they change; none left is a full table.
+    private int lastEmptySlotCount = -1;
     public void CheckEmptySlotCountOpenedAndRentable()
     {
+        var holders = SlotController.Instance.SlotSystems.FindAll(x => x.GetCoinHolder() != null);
+        int opened = holders.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).Sum(x => x.GetCoinHolder().GetEmptySlotPlacePointCount());
+        int rented = holders.FindAll(x => x.IsValidSlotType(SlotType.SlotRentable)).Sum(x => x.GetCoinHolder().GetEmptySlotPlacePointCount());
+        if (opened + rented == lastEmptySlotCount)
+            return;
+        lastEmptySlotCount = opened + rented;
+        GameEventManager.Instance.Raise(new EmptySlotCountEventParameters { EmptyOpenedSlotPlacePointCount = opened, EmptyRentableSlotPlacePointCount = rented }, EventTypes.EMPTY_SLOT_COUNT);
+        if (opened + rented == 0)
+            GameEventManager.Instance.Raise(null, EventTypes.SLOTS_ARE_FULL);
     }
 
     public bool GetSlotPlacePointsFillPercentage(float percentage)
@@ -284,6 +295,7 @@ public class ControlAndCheckManager : MonoBehaviour
             return;
         HandleDealButton();
         HandleMergeButtons();
+        CheckEmptySlotCountOpenedAndRentable();
         if (NoMoreMovesActivationCondition())
             GameEventManager.Instance.Raise(null, EventTypes.NOMOREMOVESPANELOPENED);
     }

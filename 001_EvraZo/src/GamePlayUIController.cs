@@ -295,6 +295,7 @@ public class GamePlayUIController : MonoBehaviour
         NoMoreMovesPanel.gameObject.SetActive(true);
         NoMoreMovesPanel.RentASlotButton.gameObject.SetActive(true);
         NoMoreMovesPanel.ShuffleButtonOnPanel.gameObject.SetActive(true);
+        GameEventManager.Instance.Raise(null, EventTypes.SHUFFLE_SHOWED_UP);
     }
 
     public void ActivationBeforeInterstitialShowPanel(bool value, float waitTimer)

@@ -8,7 +8,8 @@ namespace Game.Tests
     {
         private static string[] Raise(object parameter, EventTypes type)
         {
-            return AnalyticsTests.Lines(() => GameEventManager.Instance.Raise(parameter, type));
+            // Any move may also tell the free points left (low_slot_warning_N); the tests here look at their own event.
+            return AnalyticsTests.Lines(() => GameEventManager.Instance.Raise(parameter, type)).Where(l => !l.Contains(" low_slot_warning_")).ToArray();
         }
 
         [Fact]
