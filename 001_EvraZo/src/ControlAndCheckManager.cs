@@ -150,7 +150,6 @@ public class ControlAndCheckManager : MonoBehaviour
         CanDeal = !IsDealing && !IsShuffling && SlotController.Instance.DetectEmptySlotPointsOnSlotOpened().Count > 0
                   && DealController.Instance.CanPayDeal();
         return CanDeal;
-        return false;
     }
 
     public void OnTableChanged(object parameters)
@@ -211,7 +210,6 @@ public class ControlAndCheckManager : MonoBehaviour
     public bool HasAmountMoney(float value)
     {
         return MoneyManager.Instance.GetMoneyAmount() >= value;
-        return false;
     }
 
     public bool GetIsShuffling()
@@ -257,13 +255,11 @@ public class ControlAndCheckManager : MonoBehaviour
     {
         SlotSystem firstLocked = SlotController.Instance.GetFirstLockedSlot();
         return !HasAmountMoney(GlobalVariables.CurrentLevelData.GetFirstDealPrice()) && firstLocked != null && !HasAmountMoney(firstLocked.GetSlotCurrentPrice());
-        return false;
     }
 
     public bool CanDealHiddenCoinAfterOpenXAmountSlot()
     {
         return SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).Count >= GlobalVariables.FirebaseRemoteConfigData.DealHiddenCoinAfterSlotX;
-        return false;
     }
 
     public bool CheckPointCondition()
