@@ -257,6 +257,18 @@ public class ControlAndCheckManager : MonoBehaviour
         return !HasAmountMoney(GlobalVariables.CurrentLevelData.GetFirstDealPrice()) && firstLocked != null && !HasAmountMoney(firstLocked.GetSlotCurrentPrice());
     }
 
+    // On a level with adaptive discount a stuck player is offered the first locked slot cheaper; the off-flag gives the normal price back once they have it.
+    private void HandleAdaptiveDiscount()
+    {
+        SlotSystem firstLocked = SlotController.Instance.GetFirstLockedSlot();
+        if (!GlobalVariables.CurrentLevelData.GetAdaptiveDiscount() || firstLocked == null)
+            return;
+        if (DiscountCondition())
+            SlotController.Instance.DiscountAndIndicateGivenFirstLockedSlotEvent?.Invoke(firstLocked.Index);
+        else if (GlobalVariables.CurrentLevelData.GetSlotPriceDiscountOffIfHasAmountMoneyToBuy() && HasAmountMoney(firstLocked.GetSlotOpenPrice()))
+            firstLocked.SetNormalPriceToClosedSlot();
+    }
+
     public bool CanDealHiddenCoinAfterOpenXAmountSlot()
     {
         return SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).Count >= GlobalVariables.FirebaseRemoteConfigData.DealHiddenCoinAfterSlotX;
@@ -292,6 +304,7 @@ public class ControlAndCheckManager : MonoBehaviour
         HandleDealButton();
         HandleMergeButtons();
         CheckEmptySlotCountOpenedAndRentable();
+        HandleAdaptiveDiscount();
         if (NoMoreMovesActivationCondition())
             GameEventManager.Instance.Raise(null, EventTypes.NOMOREMOVESPANELOPENED);
     }

@@ -28,6 +28,7 @@ public class SlotController : MonoBehaviour
     {
         instance = this;
         ShowAvailableRentableSlotEvent += OnShowAvailableRentableSlot;
+        DiscountAndIndicateGivenFirstLockedSlotEvent += OnDiscountAndIndicateGivenFirstLockedSlot;
     }
     void Start()
     {
@@ -211,9 +212,14 @@ public class SlotController : MonoBehaviour
         return SlotSystems.Find(x => x.IsValidSlotType(SlotType.SlotOpened) && !x.GetSlotOpened().IsFullAllSlots())?.GetSlotOpened();
     }
 
+    // The slot's price comes down to the player's money, not below the level's discount limit, and the locked slots show again whether they can be opened.
     private void OnDiscountAndIndicateGivenFirstLockedSlot(int slotIndex)
     {
- 
+        SlotSystem slot = SlotSystems[slotIndex];
+        slot.DecreaseSlotPriceToCurrentMoneyAmount();
+        if (slot.GetSlotCurrentPrice() < GlobalVariables.CurrentLevelData.GetSlotPriceDiscountLimit())
+            slot.GetSlotLocked().SetSlotCurrentPrice(Mathf.Min(slot.GetSlotOpenPrice(), GlobalVariables.CurrentLevelData.GetSlotPriceDiscountLimit()));
+        MoneyManager.Instance.CheckAndFetchLockedSlotOpenableIndicators.Invoke();
     }
 
     public void HandleNextSlotAfterPurchase(SlotSystem clickedSlotSystem)
