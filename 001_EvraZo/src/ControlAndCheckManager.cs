@@ -150,7 +150,6 @@ public class ControlAndCheckManager : MonoBehaviour
         CanDeal = !IsDealing && !IsShuffling && SlotController.Instance.DetectEmptySlotPointsOnSlotOpened().Count > 0
                   && DealController.Instance.CanPayDeal();
         return CanDeal;
-        return false;
     }
 
     public void OnTableChanged(object parameters)
@@ -184,8 +183,19 @@ public class ControlAndCheckManager : MonoBehaviour
         CheckMoves();
     }
 
+    // The free points left in the opened and the rented slots, told when they change; none left is a full table.
+    private int lastEmptySlotCount = -1;
     public void CheckEmptySlotCountOpenedAndRentable()
     {
+        var holders = SlotController.Instance.SlotSystems.FindAll(x => x.GetCoinHolder() != null);
+        int opened = holders.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).Sum(x => x.GetCoinHolder().GetEmptySlotPlacePointCount());
+        int rented = holders.FindAll(x => x.IsValidSlotType(SlotType.SlotRentable)).Sum(x => x.GetCoinHolder().GetEmptySlotPlacePointCount());
+        if (opened + rented == lastEmptySlotCount)
+            return;
+        lastEmptySlotCount = opened + rented;
+        GameEventManager.Instance.Raise(new EmptySlotCountEventParameters { EmptyOpenedSlotPlacePointCount = opened, EmptyRentableSlotPlacePointCount = rented }, EventTypes.EMPTY_SLOT_COUNT);
+        if (opened + rented == 0)
+            GameEventManager.Instance.Raise(null, EventTypes.SLOTS_ARE_FULL);
     }
 
     public bool GetSlotPlacePointsFillPercentage(float percentage)
@@ -200,7 +210,6 @@ public class ControlAndCheckManager : MonoBehaviour
     public bool HasAmountMoney(float value)
     {
         return MoneyManager.Instance.GetMoneyAmount() >= value;
-        return false;
     }
 
     public bool GetIsShuffling()
@@ -246,13 +255,23 @@ public class ControlAndCheckManager : MonoBehaviour
     {
         SlotSystem firstLocked = SlotController.Instance.GetFirstLockedSlot();
         return !HasAmountMoney(GlobalVariables.CurrentLevelData.GetFirstDealPrice()) && firstLocked != null && !HasAmountMoney(firstLocked.GetSlotCurrentPrice());
-        return false;
+    }
+
+    // On a level with adaptive discount a stuck player is offered the first locked slot cheaper; the off-flag gives the normal price back once they have it.
+    private void HandleAdaptiveDiscount()
+    {
+        SlotSystem firstLocked = SlotController.Instance.GetFirstLockedSlot();
+        if (!GlobalVariables.CurrentLevelData.GetAdaptiveDiscount() || firstLocked == null)
+            return;
+        if (DiscountCondition())
+            SlotController.Instance.DiscountAndIndicateGivenFirstLockedSlotEvent?.Invoke(firstLocked.Index);
+        else if (GlobalVariables.CurrentLevelData.GetSlotPriceDiscountOffIfHasAmountMoneyToBuy() && HasAmountMoney(firstLocked.GetSlotOpenPrice()))
+            firstLocked.SetNormalPriceToClosedSlot();
     }
 
     public bool CanDealHiddenCoinAfterOpenXAmountSlot()
     {
         return SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).Count >= GlobalVariables.FirebaseRemoteConfigData.DealHiddenCoinAfterSlotX;
-        return false;
     }
 
     public bool CheckPointCondition()
@@ -284,6 +303,8 @@ public class ControlAndCheckManager : MonoBehaviour
             return;
         HandleDealButton();
         HandleMergeButtons();
+        CheckEmptySlotCountOpenedAndRentable();
+        HandleAdaptiveDiscount();
         if (NoMoreMovesActivationCondition())
             GameEventManager.Instance.Raise(null, EventTypes.NOMOREMOVESPANELOPENED);
     }
