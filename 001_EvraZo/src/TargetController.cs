@@ -30,6 +30,19 @@ public class TargetController : MonoBehaviour
         {
             foundTargetControllers[i].gameObject.SetActive(false);
         }
+        GameEventManager.Instance.Subscribe(EventTypes.LEVEL_INITIALIZATION_COMPLETE, ShowCurrentTarget);
+    }
+
+    private void OnDestroy()
+    {
+        if (GameEventManager.Instance != null)
+            GameEventManager.Instance.UnSubscribe(EventTypes.LEVEL_INITIALIZATION_COMPLETE, ShowCurrentTarget);
+    }
+
+    private void ShowCurrentTarget(object parameters)
+    {
+        CheckAndSetCurrentTargetUISystem();
+        ChangeCurrentTargetValue();
     }
 
     public void CheckAndSetCurrentTargetUISystem()
@@ -52,6 +65,7 @@ public class TargetController : MonoBehaviour
     {
         DisableTargetUIControllers();
         attachedTargetUIController = value;
+        attachedTargetUIController.gameObject.SetActive(true);
     }
 
     private void DisableTargetUIControllers()
@@ -98,6 +112,7 @@ public class TargetController : MonoBehaviour
     public void RaiseTargetReachEvent(bool hasUITargetReached)
     {
         SetNextTarget(hasUITargetReached);
+        CheckAndSetCurrentTargetUISystem();
         ChangeCurrentTargetValue();
         GameEventManager.Instance.Raise(new TargetReachEventParameters { HasUITargetReached = hasUITargetReached, NewTarget = GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() }, EventTypes.TARGET_REACHED);
     }

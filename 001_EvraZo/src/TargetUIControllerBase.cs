@@ -12,6 +12,6 @@ public class TargetUIControllerBase : MonoBehaviour
     {
         var targets = GlobalVariables.CurrentLevelData.GetTargetList();
         int index = Mathf.Min(GlobalVariables.CurrentLevelData.GetCurrentTargetIndex(), targets.Count - 1);
-        currentTargetValueText.text = targets[index].TargetCoinIndex.ToString();
+        currentTargetValueText.text = (targets[index].TargetCoinIndex + 1).ToString();
     }
 }

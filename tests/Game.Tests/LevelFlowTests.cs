@@ -35,6 +35,24 @@ namespace Game.Tests
             Assert.True(GamePlayManager.Instance.CheckGameState(GameStateFactory.GameStates.PLAYING));
         }
 
+        private static string ShownTarget()
+        {
+            return Player.Commands.Find("TargetValue").GetComponent<TMPro.TextMeshProUGUI>().text;
+        }
+
+        [Fact]
+        public void TheHudShowsTheCurrentTargetCoinNumberAndMovesOnAtEachTarget()
+        {
+            LoadGameScene();
+            // The first table's targets are coins 4 and 5: the HUD shows their numbers, index + 1.
+            Assert.Equal("5", ShownTarget());
+            GlobalVariables.CurrentLevelData.SetTargetList(new List<Target> { new Target { TargetCoinIndex = 2 }, new Target { TargetCoinIndex = 6 } });
+            Slot(0).GetSlotOpened().Merge(0);
+            Engine.Run(3f);
+            Assert.Equal(1, GlobalVariables.CurrentLevelData.GetCurrentTargetIndex());
+            Assert.Equal("7", ShownTarget());
+        }
+
         [Fact]
         public void ConfirmingTheRestartStartsTheTableAgain()
         {
