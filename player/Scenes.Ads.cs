@@ -79,7 +79,6 @@ namespace Player
             SetField(multiplier, "claimRewardButtonText", Create("ClaimText", checkPoint.transform).AddComponent<TextMeshProUGUI>());
             SetField(multiplier, "rewardedAdSprite", new Sprite { name = "CheckPointRewardWithRewardedAd" });
             SetField(multiplier, "skipItsCouponSprite", new Sprite { name = "CheckPointRewardWithSkipIts" });
-            checkPoint.SetActive(true);
             BuildCoinOffers();
         }
     }

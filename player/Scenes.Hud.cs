@@ -86,6 +86,7 @@ namespace Player
             controller.RestartController = restartController;
             controller.LevelEndRewardPanel = rewardPanel;
             controller.CheckPointPanel = checkPointMenu;
+            Create("CloseButton", checkPoint.transform).AddComponent<Button>().onClick.AddListener(() => checkPoint.SetActive(false));
         }
 
         // The HUD's buttons and panels, once the other parts of the scene are built: money, shop,
@@ -104,6 +105,7 @@ namespace Player
             controller.ShuffleButton = GameObject.Find("RentShuffleCanvas/ShuffleButton").GetComponent<ShuffleButton>();
             controller.DealButton = Object.FindObjectOfType<DealButton>(true);
             controller.MergeButton = Object.FindObjectOfType<MergeButton>(true);
+            controller.CheckPointRewardMultiplierButton = Object.FindObjectOfType<CheckPointRewardMultiplierRewardedButton>(true).gameObject;
             Create("UIPopUpController", gamePlay).AddComponent<UIPopUpController>();
             GameObject beforeInterstitial = Create("BeforeInterstitialShowPanel", gamePlay);
             beforeInterstitial.SetActive(false);

@@ -257,7 +257,7 @@ public class ControlAndCheckManager : MonoBehaviour
 
     public bool CheckPointCondition()
     {
-        return false;
+        return GlobalVariables.FirebaseRemoteConfigData.CheckPointType > 0 && GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() < GlobalVariables.CurrentLevelData.GetTargetList().Count;
     }
 
     public bool NoMoreMovesActivationCondition()

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using EvraZo.GameStatesFactory;
 using UnityEngine;
+using DG.Tweening;
 using UnityEngine.Events;
 using EvraZo.SaveLoadManager;
 
@@ -31,11 +32,13 @@ public class GamePlayManager : MonoBehaviour
         instance = this;
         GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, parameters => { if (GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() >= GlobalVariables.CurrentLevelData.GetTargetList().Count) LastTargetComplete(); });
         GameEventManager.Instance.Subscribe(EventTypes.RESTART, parameters => RestarDataManipulation());
+        GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, parameters => { if (ControlAndCheckManager.Instance.CheckPointCondition()) DOVirtual.DelayedCall(1f, SetCheckPoint); });
     }
 
     // The first table of the scene is laid out by TableManager.Start; as after SetNexTableValues, the level is ready two frames on.
     private void Start()
     {
+        StartCoroutine(AfterTwoFrameDelay(SetPlaying));
         StartCoroutine(AfterTwoFrameDelay(RaiseGameInitializationCompleteEvent));
     }
 
@@ -109,7 +112,11 @@ public class GamePlayManager : MonoBehaviour
     {
         GlobalVariables.IsRestarted = true;
         if (GlobalVariables.RestartType == RestartType.RestartFromCheckpoint && GlobalVariables.CurrentLevelData.SlotInitialDatasForCheckpoint != null)
+        {
             GlobalVariables.CurrentLevelData.Slots = GlobalVariables.CurrentLevelData.SlotInitialDatasForCheckpoint;
+            GlobalVariables.CurrentLevelData.SetCurrentTargetIndex(GlobalVariables.GameData.Player.CheckPointLevelInTable - 1);
+            GlobalVariables.CurrentLevelData.SetLastOpenedCoinNumber(GlobalVariables.CurrentLevelData.GetInitialLastOpenedCoinValueForCheckpoint());
+        }
         else
             GlobalVariables.GameData.Player.DeleteLevel(LevelManager.Instance._levelIndex);
         Manager.Instance.gameManager.AllowForSlotSaveOnDisable = false;
@@ -117,9 +124,25 @@ public class GamePlayManager : MonoBehaviour
         LevelManager.Instance.RetryLevel();
     }
 
+    // The board, the last opened coin and the level's place are kept so that a restart comes back here.
+    private void SetCheckPoint()
+    {
+        var level = GlobalVariables.CurrentLevelData;
+        SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).ForEach(x => x.GetSlotOpened().OnSlotSave());
+        level.SlotInitialDatasForCheckpoint = level.Slots.ConvertAll(x => JsonUtility.FromJson<SlotVirtual>(JsonUtility.ToJson(x)));
+        level.SetInitialLastOpenedCoinValueForCheckpoint(level.GetLastOpenedCoinNumber());
+        GlobalVariables.GameData.Player.CheckPointLevel = LevelManager.Instance._levelIndex;
+        GlobalVariables.GameData.Player.CheckPointLevelInTable = EventFunctions.Instance.GetLevelInTableIndex();
+        GlobalVariables.RestartType = RestartType.RestartFromCheckpoint;
+        GlobalVariables.GameData.Player.SetCurrentLevelValuesVirtual(level);
+        new DataManagerFacade().Save(GlobalVariables.GameData);
+        GamePlayUIController.Instance.OpenCheckPointPanel(level.GetTargetList()[level.GetCurrentTargetIndex() - 1].TargetCoinIndex + 1);
+    }
+
     private void RaiseGameInitializationCompleteEvent()
     {
         GameEventManager.Instance.Raise(null, EventTypes.LEVEL_INITIALIZATION_COMPLETE);
+        GameEventManager.Instance.Raise(null, EventTypes.LEVEL_START);
     }
 
     private void LastTargetComplete()
@@ -140,6 +163,7 @@ public class GamePlayManager : MonoBehaviour
 
     private IEnumerator SetNexTableValues()
     {
+        GameEventManager.Instance.Raise(null, EventTypes.TABLE_CHANGED);
         Destroy(TableManager.Instance.GetCurrentActiveTable().gameObject);
         yield return null;
 

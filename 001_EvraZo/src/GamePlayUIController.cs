@@ -40,6 +40,7 @@ public class GamePlayUIController : MonoBehaviour
     public ShuffleButton ShuffleButton;
     public GameObject NoAdsButton;
     public GameObject RaceButton;
+    public GameObject CheckPointRewardMultiplierButton;
 
     /// <summary>
     /// Handle of the pending 0.55 s delayed call that opens EnergyRanOutPanel.
@@ -295,6 +296,13 @@ public class GamePlayUIController : MonoBehaviour
         NoMoreMovesPanel.gameObject.SetActive(true);
         NoMoreMovesPanel.RentASlotButton.gameObject.SetActive(true);
         NoMoreMovesPanel.ShuffleButtonOnPanel.gameObject.SetActive(true);
+    }
+
+    public void OpenCheckPointPanel(int coinNumber)
+    {
+        CheckPointPanel.gameObject.SetActive(true);
+        CheckPointPanel.SetCoinValues(coinNumber - 1, coinNumber, coinNumber + 1, coinNumber + 2);
+        CheckPointRewardMultiplierButton.SetActive(true);
     }
 
     public void ActivationBeforeInterstitialShowPanel(bool value, float waitTimer)

@@ -54,6 +54,47 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheFirstTableIsPlayedInPlayingAndTheNextTableRaisesTableChangedAndLevelStart()
+        {
+            LoadGameScene();
+            Assert.True(GamePlayManager.Instance.CheckGameState(GameStateFactory.GameStates.PLAYING));
+            GlobalVariables.CurrentLevelData.SetTargetList(new List<Target> { new Target { TargetCoinIndex = 2 } });
+            Slot(0).GetSlotOpened().Merge(0);
+            Engine.Run(3f);
+            string[] lines = AnalyticsTests.Lines(() => { Player.Commands.Click("ContinueButton"); Engine.Run(2f); });
+            Assert.Contains(lines, l => l.Contains("table_0_completed"));
+            Assert.Contains("[analytics] ByteBrew LevelStart_2", lines);
+        }
+
+        [Fact]
+        public void AMiddleTargetOpensTheCheckPointAndARestartAfterItComesBackToIt()
+        {
+            LoadGameScene();
+            Assert.Null(Player.Commands.Find("CheckPointRewardMultiplierButton"));
+            GlobalVariables.CurrentLevelData.SetTargetList(new List<Target> { new Target { TargetCoinIndex = 2 }, new Target { TargetCoinIndex = 6 } });
+            Slot(0).GetSlotOpened().Merge(0);
+            Engine.Run(3f);
+            Assert.Equal("3", Player.Commands.Find("CheckPointPanel/CoinCurrent/Value").GetComponent<TMPro.TextMeshProUGUI>().text);
+            Assert.Equal("4", Player.Commands.Find("CheckPointPanel/CoinNext/Value").GetComponent<TMPro.TextMeshProUGUI>().text);
+            Assert.NotNull(Player.Commands.Find("CheckPointRewardMultiplierButton"));
+            var atCheckPoint = Slot(0).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()).ToList();
+
+            Player.Commands.Tap("Slot4/Locked");
+            Engine.Run(1f);
+            Assert.Equal(SlotType.SlotOpened, Slot(4).GetSlotType());
+            Assert.True(Player.Commands.Click("RestartButton"));
+            Assert.True(Player.Commands.Click("ConfirmButton"));
+            Engine.Run(1f);
+            LoadGameScene();
+
+            Assert.Equal(SlotType.SlotLocked, Slot(4).GetSlotType());
+            Assert.Equal(atCheckPoint, Slot(0).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()).ToList());
+            Assert.Equal(1, GlobalVariables.CurrentLevelData.GetCurrentTargetIndex());
+            Assert.Equal("7", ShownTarget());
+            Assert.Null(Player.Commands.Find("CheckPointRewardMultiplierButton"));
+        }
+
+        [Fact]
         public void ConfirmingTheRestartStartsTheTableAgain()
         {
             LoadGameScene();

@@ -48,6 +48,8 @@ namespace Game.Tests
         {
             LoadGameSceneForAds();
             float money = GlobalVariables.GameData.UserMoneyAmount;
+            GamePlayUIController.Instance.OpenCheckPointPanel(5);
+            Engine.Frame();
 
             Assert.True(Commands.Click("CheckPointRewardMultiplierButton"));
             Assert.Equal(money + 200, GlobalVariables.GameData.UserMoneyAmount);
