@@ -47,6 +47,7 @@ public class CheckRemoteLevelData
         level.SetLevelThemeValue(balance.LevelThemeValue);
         level.SetStartMoneyAmount(balance.StartMoneyAmount);
         level.SetFirstDealPrice(balance.FirstDealPrice);
+        level.SetCurrentDealPrice(balance.FirstDealPrice);
         level.SetSlotPriceMultiplier(balance.SlotPriceMultiplier);
         level.SetMergeRewardMoney(balance.MergeRewardMoney);
         level.SetSlotPriceDiscountLimit(balance.SlotPriceDiscountLimit);

@@ -158,6 +158,7 @@ public class DealController : MonoBehaviour
         
         EnergyController.Instance.ConsumeEnergy();
         caluculatedMoney = (long)GlobalVariables.CurrentLevelData.GetFirstDealPrice();
+        GlobalVariables.CurrentLevelData.SetCurrentDealPrice(caluculatedMoney);
         
         spend_data spend = new spend_data();
 

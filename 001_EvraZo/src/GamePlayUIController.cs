@@ -3,7 +3,7 @@
  * It keeps the money display in step with OnChangeMoneyText and gates the coin-priced deal button.
  * It routes the shop, settings, level info and race buttons to their panels, and stages the
  * out-of-energy sequence. Race and energy flows switch GamePlayUICanvasGroup interactability off,
- * and EnergyRanOutPanel's OnDisable switches it back on.
+ * and EnergyRanOutPanel's OnDisable and RacePanel's close switch it back on.
  */
 using UnityEngine;
 using UnityEngine.Events;

@@ -33,6 +33,9 @@ public class RacePanel : MonoBehaviour
     public void OnClickCloseButton()
     {
         gameObject.SetActive(false);
+        GamePlayUIController.Instance.NoAdsButton.SetActive(true);
+        GamePlayUIController.Instance.RaceButton.SetActive(true);
+        GamePlayUIController.Instance.ChangeInteractableGamePlayCanvasGroup(true);
     }
 
     public void UpdatePlayers(List<RaceCurrentData> players)

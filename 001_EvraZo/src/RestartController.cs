@@ -58,5 +58,6 @@ public class RestartController : MonoBehaviour
         AudioManager.Instance.PlaySound(AudioManager.SoundTypes.CLICK);
         RestartPopUp.transform.localScale = Vector3.zero;
         VibrationController.Instance.SelectionHaptic();
+        gameObject.SetActive(false);
     }
 }
