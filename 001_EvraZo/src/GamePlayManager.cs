@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using EvraZo.GameStatesFactory;
 using UnityEngine;
-using DG.Tweening;
 using UnityEngine.Events;
 using EvraZo.SaveLoadManager;
 
@@ -32,7 +31,7 @@ public class GamePlayManager : MonoBehaviour
         instance = this;
         GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, parameters => { if (GlobalVariables.CurrentLevelData.GetCurrentTargetIndex() >= GlobalVariables.CurrentLevelData.GetTargetList().Count) LastTargetComplete(); });
         GameEventManager.Instance.Subscribe(EventTypes.RESTART, parameters => RestarDataManipulation());
-        GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, parameters => { if (ControlAndCheckManager.Instance.CheckPointCondition()) DOVirtual.DelayedCall(1f, SetCheckPoint); });
+        GameEventManager.Instance.Subscribe(EventTypes.TARGET_REACHED, parameters => { if (ControlAndCheckManager.Instance.CheckPointCondition()) StartCoroutine(SetCheckPoint()); });
     }
 
     // The first table of the scene is laid out by TableManager.Start; as after SetNexTableValues, the level is ready two frames on.
@@ -124,19 +123,22 @@ public class GamePlayManager : MonoBehaviour
         LevelManager.Instance.RetryLevel();
     }
 
-    // The board, the last opened coin and the level's place are kept so that a restart comes back here.
-    private void SetCheckPoint()
+    // Once the merge that reached the target has ended, the board, the last opened coin and the level's place are kept so that a restart comes back here.
+    private IEnumerator SetCheckPoint()
     {
         var level = GlobalVariables.CurrentLevelData;
+        int coinNumber = level.GetTargetList()[level.GetCurrentTargetIndex() - 1].TargetCoinIndex + 1;
+        int levelInTable = EventFunctions.Instance.GetLevelInTableIndex();
+        yield return new WaitForSeconds(1f);
         SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).ForEach(x => x.GetSlotOpened().OnSlotSave());
         level.SlotInitialDatasForCheckpoint = level.Slots.ConvertAll(x => JsonUtility.FromJson<SlotVirtual>(JsonUtility.ToJson(x)));
         level.SetInitialLastOpenedCoinValueForCheckpoint(level.GetLastOpenedCoinNumber());
         GlobalVariables.GameData.Player.CheckPointLevel = LevelManager.Instance._levelIndex;
-        GlobalVariables.GameData.Player.CheckPointLevelInTable = EventFunctions.Instance.GetLevelInTableIndex();
+        GlobalVariables.GameData.Player.CheckPointLevelInTable = levelInTable;
         GlobalVariables.RestartType = RestartType.RestartFromCheckpoint;
         GlobalVariables.GameData.Player.SetCurrentLevelValuesVirtual(level);
         new DataManagerFacade().Save(GlobalVariables.GameData);
-        GamePlayUIController.Instance.OpenCheckPointPanel(level.GetTargetList()[level.GetCurrentTargetIndex() - 1].TargetCoinIndex + 1);
+        GamePlayUIController.Instance.OpenCheckPointPanel(coinNumber);
     }
 
     private void RaiseGameInitializationCompleteEvent()
