@@ -3,7 +3,7 @@
  * It keeps the money display in step with OnChangeMoneyText and gates the coin-priced deal button.
  * It routes the shop, settings, level info and race buttons to their panels, and stages the
  * out-of-energy sequence. Race and energy flows switch GamePlayUICanvasGroup interactability off,
- * and EnergyRanOutPanel's OnDisable switches it back on.
+ * and EnergyRanOutPanel's OnDisable and RacePanel's close switch it back on.
  */
 using UnityEngine;
 using UnityEngine.Events;
@@ -40,6 +40,7 @@ public class GamePlayUIController : MonoBehaviour
     public ShuffleButton ShuffleButton;
     public GameObject NoAdsButton;
     public GameObject RaceButton;
+    public GameObject CheckPointRewardMultiplierButton;
 
     /// <summary>
     /// Handle of the pending 0.55 s delayed call that opens EnergyRanOutPanel.
@@ -299,6 +300,13 @@ public class GamePlayUIController : MonoBehaviour
         NoMoreMovesPanel.RentASlotButton.gameObject.SetActive(true);
         NoMoreMovesPanel.ShuffleButtonOnPanel.gameObject.SetActive(true);
         GameEventManager.Instance.Raise(null, EventTypes.SHUFFLE_SHOWED_UP);
+    }
+
+    public void OpenCheckPointPanel(int coinNumber)
+    {
+        CheckPointPanel.gameObject.SetActive(true);
+        CheckPointPanel.SetCoinValues(coinNumber - 1, coinNumber, coinNumber + 1, coinNumber + 2);
+        CheckPointRewardMultiplierButton.SetActive(true);
     }
 
     public void ActivationBeforeInterstitialShowPanel(bool value, float waitTimer)
