@@ -147,8 +147,9 @@ public class ControlAndCheckManager : MonoBehaviour
 
     public bool ControlCanDeal()//deal
     {
+        // Energy is left out: without it the deal button stays on, and its deal opens the energy pop-up.
         CanDeal = !IsDealing && !IsShuffling && SlotController.Instance.DetectEmptySlotPointsOnSlotOpened().Count > 0
-                  && DealController.Instance.CanPayDeal();
+                  && HasAmountMoney(GlobalVariables.CurrentLevelData.GetFirstDealPrice());
         return CanDeal;
     }
 

@@ -39,7 +39,7 @@ public class DealController : MonoBehaviour
             yield break;
         }
 
-        if (!HasAnyDealableSlot() || !ControlAndCheckManager.Instance.ControlCanDeal())
+        if (!HasAnyDealableSlot() || !ControlAndCheckManager.Instance.ControlCanDeal() || !CanPayDeal())
         {
             if (!HasEnergyForDeal())
                 GamePlayUIController.Instance.DealButton.EnergyPopUpOpened?.Invoke();

@@ -81,6 +81,7 @@ namespace Game.Tests
                 Vector3 velocity = Vector3.zero;
                 CoinManagerOpened.Instance.CreateCoin(coinIndex).SetSpawnedCoinInformation(point.transform.position, ref velocity, slot, point, 0f);
             }
+            ControlAndCheckManager.Instance.HandleMergeButtons();
             return slot;
         }
 
