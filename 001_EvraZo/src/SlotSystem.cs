@@ -140,6 +140,7 @@ public class SlotSystem : MonoBehaviour
             yield return SpawnManager.Instance.COR_Spawn(this, slotData.CoinUsageTypes[i], CoinSpawnReason.ByCreatingLevel,
                 slotData.PlacedCoinIndexes[i], count, false, guid);
         }
+        ControlAndCheckManager.Instance.HandleMergeButtons();
     }
 
     private void SaveSlot()
