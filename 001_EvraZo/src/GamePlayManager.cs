@@ -123,18 +123,21 @@ public class GamePlayManager : MonoBehaviour
         LevelManager.Instance.RetryLevel();
     }
 
-    // Once the merge that reached the target has ended, the board, the last opened coin and the level's place are kept so that a restart comes back here.
+    // Once the merge that reached the target has ended, the board, the last opened coin, the level's place and the table's timer are kept so that a restart comes back here.
     private IEnumerator SetCheckPoint()
     {
         var level = GlobalVariables.CurrentLevelData;
         int coinNumber = level.GetTargetList()[level.GetCurrentTargetIndex() - 1].TargetCoinIndex + 1;
         int levelInTable = EventFunctions.Instance.GetLevelInTableIndex();
+        int timerTableLevel = Mathf.RoundToInt(EVentLevelSystem.Instance.timeElapsedForTableLevel);
         yield return new WaitForSeconds(1f);
         SlotController.Instance.SlotSystems.FindAll(x => x.IsValidSlotType(SlotType.SlotOpened)).ForEach(x => x.GetSlotOpened().OnSlotSave());
         level.SlotInitialDatasForCheckpoint = level.Slots.ConvertAll(x => JsonUtility.FromJson<SlotVirtual>(JsonUtility.ToJson(x)));
         level.SetInitialLastOpenedCoinValueForCheckpoint(level.GetLastOpenedCoinNumber());
         GlobalVariables.GameData.Player.CheckPointLevel = LevelManager.Instance._levelIndex;
         GlobalVariables.GameData.Player.CheckPointLevelInTable = levelInTable;
+        GlobalVariables.GameData.Player.CheckPointTableStartLevel = EventFunctions.Instance.GetLevelIndex();
+        GlobalVariables.GameData.Player.CheckPointTimerTableLevel = timerTableLevel;
         GlobalVariables.RestartType = RestartType.RestartFromCheckpoint;
         GlobalVariables.GameData.Player.SetCurrentLevelValuesVirtual(level);
         new DataManagerFacade().Save(GlobalVariables.GameData);

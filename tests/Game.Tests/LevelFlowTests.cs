@@ -77,6 +77,7 @@ namespace Game.Tests
             Assert.Equal("3", Player.Commands.Find("CheckPointPanel/CoinCurrent/Value").GetComponent<TMPro.TextMeshProUGUI>().text);
             Assert.Equal("4", Player.Commands.Find("CheckPointPanel/CoinNext/Value").GetComponent<TMPro.TextMeshProUGUI>().text);
             Assert.NotNull(Player.Commands.Find("CheckPointRewardMultiplierButton"));
+            Assert.Equal(new[] { 0, 2, 1 }, new[] { GlobalVariables.GameData.Player.CheckPointLevel, GlobalVariables.GameData.Player.CheckPointLevelInTable, GlobalVariables.GameData.Player.CheckPointTableStartLevel });
             var atCheckPoint = Slot(0).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()).ToList();
 
             Player.Commands.Tap("Slot4/Locked");
