@@ -93,7 +93,7 @@ public class GameHackController : MonoBehaviour
     
     public void OnClickSpawnBonusMergeIndicatorButton()
     {
-        FindObjectOfType<MoneyIndicatorInCanvas>().PlayIndicator(GlobalVariables.CurrentLevelData.GetMergeRewardMoney());
+        SlotController.Instance.SlotSystems.Find(x => x.IsValidSlotType(SlotType.SlotOpened)).RaiseShowMoneyForMergeBonusEvent(3);
     }
     public void ChangeEnergyAmount(int value)
     {

@@ -59,12 +59,6 @@ public abstract class MergeRewardIndicatorBase : MonoBehaviour
 			GameEventManager.Instance.UnSubscribe(type, OnIndicatedValueChanged);
 	}
 
-	public void PlayIndicator(float value)
-	{
-		EffectIndicationValue = value;
-		PlayIndicateTween();
-	}
-
 	// A gain plays the "+N" tween; any other change shows the new value.
 	private void OnIndicatedValueChanged(object parameter)
 	{
