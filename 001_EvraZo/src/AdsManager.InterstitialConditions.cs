@@ -43,7 +43,6 @@ public partial class AdsManager
 		}
 		PlayerData player = GlobalVariables.GameData.Player;
 		float passedTime = Time.time - this.lastAdShowTime;
-		SlotController.Instance.HasAnyMergeableSlotSystems();
 		bool first = InterstitialConditions.GetInterstitialShowFirstCondition(player.Inter_Count, player.MergeCount, isInterstitialConditionsPanelActive);
 		bool second = InterstitialConditions.GetInterstitialShowSecondCondition(player.Inter_Count, passedTime, isInterstitialConditionsPanelActive);
 		bool third = InterstitialConditions.GetInterstitialShowThirdCondition(player.Inter_Count, passedTime, isInterstitialConditionsPanelActive);
