@@ -107,9 +107,10 @@ namespace Player
             controller.MergeButton = Object.FindObjectOfType<MergeButton>(true);
             controller.CheckPointRewardMultiplierButton = Object.FindObjectOfType<CheckPointRewardMultiplierRewardedButton>(true).gameObject;
             Create("UIPopUpController", gamePlay).AddComponent<UIPopUpController>();
-            GameObject beforeInterstitial = Create("BeforeInterstitialShowPanel", gamePlay);
+            GameObject beforeInterstitial = Create("BeforeInterstitialShowPanel", gamePlay.parent);
             beforeInterstitial.SetActive(false);
             controller.BeforeInterstitialShowPanel = beforeInterstitial.AddComponent<BeforeInterstitialShowPanel>();
+            Create("Label", beforeInterstitial.transform).AddComponent<TextMeshProUGUI>().text = "BeforeInterstitial";
 
             Create("MoneyButton", gamePlay).AddComponent<Button>().onClick.AddListener(() => controller.OnClickMoneyButton(1f));
             GameObject shop = HudButton("ShopButton", gamePlay, controller.OnClickShopButton);

@@ -151,7 +151,7 @@ namespace Game.Tests
             Assert.Equal(new[] { 1, 1, 3, 0 }, new[] { player.RV_Count, player.DealCount, player.MergeCount, player.Inter_Count });
 
             string[] before = AnalyticsTests.Lines(() => Commands.Click("ContinueButton"));
-            Assert.True(GamePlayUIController.Instance.BeforeInterstitialShowPanel.gameObject.activeSelf);
+            Assert.True(GamePlayUIController.Instance.BeforeInterstitialShowPanel.gameObject.activeInHierarchy);
             Assert.DoesNotContain(before, l => l.Contains("adFormat=INTER"));
             string[] shown = AnalyticsTests.Lines(() => Engine.Run(2f));
             Assert.Contains(shown, l => l.Contains("adFormat=INTER"));
