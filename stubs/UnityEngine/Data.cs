@@ -194,23 +194,24 @@ namespace UnityEngine.SceneManagement
         public static Scene GetActiveScene() { return active; }
         public static void LoadScene(int index)
         {
-            if (pending == null) Engine.EndOfFrame += LoadPending;
             pending = index;
         }
         public static void LoadScene(string name) { LoadScene(scenes.FindIndex(s => s.name == name)); }
-        private static void LoadPending()
+        /// <summary>As in Unity, a scene asked for loads in the next frame, before that frame's Start calls.</summary>
+        internal static void LoadPending()
         {
-            Engine.EndOfFrame -= LoadPending;
+            if (pending == null) return;
             int index = pending.Value;
             pending = null;
             LoadNow(index);
         }
-        /// <summary>Replaces the scene at once: the old scene's objects go, then the new one is built (objects destroyed in its Awake go before its first frame).</summary>
+        /// <summary>Replaces the scene at once, in Unity's order: the new one is built (Awake, OnEnable), then the old scene's objects go (objects destroyed in its Awake go before its first frame).</summary>
         public static void LoadNow(int index)
         {
-            Engine.ClearScene();
+            List<GameObject> unloaded = Engine.Roots.Where(g => !g.dontDestroyOnLoad).ToList();
             active = new Scene { buildIndex = index, name = scenes[index].name };
             scenes[index].build();
+            Engine.ClearScene(unloaded);
             Engine.FlushDestroys();
         }
     }

@@ -134,6 +134,7 @@ namespace UnityEngine
         private static void FrameWork()
         {
             Time.Advance(FrameTime);
+            SceneManagement.SceneManager.LoadPending();
             foreach (MonoBehaviour mb in Live())
                 if (!mb.started) { mb.started = true; Call(mb, "Start"); }
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "FixedUpdate");
@@ -299,11 +300,10 @@ namespace UnityEngine
             if (!(c is Transform)) c.gameObject.components.Remove(c);
         }
 
-        /// <summary>Destroys every object not kept with DontDestroyOnLoad (a scene change).</summary>
-        public static void ClearScene()
+        /// <summary>Destroys the unloaded scene's objects, those not kept with DontDestroyOnLoad (a scene change).</summary>
+        public static void ClearScene(List<GameObject> unloaded)
         {
             // As in Unity, every OnDisable of the unloaded scene runs before any OnDestroy.
-            List<GameObject> unloaded = Roots.Where(g => !g.dontDestroyOnLoad).ToList();
             foreach (MonoBehaviour mb in unloaded.SelectMany(Tree).SelectMany(d => d.components.OfType<MonoBehaviour>()).ToList())
                 if (mb.enabledCalled) { mb.enabledCalled = false; Call(mb, "OnDisable"); }
             foreach (GameObject g in Enumerable.Reverse(unloaded)) Destroy(g);

@@ -94,6 +94,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TypingALevelNumberReloadsTheGameAtThatTableWithNoException()
+        {
+            LoadGameScene();
+            StringWriter output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try { Run("type LevelNumberInput 2"); LoadGameScene(); }
+            finally { Console.SetOut(console); }
+
+            Assert.Equal(2, LevelManager.Instance._levelIndex);
+            Assert.DoesNotContain("EXCEPTION", output.ToString());
+        }
+
+        [Fact]
         public void CircleOutlineStacksOffsetCopiesOfTheMesh()
         {
             GameObject label = new GameObject("Label");
