@@ -17,7 +17,6 @@ namespace UnityEngine
         private static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         private static readonly List<Object> pendingDestroys = new List<Object>();
         private static readonly List<Routine> routines = new List<Routine>();
-        private static readonly HashSet<GameObject> unloading = new HashSet<GameObject>();
         private static readonly List<InvokeCall> invokes = new List<InvokeCall>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         /// <summary>Work run once a frame after coroutines, before LateUpdate (tweens).</summary>
@@ -135,6 +134,7 @@ namespace UnityEngine
         private static void FrameWork()
         {
             Time.Advance(FrameTime);
+            SceneManagement.SceneManager.LoadPending();
             foreach (MonoBehaviour mb in Live())
                 if (!mb.started) { mb.started = true; Call(mb, "Start"); }
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "FixedUpdate");
@@ -190,7 +190,6 @@ namespace UnityEngine
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator e)
         {
             if (e == null) return null;
-            if (unloading.Contains(owner.gameObject)) { Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.gameObject.name + "' is inactive!"); return null; }
             Routine r = new Routine { owner = owner, handle = new Coroutine(), root = e };
             r.stack.Push(e);
             routines.Add(r);
@@ -301,16 +300,12 @@ namespace UnityEngine
             if (!(c is Transform)) c.gameObject.components.Remove(c);
         }
 
-        /// <summary>Destroys every object not kept with DontDestroyOnLoad (a scene change).</summary>
-        public static void ClearScene()
+        /// <summary>Destroys the unloaded scene's objects, those not kept with DontDestroyOnLoad (a scene change).</summary>
+        public static void ClearScene(List<GameObject> unloaded)
         {
             // As in Unity, every OnDisable of the unloaded scene runs before any OnDestroy.
-            // The unloaded objects are inactive by then: they start no coroutine.
-            List<GameObject> unloaded = Roots.Where(g => !g.dontDestroyOnLoad).ToList();
-            unloading.UnionWith(unloaded.SelectMany(Tree));
             foreach (MonoBehaviour mb in unloaded.SelectMany(Tree).SelectMany(d => d.components.OfType<MonoBehaviour>()).ToList())
                 if (mb.enabledCalled) { mb.enabledCalled = false; Call(mb, "OnDisable"); }
-            unloading.Clear();
             foreach (GameObject g in Enumerable.Reverse(unloaded)) Destroy(g);
             FlushDestroys();
         }
