@@ -205,13 +205,12 @@ namespace UnityEngine.SceneManagement
             pending = null;
             LoadNow(index);
         }
-        /// <summary>Replaces the scene at once, in Unity's order: the new one is built (Awake, OnEnable), then the old scene's objects go (objects destroyed in its Awake go before its first frame).</summary>
+        /// <summary>Replaces the scene at once: the old scene's objects go, then the new one is built (objects destroyed in its Awake go before its first frame).</summary>
         public static void LoadNow(int index)
         {
-            List<GameObject> unloaded = Engine.Roots.Where(g => !g.dontDestroyOnLoad).ToList();
+            Engine.ClearScene(Engine.Roots.Where(g => !g.dontDestroyOnLoad).ToList());
             active = new Scene { buildIndex = index, name = scenes[index].name };
             scenes[index].build();
-            Engine.ClearScene(unloaded);
             Engine.FlushDestroys();
         }
     }

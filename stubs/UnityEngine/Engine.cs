@@ -17,6 +17,7 @@ namespace UnityEngine
         private static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         private static readonly List<Object> pendingDestroys = new List<Object>();
         private static readonly List<Routine> routines = new List<Routine>();
+        private static readonly HashSet<GameObject> unloading = new HashSet<GameObject>();
         private static readonly List<InvokeCall> invokes = new List<InvokeCall>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         /// <summary>Work run once a frame after coroutines, before LateUpdate (tweens).</summary>
@@ -190,6 +191,7 @@ namespace UnityEngine
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator e)
         {
             if (e == null) return null;
+            if (unloading.Contains(owner.gameObject)) { Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.gameObject.name + "' is inactive!"); return null; }
             Routine r = new Routine { owner = owner, handle = new Coroutine(), root = e };
             r.stack.Push(e);
             routines.Add(r);
@@ -304,8 +306,11 @@ namespace UnityEngine
         public static void ClearScene(List<GameObject> unloaded)
         {
             // As in Unity, every OnDisable of the unloaded scene runs before any OnDestroy.
+            // The unloaded objects are inactive by then: they start no coroutine.
+            unloading.UnionWith(unloaded.SelectMany(Tree));
             foreach (MonoBehaviour mb in unloaded.SelectMany(Tree).SelectMany(d => d.components.OfType<MonoBehaviour>()).ToList())
                 if (mb.enabledCalled) { mb.enabledCalled = false; Call(mb, "OnDisable"); }
+            unloading.Clear();
             foreach (GameObject g in Enumerable.Reverse(unloaded)) Destroy(g);
             FlushDestroys();
         }
