@@ -67,8 +67,7 @@ namespace Game.Tests
         {
             LoadGameScene();
             EnergyController.Instance.ChangeCurrentEnergyAmount(-EnergyController.Instance.GetCurrentEnergyAmount(), false);
-            // The deal button is disabled now; the debug build's deal key still asks for a deal.
-            Player.Program.Execute("key Alpha3", System.Console.Out);
+            Assert.True(Player.Commands.Click("DealButton"));
             Engine.Run(1f);
             EnergyRanOutPanel panel = GamePlayUIController.Instance.EnergyRanOutPanel;
             Assert.True(panel.gameObject.activeSelf);
