@@ -80,12 +80,7 @@ namespace Game.Tests
             Assert.Equal(new[] { 0, 2, 1 }, new[] { GlobalVariables.GameData.Player.CheckPointLevel, GlobalVariables.GameData.Player.CheckPointLevelInTable, GlobalVariables.GameData.Player.CheckPointTableStartLevel });
             var atCheckPoint = Slot(0).GetSlotOpened().GetAllAttachedCoins().Select(x => x.GetCoinIndex()).ToList();
 
-            Player.Commands.Tap("Slot4/Locked");
-            Engine.Run(1f);
-            Assert.Equal(SlotType.SlotOpened, Slot(4).GetSlotType());
-            Assert.True(Player.Commands.Click("RestartButton"));
-            Assert.True(Player.Commands.Click("ConfirmButton"));
-            Engine.Run(1f);
+            OpenSlot4AndRestart();
             LoadGameScene();
 
             Assert.Equal(SlotType.SlotLocked, Slot(4).GetSlotType());
@@ -95,17 +90,22 @@ namespace Game.Tests
             Assert.Null(Player.Commands.Find("CheckPointRewardMultiplierButton"));
         }
 
+        // Buys the first locked slot, then confirms the HUD's restart.
+        private void OpenSlot4AndRestart()
+        {
+            Player.Commands.Tap("Slot4/Locked");
+            Engine.Run(1f);
+            Assert.Equal(SlotType.SlotOpened, Slot(4).GetSlotType());
+            Assert.True(Player.Commands.Click("RestartButton"));
+            Assert.True(Player.Commands.Click("ConfirmButton"));
+            Engine.Run(1f);
+        }
+
         [Fact]
         public void ConfirmingTheRestartStartsTheTableAgain()
         {
             LoadGameScene();
-            Player.Commands.Tap("Slot4/Locked");
-            Engine.Run(1f);
-            Assert.Equal(SlotType.SlotOpened, Slot(4).GetSlotType());
-
-            Assert.True(Player.Commands.Click("RestartButton"));
-            Assert.True(Player.Commands.Click("ConfirmButton"));
-            Engine.Run(1f);
+            OpenSlot4AndRestart();
             Assert.Equal("Splash", SceneManager.GetActiveScene().name);
             LoadGameScene();
 
