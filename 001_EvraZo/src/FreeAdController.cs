@@ -56,6 +56,8 @@ public class FreeAdController : MonoBehaviour
     private void OnEnable()
     {
         HandleIcon();
+        // The fade-out of a completed count may have set counting on while the badge was hidden.
+        isCounting = false;
         timer = Constants.REWARDED_COOLDOWN;
         SetTimerVisualValue();
         timerImage.transform.localEulerAngles = new Vector3(90,0,15);

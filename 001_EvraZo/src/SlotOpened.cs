@@ -421,7 +421,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       var slotController = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo();
       slots[0].SetVisiblePoint(false);
       slotController.RewardMultiplier = GlobalVariables.CurrentLevelData.GetMultiMergeRewardMultiplier();
-      SpawnCoinsAfterMerge(slotController.Index, Mathf.RoundToInt(slotController.RewardMultiplier));
+      SpawnCoinsAfterMerge(slotController.Index, Mathf.Min(Mathf.RoundToInt(slotController.RewardMultiplier), GetEmptySlotPlacePointCount()));
       GameEventManager.Instance.Raise(slotController.Index, EventTypes.EXTRA_COIN_ADDED);
       slotController.RewardMultiplier = 0;
       yield return new WaitForSeconds(1);
