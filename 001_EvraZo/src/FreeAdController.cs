@@ -3,7 +3,7 @@
  * skip preference, fades in a cooldown ring, and then fills the ring over the cooldown. When the
  * ring is full, or a countdown step drives the fill to zero, it raises OnTimerComplete, fades the
  * ring out and starts counting again. A rewarded ad watched on the icon reveals the hidden coins it
- * stands over, or else gives the slot its offered coins (or the frozen offer's reward); a completed
+ * stands over and gives the slot its open offer's coins (or the frozen offer's reward); a completed
  * timer removes the offer. DOTween callbacks chain each fade to the next count.
  */
 using DG.Tweening;
@@ -45,7 +45,7 @@ public class FreeAdController : MonoBehaviour
         var hiddenCoins = belongingSlotItemBase.GetAllHiddenCoins().FindAll(x => x.GetAttachedFreeAdController() == this);
         hiddenCoins.ForEach(x => x.SetHidden(x.Price, false));
         SlotSystem slotSystem = belongingSlotItemBase.GetComponentInParent<SlotSystem>();
-        if (hiddenCoins.Count > 0 || !slotSystem.ExtraCoinOfferController.GetIsCoinOfferActivation())
+        if (!slotSystem.ExtraCoinOfferController.GetIsCoinOfferActivation())
             return;
         if (slotSystem.OfferedCoinType == OfferCoinType.Frozen)
             belongingSlotItemBase.GiveClaimedCoinRewardFrozen();
@@ -130,6 +130,8 @@ public class FreeAdController : MonoBehaviour
     public void ShowFreeAdsIcon(Transform hiddenCoin)
     {
         transform.position = hiddenCoin.position;
+        // Shown again while up (for another coin or offer), it starts its count anew.
+        gameObject.SetActive(false);
         gameObject.SetActive(true);
     }
 

@@ -322,6 +322,10 @@ public class SpawnManager : MonoBehaviour
             
             hiddenCoin.SpawnTransform = hiddenCoin.transform.parent;
             
+            // The one badge stays with an offer it shows until the offer goes.
+            if (FreeAdIconController.gameObject.activeSelf && FreeAdIconController.belongingSlotItemBase != null
+                && FreeAdIconController.belongingSlotItemBase.GetComponentInParent<SlotSystem>().ExtraCoinOfferController.GetIsCoinOfferActivation())
+                return;
             FreeAdIconController.belongingSlotItemBase = hiddenCoin.MemberOfSlotPlacePoint.GetComponentInParent<SlotOpened>();
             hiddenCoin.SetAttachedAdIconController(FreeAdIconController);
 
