@@ -39,7 +39,7 @@ public class DealController : MonoBehaviour
             yield break;
         }
 
-        if (!HasAnyDealableSlot() || !ControlAndCheckManager.Instance.ControlCanDeal() || !CanPayDeal())
+        if (!HasAnyDealableSlot() || !ControlAndCheckManager.Instance.ControlCanDeal() || !HasEnergyForDeal())
         {
             if (!HasEnergyForDeal())
                 GamePlayUIController.Instance.DealButton.EnergyPopUpOpened?.Invoke();
@@ -143,12 +143,7 @@ public class DealController : MonoBehaviour
         return SlotController.Instance.HasAnyEmptySlotByGivenSlotType(SlotType.SlotOpened, SlotType.SlotRentable);
     }
     
-    // Without the deal price in money or, while the energy system runs, an energy left, no coin is dealt.
-    public bool CanPayDeal()
-    {
-        return ControlAndCheckManager.Instance.HasAmountMoney(GlobalVariables.CurrentLevelData.GetFirstDealPrice()) && HasEnergyForDeal();
-    }
-
+    // While the energy system runs, no coin is dealt without an energy left (the money is ControlCanDeal's).
     private bool HasEnergyForDeal()
     {
         return EnergyController.Instance.GetEnergySystemType() == EnergySystemType.Closed || !EnergyController.Instance.HasEnergyRanOut();
