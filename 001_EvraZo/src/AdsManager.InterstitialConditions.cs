@@ -1,8 +1,8 @@
 /*
  * The times the interstitial conditions take, kept by the ad code: since the last ad was displayed
- * and since the last touch. An interstitial is decided on the five conditions: enough merges with
- * enough time since the last ad, or the time limit since the last ad passed while no slot can be
- * merged and the player is idle.
+ * and since the last touch; the merges are counted anew from each ad. An interstitial is decided on
+ * the five conditions: enough merges with enough time since the last ad, or the time limit since the
+ * last ad passed while no slot can be merged and the player is idle.
  */
 using EvraZo.SaveLoadManager;
 using UnityEngine;
@@ -24,6 +24,7 @@ public partial class AdsManager
 	public void CountAdShow(bool isInterstitial)
 	{
 		this.lastAdShowTime = Time.time;
+		GlobalVariables.GameData.Player.MergeCount = 0;
 		if (isInterstitial)
 		{
 			GlobalVariables.GameData.Player.Inter_Count++;

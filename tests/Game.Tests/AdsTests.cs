@@ -161,7 +161,7 @@ namespace Game.Tests
             Assert.Equal(1, new EvraZo.SaveLoadManager.DataManagerFacade().Load<GameData>().Player.Inter_Count);
 
             Assert.True(Commands.Click("InterstitialsInfoButton"));
-            Assert.Equal(new[] { "1 / 1", "5", "3", "1 / 90", "1 / 60" },
+            Assert.Equal(new[] { "1 / 1", "5", "0", "1 / 90", "1 / 60" },
                 new[] { "showedInterstitialCountText", "currentTargetText", "mergeCountText", "passedtimeAfterLastAdShowText1", "passedtimeAfterLastAdShowText2" }.Select(Row));
             Assert.EndsWith(" / 30", Row("maxIdleTimerText"));
             Assert.NotEqual("", Row("readyToMergeSlotText"));
