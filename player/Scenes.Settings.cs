@@ -57,7 +57,8 @@ namespace Player
             QualitySettingsPanel qualityPanel = hub.QualitySettingsPanel.AddComponent<QualitySettingsPanel>();
             qualityPanel.AntiAlising = DebugSlider("AntiAlising", hub.QualitySettingsPanel.transform, 0f, 8f, true, qualityPanel.OnAntiAlisingChange);
             qualityPanel.RenderScale = DebugSlider("RenderScale", hub.QualitySettingsPanel.transform, 0.1f, 2f, false, qualityPanel.OnRenderScaleChange);
-            qualityPanel.FPS = DebugSlider("FPS", hub.QualitySettingsPanel.transform, 15f, 120f, true, qualityPanel.OnFPSChange);
+            // From -1, the engine's own frame rate (Application.targetFrameRate's default), which the panel opens on until one is chosen.
+            qualityPanel.FPS = DebugSlider("FPS", hub.QualitySettingsPanel.transform, -1f, 120f, true, qualityPanel.OnFPSChange);
             HudButton("ResetButton", hub.QualitySettingsPanel.transform, qualityPanel.OnResetButtonClicked);
             HudButton("CloseButton", hub.QualitySettingsPanel.transform, hub.OnQualitySettingsPanelClosed);
             hub.EnergySettingsPanel = Object.FindObjectOfType<EnergySettingsPanel>(true).gameObject;

@@ -1,10 +1,11 @@
 /*
  * Graphics tuning panel that pairs anti-aliasing, render scale and frame-rate SliderBinder
- * references with private cached values, float change handlers and a reset handler; QualityData
- * keeps the values chosen.
+ * references with private cached values, float change handlers and a reset handler. It opens on
+ * the values in effect; QualityData keeps the values chosen.
  */
 using EvraZo.SaveLoadManager;
 using UnityEngine;
+using UnityEngine.Rendering.Universal;
 
 public class QualitySettingsPanel : MonoBehaviour
 {
@@ -17,9 +18,9 @@ public class QualitySettingsPanel : MonoBehaviour
     private int _fps;
     private void OnEnable()
     {
-        _antiAlising = GlobalVariables.GameData.QualityData.AntiAlising;
-        _renderScale = GlobalVariables.GameData.QualityData.RenderScale;
-        _fps = GlobalVariables.GameData.QualityData.FPS;
+        _antiAlising = QualitySettings.antiAliasing;
+        _renderScale = CurrentRenderPipelineAsset().renderScale;
+        _fps = Application.targetFrameRate;
         AntiAlising.SetValue(_antiAlising);
         RenderScale.SetValue(_renderScale);
         FPS.SetValue(_fps);
@@ -34,10 +35,15 @@ public class QualitySettingsPanel : MonoBehaviour
     public void OnRenderScaleChange(float value)
     {
         _renderScale = value;
-        QualitySettingsGeneral general = QualitySettingsGeneral.Instance;
-        new[] { general.VeryLowUniversalRenderPipelineAsset, general.LowUniversalRenderPipelineAsses, general.MediumUniversalRenderPipelineAsset, general.HighUniversalRenderPipelineAsset }[(int)general.CurrentDeviceCapability].renderScale = _renderScale;
+        CurrentRenderPipelineAsset().renderScale = _renderScale;
         GlobalVariables.GameData.QualityData.RenderScale = _renderScale;
         new DataManagerFacade().Save(GlobalVariables.GameData);
+    }
+    // The render pipeline asset of the device's tier, whose render scale is in effect.
+    private UniversalRenderPipelineAsset CurrentRenderPipelineAsset()
+    {
+        QualitySettingsGeneral general = QualitySettingsGeneral.Instance;
+        return new[] { general.VeryLowUniversalRenderPipelineAsset, general.LowUniversalRenderPipelineAsses, general.MediumUniversalRenderPipelineAsset, general.HighUniversalRenderPipelineAsset }[(int)general.CurrentDeviceCapability];
     }
     public void OnFPSChange(float value)
     {

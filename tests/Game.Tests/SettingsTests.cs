@@ -60,20 +60,24 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void QualityPanelSliderChangesRenderScaleAndIsKeptAcrossStarts()
+        public void QualityPanelOpensOnTheValuesInEffectAndItsSliderChangesThem()
         {
             LoadGameScene();
-            UnityEngine.Object.FindObjectOfType<SettingsPanelController>().OnSettingsButtonClicked();
-            Player.Commands.Find("QualityButton").GetComponent<Button>().onClick.Invoke();
-            Player.Commands.Find("RenderScale").GetComponent<Slider>().value = 0.6f;
             QualitySettingsGeneral general = QualitySettingsGeneral.Instance;
             UniversalRenderPipelineAsset[] assets = { general.VeryLowUniversalRenderPipelineAsset, general.LowUniversalRenderPipelineAsses, general.MediumUniversalRenderPipelineAsset, general.HighUniversalRenderPipelineAsset };
+            float tierScale = assets[(int)general.CurrentDeviceCapability].renderScale;
+            UnityEngine.Object.FindObjectOfType<SettingsPanelController>().OnSettingsButtonClicked();
+            Player.Commands.Find("QualityButton").GetComponent<Button>().onClick.Invoke();
+            Assert.Equal(tierScale, Player.Commands.Find("RenderScale").GetComponent<Slider>().value);
+            Assert.Equal(Application.targetFrameRate, Player.Commands.Find("FPS").GetComponent<Slider>().value);
+            Player.Commands.Find("RenderScale").GetComponent<Slider>().value = 0.6f;
             Assert.Equal(0.6f, assets[(int)general.CurrentDeviceCapability].renderScale);
 
             Restart();
             LoadGameScene();
+            general = QualitySettingsGeneral.Instance;
             UnityEngine.Object.FindObjectOfType<SettingsPanelController>().OnQualitySettingsButtonClicked();
-            Assert.Equal(0.6f, Player.Commands.Find("RenderScale").GetComponent<Slider>().value);
+            Assert.Equal(tierScale, Player.Commands.Find("RenderScale").GetComponent<Slider>().value);
         }
 
         [Fact]
