@@ -38,6 +38,7 @@ public class ControlAndCheckManager : MonoBehaviour
         EventManager.StartListening(EventParameters.OpenSlot,          OnSlotOpened);
         EventManager.StartListening(EventParameters.Merge,             OnMerge);
         EventManager.StartListening(EventParameters.TableChanged,      OnTableChanged);
+        EventManager.StartListening(EventParameters.MoneyChanged,      OnMoneyChanged);
     }
 
     private void OnDisable()
@@ -57,6 +58,7 @@ public class ControlAndCheckManager : MonoBehaviour
         EventManager.StopListening(EventParameters.OpenSlot,           OnSlotOpened);
         EventManager.StopListening(EventParameters.Merge,              OnMerge);
         EventManager.StopListening(EventParameters.TableChanged,       OnTableChanged);
+        EventManager.StopListening(EventParameters.MoneyChanged,       OnMoneyChanged);
     }
 
     public void ReSubscribe()
@@ -75,6 +77,7 @@ public class ControlAndCheckManager : MonoBehaviour
         EventManager.StartListening(EventParameters.OpenSlot,          OnSlotOpened);
         EventManager.StartListening(EventParameters.Merge,             OnMerge);
         EventManager.StartListening(EventParameters.TableChanged,      OnTableChanged);
+        EventManager.StartListening(EventParameters.MoneyChanged,      OnMoneyChanged);
     }
 
     #region //EVENT HANDLERS
@@ -154,6 +157,11 @@ public class ControlAndCheckManager : MonoBehaviour
     }
 
     public void OnTableChanged(object parameters)
+    {
+        CheckMoves();
+    }
+
+    public void OnMoneyChanged(object parameters)
     {
         CheckMoves();
     }

@@ -16,4 +16,5 @@ public static class EventParameters
     public const EventTypes OpenSlot = EventTypes.SLOT_OPENED;
     public const EventTypes Merge = EventTypes.MERGE;
     public const EventTypes TableChanged = EventTypes.TABLE_CHANGED;
+    public const EventTypes MoneyChanged = EventTypes.UPDATE_MONEY_TEXT;
 }

@@ -39,6 +39,7 @@ public class SlotSystem : MonoBehaviour
 
     private void Awake()
     {
+        CoinOpenedSlot = ExtraCoinOfferController;
         SetAttachedCoinOffer += SetAttachedCoinOfferWithRewardedAd;
         SlotOpened.OnSlotSaveAction += SaveSlot;
         SlotLocked.OnSlotSaveAction += SaveSlot;

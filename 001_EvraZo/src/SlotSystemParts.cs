@@ -122,17 +122,17 @@ public class SlotDataProcess
     }
 }
 
+// The slot's coin offer; the coin info it sets is the slot's CoinOpenedSlot (SlotSystem hands it on).
 [Serializable]
-public class ExtraCoinOfferController
+public class ExtraCoinOfferController : CoinOpenedSlot
 {
     public bool IsCoinOfferActivation;
     public bool HandTutorialActive;
-    public SlotCoinInfo CoinOpenedSlotInfo = new SlotCoinInfo();
     public SlotCoinInfo VirtualReward;
 
     public void VirtualCreate(Transform moneyVirtualSpawnPoint, Transform moneyIndicatorSpawnPoint)
     {
-        VirtualReward = CoinOpenedSlotInfo;
+        VirtualReward = openedSlotInfo;
     }
 
     public void DeleteVirtualRewardNormal()
@@ -162,12 +162,12 @@ public class ExtraCoinOfferController
 
     public void SetOfferCount(SlotCoinInfo info)
     {
-        CoinOpenedSlotInfo = info;
+        openedSlotInfo = info;
     }
 
     public SlotCoinInfo GetCoinOpenedSlotInfo()
     {
-        return CoinOpenedSlotInfo;
+        return openedSlotInfo;
     }
 }
 

@@ -27,6 +27,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MoneyArrivingWithoutAMoveTurnsTheDealButtonOnOrOff()
+        {
+            LoadGameSceneForAds();
+            CanvasGroup deal = Commands.Find("DealButton").GetComponent<CanvasGroup>();
+            MoneyManager.Instance.SetMoneyAmount(5);
+            Assert.False(deal.interactable);
+
+            Assert.True(Commands.Click("Free100CoinsButton"));
+            Engine.Run(2f);
+            Assert.True(deal.interactable);
+            Commands.Click("DealButton");
+            Engine.Run(1.5f);
+            Assert.Equal(95, MoneyManager.Instance.GetMoneyAmount());
+        }
+
+        [Fact]
         public void TheRanOutPanelsAdRefillGivesTheEnergyShowsItAndClosesThePanel()
         {
             LoadGameSceneForAds();
@@ -121,6 +137,24 @@ namespace Game.Tests
             Assert.Equal(3, offered);
             Assert.NotNull(Commands.Find("FreeAdIcon"));
             SceneSingleton.isTargetReached = false;
+        }
+
+        [Fact]
+        public void TheNormalOfferGivesTheCoinItOffersThroughTheAd()
+        {
+            LoadGameSceneForAds();
+            SlotController.Instance.GetAllCoinsInTheGame().FindAll(x => x.Index == 0).ForEach(x => x.DestroyYourself());
+            Engine.Frame();
+            SlotSystem empty = SlotController.Instance.SlotSystems.FindLast(x => x.IsValidSlotType(SlotType.SlotOpened));
+            int smallest = empty.coinSpawner.GetSmallestPointInBallTable();
+            Assert.Equal(1, smallest);
+
+            CoinOfferController.Instance.OpenCoinOffersInAllSlots(true);
+            Assert.True(Commands.Click("FreeAdIcon"));
+            Engine.Run(2f);
+            var given = empty.GetSlotOpened().GetAllAttachedCoins();
+            Assert.Equal(2, given.Count);
+            Assert.All(given, coin => Assert.Equal(smallest, coin.Index));
         }
 
         [Fact]
