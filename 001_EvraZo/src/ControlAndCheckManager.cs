@@ -161,9 +161,11 @@ public class ControlAndCheckManager : MonoBehaviour
         CheckMoves();
     }
 
+    // Money that comes or goes without a move (a reward, a purchase, a cheat) changes only whether a deal can be paid.
     public void OnMoneyChanged(object parameters)
     {
-        CheckMoves();
+        if (SlotController.Instance != null && GlobalVariables.CurrentLevelData != null)
+            HandleDealButton();
     }
 
     private void HandleDealButton()
