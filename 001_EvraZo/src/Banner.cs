@@ -61,7 +61,6 @@ public class Banner : MonoBehaviour
 
 	private void OnBannerAdLoadedEvent(string adUnitId, MaxSdkBase.AdInfo adInfo)
 	{
-		this.TrackAdRevenue(adInfo);
 	}
 
 	private void OnBannerAdFailedEvent(string adUnitId, MaxSdkBase.ErrorInfo errorInfo)
@@ -70,7 +69,6 @@ public class Banner : MonoBehaviour
 
 	private void OnBannerAdClickedEvent(string adUnitId, MaxSdkBase.AdInfo adInfo)
 	{
-		this.TrackAdRevenue(adInfo);
 	}
 
 	private void OnBannerAdRevenuePaidEvent(string adUnitId, MaxSdkBase.AdInfo impressionData)

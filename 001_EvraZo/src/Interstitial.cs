@@ -94,14 +94,12 @@ public class Interstitial : MonoBehaviour
 
 	private void InterstitialDisplayEvent(string adUnitId, MaxSdkBase.AdInfo adInfo)
 	{
-		this.TrackAdRevenue(adInfo);
 		AdsManager.Instance.CountAdShow(true);
 		GameEventManager.Instance.Raise(new InterstitialShowedEventParameters { InterType = adInfo.Placement, InterCount = GlobalVariables.GameData.Player.Inter_Count }, EventTypes.INTERSTITIAL_SHOWED);
 	}
 
 	private void InterstitialClickEvent(string adUnitId, MaxSdkBase.AdInfo adInfo)
 	{
-		this.TrackAdRevenue(adInfo);
 	}
 
 	private void OnInterstitialFailedEvent(string adUnitId, MaxSdkBase.ErrorInfo errorInfo)

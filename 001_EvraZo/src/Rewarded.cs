@@ -133,7 +133,6 @@ public class Rewarded : MonoBehaviour
 	private void OnRewardedAdDismissedEvent(string adUnitId, MaxSdkBase.AdInfo adInfo)
 	{
 		this.LoadRewardedAd();
-		this.TrackAdRevenue(adInfo);
 		UnityEvent onRewardedDismissed = AdsManager.Instance.OnRewardedDismissed;
 		if (onRewardedDismissed != null)
 		{
@@ -144,7 +143,6 @@ public class Rewarded : MonoBehaviour
 	private void OnRewardedAdReceivedRewardEvent(string adUnitId, MaxSdkBase.Reward reward, MaxSdkBase.AdInfo adInfo)
 	{
 		UnityEngine.Debug.Log("OnRewardedAdReceivedRewardEvent");
-		this.TrackAdRevenue(adInfo);
 		UnityEvent onRewardedReceivedReward = AdsManager.Instance.OnRewardedReceivedReward;
 		if (onRewardedReceivedReward != null)
 		{

@@ -1,7 +1,8 @@
 // Stand-in for the AppLovin MAX SDK (MaxSdk, MaxSdkBase, MaxSdkCallbacks): there is no ad network,
-// so an ad loads at once and reports loaded; showing a loaded ad reports displayed, then (rewarded)
-// the reward, then hidden; showing one that is not loaded reports a failed display. Banners are
-// created (and so loaded), shown and hidden, each show or hide printing one line. InitializeSdk
+// so an ad loads at once and reports loaded; showing a loaded ad reports displayed and its revenue
+// paid, then (rewarded) the reward, then hidden; showing one that is not loaded reports a failed
+// display. Banners are created (and so loaded), shown (one impression, its revenue paid) and hidden,
+// each show or hide printing one line. InitializeSdk
 // starts the SDK as a new run of the game does: the ads and ad callbacks of an earlier start are
 // dropped.
 using System;
@@ -100,6 +101,7 @@ public class MaxSdk : MaxSdkBase
             return;
         }
         MaxSdkCallbacks.Rewarded.OnAdDisplayedEvent?.Invoke(adUnitId, info);
+        MaxSdkCallbacks.Rewarded.OnAdRevenuePaidEvent?.Invoke(adUnitId, info);
         MaxSdkCallbacks.Rewarded.OnAdReceivedRewardEvent?.Invoke(adUnitId, new Reward { Label = "", Amount = 0 }, info);
         MaxSdkCallbacks.Rewarded.OnAdHiddenEvent?.Invoke(adUnitId, info);
     }
@@ -121,6 +123,7 @@ public class MaxSdk : MaxSdkBase
             return;
         }
         MaxSdkCallbacks.Interstitial.OnAdDisplayedEvent?.Invoke(adUnitId, info);
+        MaxSdkCallbacks.Interstitial.OnAdRevenuePaidEvent?.Invoke(adUnitId, info);
         MaxSdkCallbacks.Interstitial.OnAdHiddenEvent?.Invoke(adUnitId, info);
     }
 
@@ -142,6 +145,7 @@ public class MaxSdk : MaxSdkBase
     {
         if (banners.ContainsKey(adUnitId)) banners[adUnitId] = true;
         Debug.Log("MAX banner shown: " + adUnitId);
+        if (banners.ContainsKey(adUnitId)) MaxSdkCallbacks.Banner.OnAdRevenuePaidEvent?.Invoke(adUnitId, Info(adUnitId, "BANNER", null));
     }
 
     public static void HideBanner(string adUnitId)

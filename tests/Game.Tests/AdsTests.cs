@@ -53,6 +53,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EachAdImpressionReportsItsRevenueOnce()
+        {
+            StartWithRemoteConfig("{\"IsInterstitialActive\": \"true\", " + Setup + "}");
+            Engine.Run(61f);
+            Func<string[], string, int> revenue = (lines, format) => lines.Count(l => l.StartsWith("[analytics] Facebook AppLovin_AdRevenue") && l.Contains("adFormat=" + format));
+
+            Assert.Equal(1, revenue(AnalyticsTests.Lines(() => AdsManager.Instance.ShowAds(AdsManager.AdsTypes.REWARD, "test")), "REWARDED"));
+            MaxSdkBase.AdInfo clicked = new MaxSdkBase.AdInfo { AdFormat = "INTER" };
+            Assert.Equal(1, revenue(AnalyticsTests.Lines(() => { AdsManager.Instance.ShowAds(AdsManager.AdsTypes.INTERSTITIAL, "merge"); MaxSdkCallbacks.Interstitial.OnAdClickedEvent("inter", clicked); }), "INTER"));
+            MaxSdkBase.AdInfo banner = new MaxSdkBase.AdInfo { AdFormat = "BANNER" };
+            Assert.Equal(1, revenue(AnalyticsTests.Lines(() =>
+            {
+                MaxSdkCallbacks.Banner.OnAdLoadedEvent("banner", banner);
+                MaxSdkCallbacks.Banner.OnAdClickedEvent("banner", banner);
+                MaxSdkCallbacks.Banner.OnAdRevenuePaidEvent("banner", banner);
+            }), "BANNER"));
+        }
+
+        [Fact]
         public void InterstitialIsNotShownWhenBlocked()
         {
             StartWithRemoteConfig("{\"IsInterstitialActive\": \"false\", " + Setup + "}");
