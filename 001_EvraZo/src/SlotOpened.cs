@@ -139,6 +139,9 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    public void Merge(float rewardCoinAmountForMerge, bool IsCombo = false) {
       if (GetIsMerging() || GetAllAttachedCoins().Count <= 1)
          return;
+      // A coroutine can't start on an inactive slot, and a merge needs a run of two or more coins.
+      if (!gameObject.activeInHierarchy || !GetAllCoinBundles().Exists(x => x.Count > 1))
+         return;
 
       SetIsMerging(true);
       StartCoroutine(MergeSequence(rewardCoinAmountForMerge, IsCombo));
@@ -150,6 +153,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       var sumCoinScript = lastOrderCoinBundle[0];
       int indexSpawnableCoin = CoinManagerOpened.Instance.GetSpawnableCoinIndex(lastOrderCoinBundle);
       int calculatedPrice = CoinManagerOpened.Instance.GetCalculatedPrice(lastOrderCoinBundle);
+      int movingCoinCount = lastOrderCoinBundle.Count - 1;
       for (var i = 1; i < lastOrderCoinBundle.Count; i++) {
          var coin = lastOrderCoinBundle[i];
          StartCoroutine(MergeAnimationSequnce());
@@ -162,12 +166,15 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
             }
             Tween coinMove = coin.transform.DOMove(sumCoinScript.transform.position, 0f);
             yield return coinMove.WaitForCompletion();
+            movingCoinCount--;
             Extensions.Log("Merge");
          }
       }
       
       UseCaseMethod.CreateDelayedMethod(parentSlotSystem.CoinBreakerSlot.SetBreakableFromMerge, 5f);
       yield return new WaitForSeconds(0.5f);
+      // The bundle goes once each of its coins has moved onto the first.
+      yield return new WaitUntil(() => movingCoinCount == 0);
       int coinCount = lastOrderCoinBundle.Count + (int) rewardCoinAmountForMerge - 1;
       RaiseMergeEvent(IsCombo ? 1 : 0, lastOrderCoinBundle[0].Index);
      
@@ -217,6 +224,7 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       var lastBundle = GetAllCoinBundles().FindAll(x => x.Count > 1);
       if(lastBundle.Count == 0) {
          Extensions.Log("UNCAUGHT ERROR! LastBundle Is Null");
+         return new List<CoinScript>();
       }
       return lastBundle[lastBundle.Count - 1];
    }

@@ -184,6 +184,8 @@ public class SlotRentable : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinIn
     {
         if (GetIsMerging() || GetAllAttachedCoins().Count <= 1)
             return;
+        if (!gameObject.activeInHierarchy || !GetAllCoinBundles().Exists(x => x.Count > 1))
+            return;
         SetIsMerging(true);
         StartCoroutine(MergeSequence(rewardCoinAmountForMerge, IsCombo));
     }

@@ -51,6 +51,43 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMergeMovesItsCoinsOntoTheFirstAndNeverHangsTheSlot()
+        {
+            LoadGameScene();
+            FillSlot(0, 1);
+            Engine.Run(1f);
+            SlotOpened slot = Slot(0).GetSlotOpened();
+            List<CoinScript> bundle = slot.GetLastOrderCoinBundle();
+            bool movedBeforeTheyGo = false;
+            GameEventManager.Instance.Subscribe(EventTypes.MERGE, p => movedBeforeTheyGo = bundle.All(c => c.transform.position == bundle[0].transform.position));
+            slot.Merge(0);
+            Engine.Run(3f);
+            Assert.True(movedBeforeTheyGo);
+
+            // Two coins of different kinds make no run: nothing merges, and the slot is not left merging.
+            slot.GetAllAttachedCoins().ForEach(x => x.DestroyYourself());
+            var points = slot.GetEmptySlotPlacePoints();
+            for (int i = 0; i < 2; i++)
+            {
+                Vector3 velocity = Vector3.zero;
+                CoinScript coin = CoinManagerOpened.Instance.CreateCoin(i + 1);
+                coin.SetSpawnedCoinInformation(points[i].transform.position, ref velocity, Slot(0), points[i], 0f);
+                coin.BundleCount = i;
+            }
+            Engine.Run(1f);
+            slot.Merge(0);
+            Engine.Run(2f);
+            Assert.False(slot.GetIsMerging());
+
+            // A slot hidden while it can be merged is not left merging when it comes back.
+            FillSlot(0, 1);
+            Engine.Run(1f);
+            slot.gameObject.SetActive(false);
+            slot.gameObject.SetActive(true);
+            Assert.False(slot.GetIsMerging());
+        }
+
+        [Fact]
         public void AMergeRewardFliesToTheMoneyCounter()
         {
             LoadGameScene();
