@@ -128,6 +128,7 @@ public class CameraParentController : GameStateDependency
     public void MoveWithTouch(TouchPhase touchPhase)
     {
         var input = Input.GetTouch(0);
+        _cameraForwardDirection = _cameraFollow.transform.forward;
 
         if (touchPhase == TouchPhase.Began)
         {
@@ -238,8 +239,9 @@ public class CameraParentController : GameStateDependency
     private void SetCameraMoveFactor()
     {
         // Sets 30 world units per pixel of drag at Start, which overrides any value set in the
-        // inspector.
+        // inspector; spreading the fingers 50 pixels zooms in by one unit.
         CameraMoveFactor = 30;
+        _pinchFactor = -0.02f;
     }
 
     public void SetMoveBoundry(float xMin, float xMax, float yMin, float yMax)
@@ -295,12 +297,12 @@ public class CameraParentController : GameStateDependency
             return;
         }
 
-        if (_prevTouchesDistance > firstTouchPosition.x && touchPhase == TouchPhase.Moved)
+        if (_prevTouchesDistance > 0 && touchPhase == TouchPhase.Moved)
         {
-            // The difference is taken against the distance recorded at Began, not the previous
-            // call, so fingers moving from 200 to 260 pixels apart give 60 before scaling on every
-            // Moved call at that spread.
+            // The difference is taken against the distance of the previous call, so fingers moving
+            // from 200 to 260 pixels apart give 60 before scaling once, and nothing while they rest.
             _pinchResultvalue = _currentTouchesDistance - _prevTouchesDistance;
+            _prevTouchesDistance = _currentTouchesDistance;
 
             _pinchResultvalue *= _pinchFactor;
 

@@ -1,7 +1,7 @@
 /*
- * Camera preset that moves the camera toward the target along a stored heading. Each step grows
- * with the remaining distance and with followSpeed, and the heading resets once the camera
- * arrives.
+ * Camera preset that moves the camera toward the target along its heading, taken anew each update.
+ * Each step grows with the remaining distance and with followSpeed, and the heading resets once the
+ * camera arrives.
  */
 using UnityEngine;
 
@@ -13,15 +13,15 @@ public class FollowCameraPro : BaseCameraState
     [SerializeField] [Range(.1f, 30f)] private float lookSpeed = 30f;
 
     /// <summary>
-    /// Heading kept between updates. A zero value means no heading is set, so the next update takes
-    /// the current direction to the target.
+    /// Heading of the last update. Each update takes the current direction to the target, so a
+    /// moving target is not followed along a stale heading.
     /// </summary>
     Vector3 dir = Vector3.zero;
 
     public override void UpdateCamera(Transform target, Transform camera, Transform pivot, float deltaTime)
     {
-        // If not heading in any direction
-        if (dir == Vector3.zero) dir = target.position - camera.position;
+        // Head for where the target is now
+        dir = target.position - camera.position;
 
         // Calculate the distance to traverse
         Vector3 deltaTraverse = ((followSpeed * (target.position - camera.position).magnitude) * deltaTime) * dir.normalized;

@@ -36,6 +36,42 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void PinchZoomsByTheChangeInTheFingersSpreadOnly()
+        {
+            LoadGameScene();
+            CameraFollow follow = Commands.Find("FreeCamera").GetComponent<CameraFollow>();
+            Touch first = new Touch { position = new Vector2(700, 1000), phase = TouchPhase.Began };
+            Touch second = new Touch { position = new Vector2(300, 1000), phase = TouchPhase.Began };
+            Input.SetTouches(first, second);
+            Engine.Frame();
+            first.phase = second.phase = TouchPhase.Moved;
+            for (int i = 1; i <= 15; i++)
+            {
+                // The fingers close from 400 to 300 pixels apart, then rest there.
+                first.position = new Vector2(700 - 10 * Math.Min(i, 5), 1000);
+                second.position = new Vector2(300 + 10 * Math.Min(i, 5), 1000);
+                Input.SetTouches(first, second);
+                Engine.Frame();
+            }
+            Input.SetTouches();
+            Assert.Equal(2f, follow.ZoomOutOffsetCurrent, 3);
+        }
+
+        [Fact]
+        public void FollowProPresetKeepsUpWithATargetMovingSideways()
+        {
+            FollowCameraPro preset = ScriptableObject.CreateInstance<FollowCameraPro>();
+            Transform target = new GameObject("Target").transform, camera = new GameObject("Camera").transform;
+            target.position = new Vector3(0f, 0f, 10f);
+            for (int step = 0; step < 300; step++)
+            {
+                target.position += new Vector3(0.05f, 0f, 0f);
+                preset.UpdateCamera(target, camera, null, 1f / 60f);
+            }
+            Assert.InRange(Vector3.Distance(target.position, camera.position), 0f, 2f);
+        }
+
+        [Fact]
         public void DebugPanelSlidersMoveTheCameraAndSetTheCoinControls()
         {
             LoadGameScene();
