@@ -11,7 +11,7 @@ public class ClickWithHandController : MonoBehaviour
 
     void Update()
     {
-        if(!Input.GetMouseButtonDown(0))
+        if(!Input.GetMouseButton(0))
         {
             SetHandPointGameobject();
         }

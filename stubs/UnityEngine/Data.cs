@@ -153,19 +153,21 @@ namespace UnityEngine
     public static partial class Input
     {
         private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-        private static readonly bool[] buttonDown = new bool[3];
+        private static readonly bool[] buttonDown = new bool[3], buttonHeld = new bool[3];
         private static readonly List<Touch> touches = new List<Touch>();
         public static Vector3 mousePosition;
 
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static bool GetMouseButtonDown(int b) { return buttonDown[b]; }
+        /// <summary>Held from the mouse's down to its up; a finger on the screen holds the left button, as Unity's mouse simulation does.</summary>
+        public static bool GetMouseButton(int b) { return buttonHeld[b] || (b == 0 && touches.Count > 0); }
         public static Touch GetTouch(int index) { return touches[index]; }
 
         // Fed by the start for one frame at a time.
         public static void PressKey(KeyCode key) { down.Add(key); up.Add(key); }
-        public static void MouseDown(Vector3 position) { mousePosition = position; buttonDown[0] = true; }
-        public static void MouseUp(Vector3 position) { mousePosition = position; }
+        public static void MouseDown(Vector3 position) { mousePosition = position; buttonDown[0] = buttonHeld[0] = true; }
+        public static void MouseUp(Vector3 position) { mousePosition = position; buttonHeld[0] = false; }
         internal static void EndFrame()
         {
             down.Clear(); up.Clear();

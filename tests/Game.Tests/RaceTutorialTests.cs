@@ -29,6 +29,14 @@ namespace Game.Tests
             Assert.True(TutorialController.Instance.IsActiveTutorial());
             Assert.IsType<MovementFromClickSection>(TutorialController.Instance.GetActiveTutorialSection());
             Assert.NotNull(Player.Commands.Find("MovementFromClickTutorialHand"));
+            // The hand presses for as long as a finger is held down, then points again.
+            Input.SetTouches(new Touch { position = new Vector2(100, 1000), phase = TouchPhase.Stationary });
+            Engine.Run(0.5f);
+            Assert.NotNull(Player.Commands.Find("MovementFromClickTutorialHand/Hand"));
+            Assert.Null(Player.Commands.Find("MovementFromClickTutorialHand/HandPoint"));
+            Input.SetTouches();
+            Engine.Run(0.1f);
+            Assert.NotNull(Player.Commands.Find("MovementFromClickTutorialHand/HandPoint"));
 
             Assert.True(Player.Commands.Tap("Slot0/Opened"));
             Assert.IsType<MovementToClickSection>(TutorialController.Instance.GetActiveTutorialSection());
