@@ -37,9 +37,8 @@ public class MergeButton : MonoBehaviour
     }
     private void Start()
     {
-        // PauseAll pauses every running DOTween tween in the game, not only the ones this button
-        // owns.
-        DOTween.PauseAll();
+        // Pauses only the tweens this button owns, not every running tween in the game.
+        DOTween.Pause(this);
     }
 
     private void OnDisable()
@@ -147,6 +146,8 @@ public class MergeButton : MonoBehaviour
     {
         ActivationTutorialHandParentCanvas(false, 0);
         ActivationTutorialTransparentBackgroundImage(false, 0);
+        // Once hidden, the indicator may be shown again.
+        tRBackgroundActivationTween = null;
         timerActive = false;
         timer = 0;
     }

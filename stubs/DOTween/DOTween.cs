@@ -139,6 +139,15 @@ namespace DG.Tweening
                 if (t == targetOrId || Equals(t.target, targetOrId) || Equals(t.id, targetOrId)) { t.Kill(complete); count++; }
             return count;
         }
+        /// <summary>Pauses the tweens with this target or id; returns how many.</summary>
+        public static int Pause(object targetOrId)
+        {
+            int count = 0;
+            if (targetOrId == null) return 0;
+            foreach (Tween t in running)
+                if (Equals(t.target, targetOrId) || Equals(t.id, targetOrId)) { t.playing = false; count++; }
+            return count;
+        }
         public static int PauseAll()
         {
             foreach (Tween t in running) t.playing = false;
