@@ -67,6 +67,7 @@ public class ControlAndCheckManager : MonoBehaviour
         EventManager.StartListening(EventParameters.EnergyRanOut,      OnEnergyRanOut);
         EventManager.StartListening(EventParameters.Deal,              OnDeal);
         EventManager.StartListening(EventParameters.CoinAddedToOffer,  OnCoinOfferAdded);
+        EventManager.StartListening(EventParameters.HasMergeableSlot,  OnHasMergeableSlot);
         EventManager.StartListening(EventParameters.LevelInitComplete, LevelInitializationComplete);
         EventManager.StartListening(EventParameters.Shuffle,           OnShuffleCompletes);
         EventManager.StartListening(EventParameters.TransferComplete,  OnTransferComplete);

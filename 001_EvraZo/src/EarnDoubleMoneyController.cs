@@ -1,5 +1,5 @@
 /*
- * Listens for skip-it events from Awake onward. When one is used, it runs the posted list of
+ * Listens for skip-it events while enabled. When one is used, it runs the posted list of
  * actions once and empties the list. When the coupon count changes, it swaps the double-reward
  * icon between the rewarded-ad sprite, for a count of zero or less, and the coupon sprite.
  */
@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public class EarnDoubleMoneyController : MonoBehaviour
 {
-	private void Awake()
+	private void OnEnable()
 	{
 		GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_SYSTEM_ACTIVATION, this.HandleSkipItsActivation);
 		GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, this.HandleSkipItsCouponChange);

@@ -127,7 +127,7 @@ public class LevelManager : MonoBehaviour
     {
         for (int i = 0; i < BuildTypeObjects.Count; i++)
         {
-            if (i < (int)Instance.BuildType)
+            if (i >= (int)Instance.BuildType)
             {
                 BuildTypeObjects[i].gameObject.SetActive(true);
             }

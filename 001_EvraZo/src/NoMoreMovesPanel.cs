@@ -101,6 +101,8 @@ public class NoMoreMovesPanel : MonoBehaviour
 
     private void NoMoreMovesPanelOpened()
     {
+        // A pop-in still running is finished first, so its full scale is the one read.
+        popUpOpenTween.Kill(true);
         Vector3 desiredInitialScale = noMoreMovesPanel.localScale;
         noMoreMovesPanel.localScale = Vector3.zero;
 

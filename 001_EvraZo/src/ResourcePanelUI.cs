@@ -18,10 +18,10 @@ public class ResourcePanelUI : MonoBehaviour
         MoneyText.text = MoneyManager.Instance.GetMoneyAmount().ToString();
         SkipItsCouponText.text = SkipItController.Instance.GetSkipItCouponCount().ToString();
     }
-    private void Start()
+    private void OnEnable()
     {
         // The coupon event has two listeners, one for the text and one for the bounce; both are
-        // removed in OnDisable.
+        // removed in OnDisable and added again here.
         GameEventManager.Instance.Subscribe(EventTypes.UPDATE_MONEY_TEXT, OnUpdateMoneyText);
         GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, OnUpdateSkipItsCounterText);
         GameEventManager.Instance.Subscribe(EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED, HandleSkipItsActivation);

@@ -134,5 +134,21 @@ namespace Game.Tests
             Assert.Equal(2, LevelManager.Instance._levelIndex);
             Assert.Equal(300f, Slot(4).GetSlotLocked().GetCurrentSlotPrice());
         }
+
+        [Fact]
+        public void TheBuildTypeHidesTheDebugButtonsFromTestReleaseOnAndTheLogsInRelease()
+        {
+            LoadGameScene();
+            List<GameObject> objects = new List<GameObject> { new GameObject("Buttons"), new GameObject("Logs") };
+            LevelManager.Instance.BuildTypeObjects = objects;
+            LevelManager.BuildTypes[] types = { LevelManager.BuildTypes.DEVELOPMENT, LevelManager.BuildTypes.TEST_RELEASE, LevelManager.BuildTypes.RELEASE };
+            bool[][] shown = { new[] { true, true }, new[] { false, true }, new[] { false, false } };
+            for (int i = 0; i < types.Length; i++)
+            {
+                LevelManager.Instance.BuildType = types[i];
+                LevelManager.Instance.ChangeBuildType();
+                Assert.Equal(shown[i], objects.Select(o => o.activeSelf).ToArray());
+            }
+        }
     }
 }

@@ -19,6 +19,13 @@ namespace Game.Tests
             Restart();
             LoadGameScene();
             Assert.Equal("69", MoneyText());
+
+            // Hidden and shown again, the counter still follows the money.
+            GameObject panel = Player.Commands.Find("ResourcePanel");
+            panel.SetActive(false);
+            panel.SetActive(true);
+            MoneyManager.Instance.ChangeMoneyAmount(10f);
+            Assert.Equal("79", MoneyText());
         }
 
         [Fact]

@@ -116,6 +116,13 @@ namespace Game.Tests
             LoadGameScene();
             Assert.Equal(1, SkipItController.Instance.GetSkipItCouponCount());
             Assert.Equal("1", Commands.Find("SkipItsCouponText").GetComponent<TMPro.TextMeshProUGUI>().text);
+
+            // Hidden and shown again, the double-money button still swaps its icon with the count.
+            GameObject button = Commands.Find("EarnDoubleMoneyButton");
+            button.SetActive(false);
+            button.SetActive(true);
+            SkipItController.Instance.ChangeSkipItCouponCount(-1);
+            Assert.Equal("Get2xRewardWithRewardedAd", button.GetComponent<UnityEngine.UI.Image>().sprite.name);
         }
 
         [Fact]
