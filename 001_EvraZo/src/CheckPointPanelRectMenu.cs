@@ -37,6 +37,8 @@ public class CheckPointPanelRectMenu : MonoBehaviour
 		this.coinCurrentTextValue.text = currentCoinIndex.ToString();
 		this.coinNextTextValue.text = nextCoinIndex.ToString();
 		this.coinTwoNextTextValue.text = twoNextCoinIndex.ToString();
+		// A loop still running from an earlier call is stopped first, so only one runs.
+		this.coinsSequence.Kill(false);
 		// Each loop runs current grow, 0.5 s wait, next grow, 0.5 s wait, hold, and SetLoops(-1)
 		// repeats it with no end.
 		this.coinsSequence = DOTween.Sequence().AppendCallback(new TweenCallback(this.HighlightCurrentCoin)).AppendInterval(0.5f).AppendCallback(new TweenCallback(this.HighlightNextCoin)).AppendInterval(0.5f).AppendCallback(new TweenCallback(this.HoldNextCoinHighlight)).SetLoops(-1);

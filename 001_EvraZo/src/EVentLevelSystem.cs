@@ -21,6 +21,7 @@ public class EVentLevelSystem : MonoBehaviour
         if (instance != null && instance != this)
         {
             Destroy(this.gameObject);
+            return;
         }
         instance = this;
     }
@@ -117,17 +118,18 @@ public class EVentLevelSystem : MonoBehaviour
 
         string nextIndex = "" + (LevelManager.Instance._levelIndex + 1);
 
+        // The level-started event carries the level's data, and its stored time when there is one.
+        additionalData.Clear();
+        additionalData.Add("name", LevelManager.Instance.SpawnedLevel.name);
+        additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
+        additionalData["level_target"] = EventFunctions.Instance.GetLevelTarget() / 2;
         if (PlayerPrefs.HasKey(nextIndex)) 
         {
             float acutalTime = PlayerPrefs.GetFloat(nextIndex);
-            additionalData.Clear();
-            additionalData.Add("name", LevelManager.Instance.SpawnedLevel.name);
-            additionalData = EventFunctions.Instance.AddFixedEvents(additionalData);
-            additionalData["level_target"] = EventFunctions.Instance.GetLevelTarget() / 2;
             additionalData.Add("time_elapsed", (acutalTime / 60));
             additionalData.Add("time_elapsed_second", acutalTime);
-            additionalData.Add("level_id", LevelManager.Instance._levelIndex + 1);
         }
+        additionalData.Add("level_id", LevelManager.Instance._levelIndex + 1);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnLevelStarted,
             parameters: additionalData,

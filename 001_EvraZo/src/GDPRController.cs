@@ -19,6 +19,8 @@ public class GDPRController : MonoBehaviour
 
     public void GetGDPR()
     {
+        BribeNor.OnOpen -= BribeNor_OnOpen;
+        BribeNor.OnClosed -= BribeNor_OnClosed;
         BribeNor.OnOpen += BribeNor_OnOpen;
         BribeNor.OnClosed += BribeNor_OnClosed;
         

@@ -69,7 +69,7 @@ public partial class GameDataContainer : MonoBehaviour
             return 1;
         }
         
-        var _coinTypeIndex = -count + 1;
+        var _coinTypeIndex = coinTypeIndex;
         
         foreach (var coin in Coins2)
         {
@@ -226,7 +226,7 @@ public partial class GameDataContainer : MonoBehaviour
         
         var target = new Vector3(Screen.width / 2f, Screen.height / 12f, 10);  
         
-        WeldetecApp.Instance.messagingController.SendGlobalMessage(MessageKeyword.START.NullSafe(), change.ToString(), startPoint);
+        WeldetecApp.Instance.messagingController.SendGlobalMessage(MessageKeyword.START.NullSafe(), change.ToString(), pos);
             
         WeldetecApp.Instance.messagingController.SendGlobalMessage(MessageKeyword.COMPLETE.NullSafe(), change.ToString(), target);
         

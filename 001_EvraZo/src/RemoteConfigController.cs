@@ -31,7 +31,7 @@ public class RemoteConfigController : MonoBehaviour
         {
             Instance = this;
         }
-        else Destroy(gameObject);
+        else { Destroy(gameObject); return; }
 
         DontDestroyOnLoad(this.gameObject);        
     }

@@ -168,6 +168,7 @@ public class ShopPanel : MonoBehaviour
         OnRewardedClosed();
         //on user earn reward
         MoneyManager.Instance.ChangeMoneyAmount(100f);
+        SendRewardedEvent();
     }
 
     private void OnRewardedClosed()
@@ -175,12 +176,11 @@ public class ShopPanel : MonoBehaviour
         //on user skips or closes ad early
         AdsManager.Instance.OnRewardedReceivedReward.RemoveListener(OnRewardedCompleted);
         AdsManager.Instance.OnRewardedDismissed.RemoveListener(OnRewardedClosed);
-        SendRewardedEvent();
     }
 
     /// <summary>
-    /// The completed and closed handlers both send this same event, so the logged reward is always
-    /// 100 whether or not the ad was watched to the end.
+    /// Sent by the completed handler alone, so the 100 reward is logged only for an ad watched to
+    /// the end.
     /// </summary>
     private void SendRewardedEvent()
     {

@@ -314,7 +314,7 @@ public class SpawnManager : MonoBehaviour
 
             if (!(bool)allHiddenCoinsInSlot[j].coinDataController.SpawnableCoin.Value)
             {
-                return;
+                continue;
             }
             
             var tempHiddenCoinPosition = hiddenCoin.transform.position;

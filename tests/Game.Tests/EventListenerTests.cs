@@ -59,6 +59,8 @@ namespace Game.Tests
                 lines.Select(l => l.Split(' ')[2]).ToArray());
             Assert.InRange(int.Parse(lines[0].Split(' ')[4].Substring("value=".Length)), 30, 32);
             Assert.Contains("money_collected=200", lines[3]);
+            Assert.EndsWith(" level_id=1", lines[2]);
+            Assert.DoesNotContain("next_level_arrived_time", lines[2]);
         }
 
         [Fact]

@@ -45,7 +45,7 @@ namespace EvraZo.GameStatesFactory
         {
            
                     //Run only one time. 
-                    _gameStateDict = new Dictionary<GameStates, System.Type>();
+                    var gameStateDict = new Dictionary<GameStates, System.Type>();
 
                     // Collects every concrete subclass of GameState declared in the same assembly
                     // as GameState.
@@ -61,8 +61,10 @@ namespace EvraZo.GameStatesFactory
                         Type stateType = gameState.GetType();
 
                         // Add throws an ArgumentException if two classes report the same MyState.
-                        _gameStateDict.Add(state, stateType);
+                        gameStateDict.Add(state, stateType);
                     }
+                    // The map counts as built only once it is whole.
+                    _gameStateDict = gameStateDict;
         }
         public static GameState GetGameState(GameStates state)
         {
