@@ -54,15 +54,7 @@ namespace Game.Tests
         public void MergeRewardPopsOnTheMoneyIndicatorsAndADealLowersTheEnergyShown()
         {
             LoadGameScene();
-            SlotOpened slot = TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[0].GetSlotOpened();
-            slot.GetAllAttachedCoins().ForEach(x => x.DestroyYourself());
-            foreach (SlotPlacePoint point in slot.GetEmptySlotPlacePoints())
-            {
-                Vector3 velocity = Vector3.zero;
-                CoinManagerOpened.Instance.CreateCoin(1).SetSpawnedCoinInformation(point.transform.position, ref velocity, slot.GetComponentInParent<SlotSystem>(), point, 0f);
-            }
-            Engine.Run(1f);
-            ControlAndCheckManager.Instance.HandleMergeButtons();
+            FillSlot(TableManager.Instance.GetCurrentActiveTable().GetSlotController().SlotSystems[0].GetSlotOpened());
             Player.Commands.Click("MovesCanvas/MergeButton");
             Engine.Run(3f);
             Assert.Equal("+300$ M", Text("MovesCanvas/MoneyIndicator"));
