@@ -79,7 +79,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DecliningShowsTheBannerUntilHidden()
+        public void DecliningShowsTheBannerUntilBothAreGrantedFromIt()
         {
             Engine.Frame();
             Commands.Click("Manage");
@@ -87,7 +87,12 @@ namespace Game.Tests
 
             GameObject banner = Commands.Find("FixItBanner");
             Assert.Equal(120f, banner.GetComponent<RectTransform>().sizeDelta.y);
-            BribeNor.HideBanner();
+            Commands.Click("FixItBanner");
+            Commands.Click("Manage");
+            Commands.Click("Analytics");
+            Commands.Click("Ads");
+            Commands.Click("Accept");
+            Assert.True(BribeNor.AnalyticsConsentGranted && BribeNor.AdConsentGranted);
             Assert.False(banner.activeSelf);
         }
 
