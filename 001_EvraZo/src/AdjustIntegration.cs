@@ -17,15 +17,15 @@ public class AdjustIntegration : MonoBehaviour
 	public int _iapTrackCounter;
 	public int _initializedCount;
 
-	private void Awake()  // 0x21C409C
+	private void Awake()
 	{
 		instance = this;
 	}
-	private void Start()  // 0x21C4108
+	private void Start()
 	{
 		InitAdjust(adjustAppToken);
 	}
-	private void InitAdjust(string adjustAppToken)  // 0x21C4148
+	private void InitAdjust(string adjustAppToken)
 	{
 		Adjust.start(new AdjustConfig(adjustAppToken, AdjustEnvironment.Production));
 	}
@@ -39,7 +39,7 @@ public class AdjustIntegration : MonoBehaviour
 		adjustEvent.setRevenue(double.Parse(revenue, System.Globalization.CultureInfo.InvariantCulture), "USD");
 		Adjust.trackEvent(adjustEvent);
 	}
-	public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs purchaseEventArgs, int userEarnMoney, string purchaseName)  // 0x21C42EC
+	public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs purchaseEventArgs, int userEarnMoney, string purchaseName)
 	{
 		Product product = purchaseEventArgs.purchasedProduct;
 		ValidateAndTrackPurchase(purchaseEventArgs, state => EventManager.Instance.SendIAPOnlyLion((float)product.metadata.localizedPrice, userEarnMoney, purchaseName, "shop",
@@ -48,7 +48,7 @@ public class AdjustIntegration : MonoBehaviour
 			product.metadata.isoCurrencyCode));
 		return PurchaseProcessingResult.Complete;
 	}
-	public void ValidateAndTrackPurchase(PurchaseEventArgs purchaseEventArgs, Action<ADJPVerificationState> resultCallback)  // 0x21C43C4
+	public void ValidateAndTrackPurchase(PurchaseEventArgs purchaseEventArgs, Action<ADJPVerificationState> resultCallback)
 	{
 		Product product = purchaseEventArgs.purchasedProduct;
 		ADJPurchase.VerifyPurchase(product.definition.id, product.transactionID, product.receipt, (state, statusCode, message) =>

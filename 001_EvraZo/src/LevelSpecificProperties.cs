@@ -7,6 +7,6 @@ public class LevelSpecificProperties : MonoBehaviour
 	public LevelTablePropertiesScriptable DefaultTableData;
 	[Space(10)]
 	public List<LevelTablePropertiesScriptable> AllTypes;
-	public void OnEnable() { }  // 0x21C3A2C
-	private void Start() { }  // 0x21C3A30
+	public void OnEnable() { }
+	private void Start() { }
 }

@@ -1,102 +1,72 @@
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 
-public class MoneyIndicatorInWorld : MergeRewardIndicatorBase
+public abstract class MergeRewardIndicatorBase : MonoBehaviour
 {
-	private Vector3 initialLocalPosition;
-	private Vector3 initialLocalScale;
-	private new DG.Tweening.Tween indicatorTween;
-	private void Awake() { }  // 0x2053730
-	private void Start()  // 0x20537A0
-	{
-		initialLocalPosition = transform.localPosition;
-		initialLocalScale = transform.localScale;
-		SetIndicatorText(GetCurrentIndicationValue());
-	}
-	private void OnDestroy()  // 0x2053850
-	{
-		indicatorTween.Kill();
-	}
-	protected override void PlayIndicateTween()  // 0x2053860
-	{
-		indicatorTween.Kill();
-		transform.localPosition = initialLocalPosition;
-		transform.localScale = initialLocalScale;
-		Sequence sequence = DOTween.Sequence();
-		transform.GetComponent<TextMeshPro>().text = "+" + EffectIndicationValue + "$ M";
-		sequence.Append(transform.DOPunchScale(Vector3.one / 4.5f, delay: 0f, duration: 0.4f));
-		sequence.Join(transform.DOPunchPosition(new Vector3(0, 50, 0), delay: 0f, duration: 0.5f));
-		indicatorTween = sequence;
-	}
-	protected override void SetIndicatorText(float value)  // 0x2053A74
-	{
-		transform.GetComponent<TextMeshPro>().text = "<size=80>" + value + "</size>";
-	}
-}
+	protected abstract void PlayIndicateTween();
 
-public class SkipItCouponIndicatorInCanvas : MergeRewardIndicatorBase
-{
-	private Vector3 initialLocalPosition;
-	private Vector3 initialLocalScale;
-	private new DG.Tweening.Tween indicatorTween;
-	private void Awake() { }  // 0x2053BA0
-	private void Start()  // 0x2053C10
-	{
-		initialLocalPosition = transform.localPosition;
-		initialLocalScale = transform.localScale;
-		SetIndicatorText(GetCurrentIndicationValue());
-	}
-	private void OnDestroy()  // 0x2053C6C
-	{
-		indicatorTween.Kill();
-	}
-	protected override void PlayIndicateTween()  // 0x2053C7C
-	{
-		indicatorTween.Kill();
-		transform.localPosition = initialLocalPosition;
-		transform.localScale = initialLocalScale;
-		Sequence sequence = DOTween.Sequence();
-		transform.GetComponent<TextMeshProUGUI>().text = "+" + EffectIndicationValue + " SKIP";
-		sequence.Append(transform.DOPunchScale(Vector3.one / 4.5f, delay: 0f, duration: 0.4f));
-		sequence.Join(transform.DOPunchPosition(new Vector3(0, 50, 0), delay: 0f, duration: 0.5f));
-		indicatorTween = sequence;
-	}
-	protected override void SetIndicatorText(float value)  // 0x2053E94
-	{
-		transform.GetComponent<TextMeshProUGUI>().text = "<size=80>" + value + "</size>";
-	}
-}
+	protected abstract void SetIndicatorText(float value);
 
-public class SkipItCouponIndicatorInWorld : MergeRewardIndicatorBase
-{
-	private Vector3 initialLocalPosition;
-	private Vector3 initialLocalScale;
-	private new DG.Tweening.Tween indicatorTween;
-	private void Awake() { }  // 0x2053FC0
-	private void Start()  // 0x2054030
+	public UnityAction<float> SetIndicatorTextAction;
+
+	[SerializeField]
+	protected TextMeshProUGUI indicatorText;
+
+	[SerializeField]
+	protected Image indicatorImage;
+
+	[SerializeField]
+	protected MergeRewardIndicatorTypes indicatorType;
+
+	protected float EffectIndicationValue;
+
+	private float indicatedValue;
+
+	protected float GetCurrentIndicationValue()
 	{
-		initialLocalPosition = transform.localPosition;
-		initialLocalScale = transform.localScale;
-		SetIndicatorText(GetCurrentIndicationValue());
+		if (indicatorType <= MergeRewardIndicatorTypes.MoneyIndicatorInWorld)
+			indicatedValue = MoneyManager.Instance.GetMoneyAmount();
+		else if (indicatorType <= MergeRewardIndicatorTypes.EnergyIndicatorInWorld)
+			indicatedValue = EnergyController.Instance.GetCurrentEnergyAmount();
+		else
+			indicatedValue = SkipItController.Instance.GetSkipItCouponCount();
+		return indicatedValue;
 	}
-	private void OnDestroy()  // 0x20540E0
+
+	private EventTypes[] GetIndicatedEvents()
 	{
-		indicatorTween.Kill();
+		if (indicatorType <= MergeRewardIndicatorTypes.MoneyIndicatorInWorld)
+			return new[] { EventTypes.UPDATE_MONEY_TEXT };
+		if (indicatorType <= MergeRewardIndicatorTypes.EnergyIndicatorInWorld)
+			return new[] { EventTypes.UPDATE_ENERGY_TEXT };
+		return new[] { EventTypes.SKIPITS_COUPON_AMOUNT_CHANGED };
 	}
-	protected override void PlayIndicateTween()  // 0x20540F0
+
+	private void OnEnable()
 	{
-		indicatorTween.Kill();
-		transform.localPosition = initialLocalPosition;
-		transform.localScale = initialLocalScale;
-		Sequence sequence = DOTween.Sequence();
-		transform.GetComponent<TextMeshPro>().text = "+" + EffectIndicationValue + " SKIP";
-		sequence.Append(transform.DOPunchScale(Vector3.one / 4.5f, delay: 0f, duration: 0.4f));
-		sequence.Join(transform.DOPunchPosition(new Vector3(0, 50, 0), delay: 0f, duration: 0.5f));
-		indicatorTween = sequence;
+		SetIndicatorTextAction = SetIndicatorText;
+		GetCurrentIndicationValue();
+		foreach (EventTypes type in GetIndicatedEvents())
+			GameEventManager.Instance.Subscribe(type, OnIndicatedValueChanged);
 	}
-	protected override void SetIndicatorText(float value)  // 0x2054304
+
+	private void OnDisable()
 	{
-		transform.GetComponent<TextMeshPro>().text = "<size=80>" + value + "</size>";
+		foreach (EventTypes type in GetIndicatedEvents())
+			GameEventManager.Instance.UnSubscribe(type, OnIndicatedValueChanged);
+	}
+
+	// A gain plays the "+N" tween; any other change shows the new value.
+	private void OnIndicatedValueChanged(object parameter)
+	{
+		float previousValue = indicatedValue;
+		EffectIndicationValue = GetCurrentIndicationValue() - previousValue;
+		if (EffectIndicationValue > 0)
+			PlayIndicateTween();
+		else
+			SetIndicatorTextAction(indicatedValue);
 	}
 }

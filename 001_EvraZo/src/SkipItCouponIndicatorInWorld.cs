@@ -1,0 +1,36 @@
+using DG.Tweening;
+using TMPro;
+using UnityEngine;
+
+public class SkipItCouponIndicatorInWorld : MergeRewardIndicatorBase
+{
+	private Vector3 initialLocalPosition;
+	private Vector3 initialLocalScale;
+	private new DG.Tweening.Tween indicatorTween;
+	private void Awake() { }
+	private void Start()
+	{
+		initialLocalPosition = transform.localPosition;
+		initialLocalScale = transform.localScale;
+		SetIndicatorText(GetCurrentIndicationValue());
+	}
+	private void OnDestroy()
+	{
+		indicatorTween.Kill();
+	}
+	protected override void PlayIndicateTween()
+	{
+		indicatorTween.Kill();
+		transform.localPosition = initialLocalPosition;
+		transform.localScale = initialLocalScale;
+		Sequence sequence = DOTween.Sequence();
+		transform.GetComponent<TextMeshPro>().text = "+" + EffectIndicationValue + " SKIP";
+		sequence.Append(transform.DOPunchScale(Vector3.one / 4.5f, delay: 0f, duration: 0.4f));
+		sequence.Join(transform.DOPunchPosition(new Vector3(0, 50, 0), delay: 0f, duration: 0.5f));
+		indicatorTween = sequence;
+	}
+	protected override void SetIndicatorText(float value)
+	{
+		transform.GetComponent<TextMeshPro>().text = "<size=80>" + value + "</size>";
+	}
+}
