@@ -74,9 +74,9 @@ public partial class CoinMovement : MonoBehaviour
     var canvasHolder = MBoxController.Instance.transform;
     transform.SetParent(UIController.instance.holderCoin);
     float flipTime = Random.Range(0.06f, 0.1f);
-    int leficoin = Random.Range(0, 2);
+    int flipSide = Random.Range(0, 2);
     
-    if (leficoin == 0)
+    if (flipSide == 0)
       FlipRotate(new Vector3(360, 0, 0), FlipType.Right, duration - flipTime);
     else
       FlipRotate(new Vector3(360, 0, 0), FlipType.Left, duration - flipTime);
@@ -161,10 +161,10 @@ public partial class CoinMovement : MonoBehaviour
     yield return new WaitForSeconds(duration);
 
     float flipTime = Random.Range(0.06f, 0.1f);
-    int leficoin = Random.Range(0, 2);
+    int flipSide = Random.Range(0, 2);
 
 
-    if (leficoin == 0)
+    if (flipSide == 0)
       FlipRotate(new Vector3(360, 0, 0), FlipType.Right, delayTime + .1f + flipTime);
     else
       FlipRotate(new Vector3(360, 0, 0), FlipType.Left, delayTime + .1f + flipTime);
