@@ -72,7 +72,7 @@ public partial class CoinScript : MonoBehaviour
   public int Index => coinIndex;
   public string Guid => guiid;
   public float Price => UtilsMethod.ExtendedSeq.CalculateMoneyForCoin(coinIndex);
-  public CoinDataType SataType => coinUsageType == CoinUsageType.HiddenCoin ? CoinDataType.Hidden : CoinDataType.Normal;
+  public CoinDataType DataType => coinUsageType == CoinUsageType.HiddenCoin ? CoinDataType.Hidden : CoinDataType.Normal;
 
   public void Initialize(int index, SlotCoinType slotCoinType, int spawnableCoinIndex)
   {
@@ -216,7 +216,7 @@ public partial class CoinScript : MonoBehaviour
   /// <param name="rotateAround">If the coin will rotate aroun its x coordinate during its movement</param>
   public System.Collections.IEnumerator MoveCoinToCenterOfScreen(bool spawnVirtualMoney = true, bool targetChange = true, bool collectCoins = false, bool rotateAround = false)
   {
-    if (coinUsageType == CoinUsageType.None || coinUsageType == CoinUsageType.None)
+    if (coinUsageType == CoinUsageType.None)
       spawnVirtualMoney = false;
 
     var canvasHolder = MBoxController.Instance.transform;

@@ -296,14 +296,14 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       if (mergeableBundle.Count >= 2) {
          var lastPreviousBundle = mergeableBundle[mergeableBundle.Count - 2];
          allAttachedCoins.ForEach(x => {
-            if (x.SataType == CoinDataType.Hidden) {
+            if (x.DataType == CoinDataType.Hidden) {
                x.SetHidden(lastPreviousBundle[0].Price, false);
             }
          });
       }
       else {
          allAttachedCoins.FindAll(x =>
-            x.SataType == CoinDataType.Hidden && x.BundleCount != maxBundle).ForEach(x => {
+            x.DataType == CoinDataType.Hidden && x.BundleCount != maxBundle).ForEach(x => {
             x.SetHidden(mergeableBundle.Count >= 2 ? 2 : 0, mergeableBundle.Count >= 2);
          });
       }
