@@ -7,7 +7,7 @@ public abstract class CoinOfferUIBase : MonoBehaviour
 {
     public RewardCoinItemUI RAdsRewardCoinItemUI;
     public RewardedAdsDataController rewardedAdsDataController;
-    public RewardCoinItem currentRewardCoinItem_UNUSED;
+    public RewardCoinItem currentRewardCoinItem;
     public List<CoinScript> TransparentCoins = new List<CoinScript>();
 
     [System.Serializable]

@@ -77,7 +77,7 @@ public class SpawnManager : MonoBehaviour
 
             spawnDelay = 0.05f;
 
-            var spawnedCoin = SpawnFrozenClaimedCoin(spawnableCoinIndex, guiid, slotSystem.SlotPlacePoint, NewFrozenCoinOfferUI.Instance.currentRewardCoinItem_UNUSED.rewardCoinItemGraphic.slotPlacePoint);
+            var spawnedCoin = SpawnFrozenClaimedCoin(spawnableCoinIndex, guiid, slotSystem.SlotPlacePoint, NewFrozenCoinOfferUI.Instance.currentRewardCoinItem.rewardCoinItemGraphic.slotPlacePoint);
 
             SetCoinLocation(slotSystem, spawnAfterMerge, spawnedCoin);
 
