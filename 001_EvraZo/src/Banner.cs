@@ -14,10 +14,8 @@ public class Banner : MonoBehaviour
 	public void InitializeBannerAds()
 	{
 		BannerView bannerView = new BannerView(Banner.BannerAdUnitId_Amazon, 320, 50);
-		Action<AdResponse> value = new Action<AdResponse>(this.OnAmazonBannerLoaded);
-		bannerView.OnAdLoadedCallback(value);
-		Action<AdError> value2 = new Action<AdError>(this.OnAmazonBannerFailed);
-		bannerView.OnAdFailedCallback(value2);
+		bannerView.OnAdLoadedCallback(this.OnAmazonBannerLoaded);
+		bannerView.OnAdFailedCallback(this.OnAmazonBannerFailed);
 		bannerView.LoadAd(new AdTargetingOptions());
 		this.CreateMaxBannerAd();
 	}
@@ -25,7 +23,7 @@ public class Banner : MonoBehaviour
 	private void CreateMaxBannerAd()
 	{
 		MaxSdk.CreateBanner(Banner.BannerAdUnitId, MaxSdkBase.BannerPosition.TopLeft);
-		MaxSdk.SetBannerWidth(Banner.BannerAdUnitId, (float)DeviceDetail.ScreenWidth);
+		MaxSdk.SetBannerWidth(Banner.BannerAdUnitId, DeviceDetail.ScreenWidth);
 		MaxSdk.SetBannerExtraParameter(Banner.BannerAdUnitId, "adaptive_banner", "true");
 		MaxSdk.SetBannerBackgroundColor(Banner.BannerAdUnitId, new Color(0f, 0f, 0f, 0f));
 		MaxSdkCallbacks.Banner.OnAdLoadedEvent += this.OnBannerAdLoadedEvent;
@@ -78,10 +76,8 @@ public class Banner : MonoBehaviour
 
 	private void TrackAdRevenue(MaxSdkBase.AdInfo adInfo)
 	{
-		double num = (adInfo.Revenue == null) ? 0.0 : adInfo.Revenue;
+		double num = adInfo.Revenue;
 		string networkName = adInfo.NetworkName;
-		string placement = adInfo.Placement;
-		string creativeIdentifier = adInfo.CreativeIdentifier;
 		string adUnitIdentifier = adInfo.AdUnitIdentifier;
 		string adFormat = adInfo.AdFormat;
 		Dictionary<string, object> hashtable = new Dictionary<string, object>();
