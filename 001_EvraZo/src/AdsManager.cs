@@ -77,7 +77,7 @@ public partial class AdsManager : MonoBehaviour
 		this.InititalizeAmazon();
 		UnityEngine.Debug.Log("MaxSdkInitialized");
 		MaxSdk.SetSdkKey(AdsManager.MaxSdkKey);
-		MaxSdkCallbacks.OnSdkInitializedEvent += new Action<MaxSdkBase.SdkConfiguration>(this.OnMaxSdkInitialized);
+		MaxSdkCallbacks.OnSdkInitializedEvent += this.OnMaxSdkInitialized;
 		MaxSdk.InitializeSdk();
 	}
 

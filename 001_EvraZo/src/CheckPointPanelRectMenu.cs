@@ -41,7 +41,7 @@ public class CheckPointPanelRectMenu : MonoBehaviour
 		this.coinsSequence.Kill(false);
 		// Each loop runs current grow, 0.5 s wait, next grow, 0.5 s wait, hold, and SetLoops(-1)
 		// repeats it with no end.
-		this.coinsSequence = DOTween.Sequence().AppendCallback(new TweenCallback(this.HighlightCurrentCoin)).AppendInterval(0.5f).AppendCallback(new TweenCallback(this.HighlightNextCoin)).AppendInterval(0.5f).AppendCallback(new TweenCallback(this.HoldNextCoinHighlight)).SetLoops(-1);
+		this.coinsSequence = DOTween.Sequence().AppendCallback(this.HighlightCurrentCoin).AppendInterval(0.5f).AppendCallback(this.HighlightNextCoin).AppendInterval(0.5f).AppendCallback(this.HoldNextCoinHighlight).SetLoops(-1);
 	}
 
 	private void HighlightCurrentCoin()
