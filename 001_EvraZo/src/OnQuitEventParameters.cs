@@ -1,0 +1,4 @@
+public class OnQuitEventParameters
+{
+	public OnQuitType QuitType;
+}

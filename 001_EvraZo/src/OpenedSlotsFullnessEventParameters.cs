@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+public class OpenedSlotsFullnessEventParameters
+{
+	public float fullnessPercentage;
+	public List<int> openedSlotsEmptyPointCountList;
+}

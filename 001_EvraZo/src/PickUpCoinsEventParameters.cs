@@ -1,0 +1,4 @@
+public class PickUpCoinsEventParameters
+{
+	public int slotIndex;
+}

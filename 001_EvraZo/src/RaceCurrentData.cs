@@ -1,0 +1,7 @@
+public class RaceCurrentData
+{
+	public int PlayerId;
+	public float SliderValue;
+	public int Order;
+	public int CurrentTarget;
+}

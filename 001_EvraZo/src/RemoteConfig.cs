@@ -1,0 +1,29 @@
+public class RemoteConfig
+{
+	public int ToggleShadowForAll;
+	public int ToggleShadowForVeryLowEnd;
+	public int ToggleShadowForLowEnd;
+	public int ToggleShadowForNormalLevel;
+	public int ToggleShadowForHighEnd;
+	public int QualityIndexForVeryLowEnd;
+	public int QualityIndexForLowEnd;
+	public int QualityIndexForNormalLevel;
+	public int QualityIndexForHighEnd;
+	public string AndroidRamValues;
+	public float RenderScaleForVeryLowEnd;
+	public float RenderScaleForLowEnd;
+	public float RenderScaleForNormalLevel;
+	public float RenderScaleForHighEnd;
+	public int ToggleShadowForAllIOS;
+	public int ToggleShadowForLowEndIOS;
+	public int ToggleShadowForNormalLevelIOS;
+	public int ToggleShadowForHighEndIOS;
+	public int QualityIndexForLowEndIOS;
+	public int QualityIndexForNormalLevelIOS;
+	public int QualityIndexForHighEndIOS;
+	public float RenderScaleForLowEndIOS;
+	public float RenderScaleForNormalLevelIOS;
+	public float RenderScaleForHighEndIOS;
+	public string DefaultLevelOrder;
+	public string CurrentLevelOrder;
+}

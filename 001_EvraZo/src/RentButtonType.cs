@@ -1,0 +1,6 @@
+public enum RentButtonType : int
+{
+	None = 0,
+	MainUI = 1,
+	NoMoreMoves = 2
+}

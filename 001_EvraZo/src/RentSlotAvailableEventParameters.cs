@@ -1,0 +1,4 @@
+public class RentSlotAvailableEventParameters
+{
+	public int slotSystemIndex;
+}

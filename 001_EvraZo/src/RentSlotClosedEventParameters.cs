@@ -1,0 +1,4 @@
+public class RentSlotClosedEventParameters
+{
+	public int RentSlotIndex;
+}

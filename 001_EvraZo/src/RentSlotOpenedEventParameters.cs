@@ -1,0 +1,6 @@
+public class RentSlotOpenedEventParameters
+{
+	public int RentSlotIndex;
+	public bool IsRewardedAdWatched;
+	public RentButtonType RentFromWhere;
+}

@@ -1,0 +1,5 @@
+public enum RentableSlotState : byte
+{
+	Buy = 0,
+	Opened = 1
+}

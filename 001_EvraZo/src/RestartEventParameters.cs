@@ -1,0 +1,7 @@
+public class RestartEventParameters
+{
+	public bool CanSendInsterstitialEvent;
+	public string InterType;
+	public int InterCount;
+	public RestartType RestartType;
+}

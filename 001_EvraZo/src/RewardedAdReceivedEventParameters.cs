@@ -1,0 +1,5 @@
+public class RewardedAdReceivedEventParameters
+{
+	public string RewardedType;
+	public int RewardedCount;
+}

@@ -1,0 +1,4 @@
+public class ShuffleCompleteEventParameters
+{
+	public bool IsRewardedWatched;
+}
