@@ -376,21 +376,21 @@ public class SlotRentable : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinIn
  
     public List<CoinScript> GetLastOrderCoinBundle()
     {
-        var lastBundle = GetAllCoinBundles().FindAll(x => x.Count > 1);
-        return lastBundle[lastBundle.Count - 1];
+        var mergeableBundles = GetAllCoinBundles().FindAll(x => x.Count > 1);
+        return mergeableBundles[mergeableBundles.Count - 1];
     }
  
     public List<CoinScript> GetLastOrderCoinBundleIfHiddenCoins()
     {
-        var lastBundle = GetAllCoinBundles().FindAll(x => x.Count > 1);
+        var mergeableBundles = GetAllCoinBundles().FindAll(x => x.Count > 1);
         var unionList = new List<CoinScript>();
-        lastBundle.ForEach(x => unionList.AddRange(x));
+        mergeableBundles.ForEach(x => unionList.AddRange(x));
         if (unionList.FindAll(x => x.GetIsClickable() == false).Count > 0)
         {
             unionList.DestroyYourself();
             return GetLastOrderCoinBundleIfHiddenCoins();
         }
-        return lastBundle[lastBundle.Count - 1];
+        return mergeableBundles[mergeableBundles.Count - 1];
     }
  
     public List<List<CoinScript>> GetAllCoinBundles()
