@@ -11,14 +11,14 @@ public class SplashSceneLoadingBarController : MonoBehaviour
 	[SerializeField]
 	private TMP_Text loadingText;
 	private float timer;
-	private int i;
+	private int dotCount;
 	private const string loadingTextConst = "LOADING";
 	private float allowSceneTimer;
 	private void Awake() { instance = this; }
 	private void Start()
 	{
 		loadingBarImage.fillAmount = 0f;
-		ChangeLoadingText(i);
+		ChangeLoadingText(dotCount);
 	}
 	private void Update()
 	{
@@ -26,8 +26,8 @@ public class SplashSceneLoadingBarController : MonoBehaviour
 		if (timer >= 0.25f)
 		{
 			timer = 0f;
-			i = (i + 1) % 4;
-			ChangeLoadingText(i);
+			dotCount = (dotCount + 1) % 4;
+			ChangeLoadingText(dotCount);
 		}
 		allowSceneTimer += Time.deltaTime;
 		loadingBarImage.fillAmount = Mathf.Clamp01(allowSceneTimer / 5f);
@@ -40,5 +40,5 @@ public class SplashSceneLoadingBarController : MonoBehaviour
 		enabled = false;
 		SceneManager.LoadScene(1);
 	}
-	private void ChangeLoadingText(int i) { loadingText.text = loadingTextConst + new string('.', i); }
+	private void ChangeLoadingText(int dots) { loadingText.text = loadingTextConst + new string('.', dots); }
 }
