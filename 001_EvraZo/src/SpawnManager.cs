@@ -137,9 +137,9 @@ public class SpawnManager : MonoBehaviour
     private CoinScript SpawnCoin(CoinUsageType coinUsageType, CoinSpawnReason coinSpawnReason,
         int spawnableCoinIndex, string guiid, SlotPlacePoint slotPlacePoint)
     {
-        var perfectPoint = slotPlacePoint.transform.parent.GetComponentInParent<SlotController>();
+        var tableSlotController = slotPlacePoint.transform.parent.GetComponentInParent<SlotController>();
         
-        var _spawnableCoin = Instantiate(spawnableCoin, perfectPoint.transform);
+        var _spawnableCoin = Instantiate(spawnableCoin, tableSlotController.transform);
         
 
         _spawnableCoin.coinUsageType = coinUsageType;
@@ -178,7 +178,7 @@ public class SpawnManager : MonoBehaviour
                 break;
         }
 
-        SpawnHiddenCoinsQuestionMark(perfectPoint, spawnableCoinIndex);
+        SpawnHiddenCoinsQuestionMark(tableSlotController, spawnableCoinIndex);
 
         return _spawnableCoin;
     }
