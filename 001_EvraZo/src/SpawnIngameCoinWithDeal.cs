@@ -8,9 +8,7 @@ public class SpawnIngameCoinWithDeal : SpawnWithDealCoinBase
 {
     public override IEnumerator SpawnCoinWithDeal(SlotSystem availableSlot, int spawnableCoinCount, CoinInfo spawnableCoinInfo)
     {
-        var value = spawnableCoinInfo.Index;
-
         yield return SpawnManager.Instance.COR_Spawn(availableSlot, CoinUsageType.InGameCoin, CoinSpawnReason.ByDeal,
-            value + 1, spawnableCoinCount, false, Guid.NewGuid().ToString());
+            spawnableCoinInfo.Index + 1, spawnableCoinCount, false, Guid.NewGuid().ToString());
     }
 }

@@ -306,13 +306,11 @@ public class SpawnManager : MonoBehaviour
             }
         }
 
-        var allGuids = allHiddenCoinsInSlot.Select(item => item.coinDataController.guiid).ToList();
-
         for (var j = 0; j < allHiddenCoinsInSlot.Count; j++)
         {
             var hiddenCoin = allHiddenCoinsInSlot[j];
 
-            if (!(bool)allHiddenCoinsInSlot[j].coinDataController.SpawnableCoin.Value)
+            if (!allHiddenCoinsInSlot[j].coinDataController.SpawnableCoin.Value)
             {
                 continue;
             }
