@@ -55,9 +55,9 @@ public class SlotPlacePoint : MonoBehaviour
 
     public void AddObjectToList(CoinScript coin)
     {
-        var slotOpened = (IPointsInSlot)GetComponentInParent<SlotSystem>().GetCurrentActiveSlot();
-        var point = slotOpened.GetAvailableSlotPlacePoint();
-        var lastPoint = slotOpened.GetLastFullSlotPlacePoint();
+        var coinHolder = (IPointsInSlot)GetComponentInParent<SlotSystem>().GetCurrentActiveSlot();
+        var point = coinHolder.GetAvailableSlotPlacePoint();
+        var lastPoint = coinHolder.GetLastFullSlotPlacePoint();
         coin.SetAllValuesOfCoin(coin.coinUsageType, coin.coinDataController.wasntSpawnableCoin);
         coin.SetGuiid(coin.coinDataController.guiid);
         coin.BundleCount = lastPoint == null ? 0 : lastPoint.GetAttachedCoin().Index == coin.Index ? lastPoint.GetAttachedCoin().BundleCount : lastPoint.GetAttachedCoin().BundleCount + 1;

@@ -1,5 +1,0 @@
-public enum SpawnDecoratorType : byte
-{
-    ScaleUpAndDown,
-    TransitionFromPoint,
-}
