@@ -291,7 +291,7 @@ public class SpawnManager : MonoBehaviour
         return position;
     }
 
-    public void SpawnHiddenCoinsQuestionMark(SlotController slotController, int i)
+    public void SpawnHiddenCoinsQuestionMark(SlotController slotController, int spawnableCoinIndex)
     {
         var allHiddenCoinsInSlot = new List<CoinScript>();
 
@@ -300,7 +300,7 @@ public class SpawnManager : MonoBehaviour
             var coin = (CoinScript)spawnableObject;
 
             if (coin.coinUsageType == CoinUsageType.HiddenCoin
-                && coin.coinDataController.wasntSpawnableCoin == i)
+                && coin.coinDataController.wasntSpawnableCoin == spawnableCoinIndex)
             {
                 allHiddenCoinsInSlot.Add(coin);
             }
