@@ -428,7 +428,7 @@ public class SlotRentable : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinIn
     {
         foreach (var coin in GetAllAttachedCoins())
         {
-            coin.MovePosition(new Vector3(0f, 0f, 0f), 0.3f, 0.3f + waitForDelay);
+            coin.MovePosition(Vector3.zero, 0.3f, 0.3f + waitForDelay);
             coin.SetShadowObject(0.5f, waitForDelay + 0.1f);
         }
     }
