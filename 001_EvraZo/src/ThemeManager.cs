@@ -30,9 +30,7 @@ public class ThemeManager : MonoBehaviour
         }
     }
 
-    private void Start()
-    {
-    }
+    private void Start() { }
 
     public void ChangeTheme(int themeNumber)
     {
