@@ -426,12 +426,12 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
    }
 
    IEnumerator GivingClaimedCoinRewardNormal() {
-      var slotController = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo();
+      var openedSlotInfo = parentSlotSystem.CoinOpenedSlot.GetOpenedSlotInfo();
       slots[0].SetVisiblePoint(false);
-      slotController.RewardMultiplier = GlobalVariables.CurrentLevelData.GetMultiMergeRewardMultiplier();
-      SpawnCoinsAfterMerge(slotController.Index, Mathf.Min(Mathf.RoundToInt(slotController.RewardMultiplier), GetEmptySlotPlacePointCount()));
-      GameEventManager.Instance.Raise(slotController.Index, EventTypes.EXTRA_COIN_ADDED);
-      slotController.RewardMultiplier = 0;
+      openedSlotInfo.RewardMultiplier = GlobalVariables.CurrentLevelData.GetMultiMergeRewardMultiplier();
+      SpawnCoinsAfterMerge(openedSlotInfo.Index, Mathf.Min(Mathf.RoundToInt(openedSlotInfo.RewardMultiplier), GetEmptySlotPlacePointCount()));
+      GameEventManager.Instance.Raise(openedSlotInfo.Index, EventTypes.EXTRA_COIN_ADDED);
+      openedSlotInfo.RewardMultiplier = 0;
       yield return new WaitForSeconds(1);
       slots.ForEach(x => x.SetVisiblePoint(true));
       RaiseExtraCoinOfferRemovedEvent();
@@ -449,10 +449,10 @@ public class SlotOpened : SlotBase, ICoinTransfer, IPointsInSlot, ISlideCoinInSl
       RaiseExtraCoinOfferRemovedEvent();
    }
 
-   private void GiveCoinOfferBonusMoney(SlotCoinInfo slotController) {
-      UtilsMethod.GiveMoney(UtilsMethod.ExtendedSeq.CalculateMoneyForCoin(slotController.Index) * slotController.CoinBonusValue);
-      parentSlotSystem.RaiseShowMoneyForMergeBonusEvent(slotController.CoinBonusValue);
-      slotController.CoinBonusValue = 0;
+   private void GiveCoinOfferBonusMoney(SlotCoinInfo openedSlotInfo) {
+      UtilsMethod.GiveMoney(UtilsMethod.ExtendedSeq.CalculateMoneyForCoin(openedSlotInfo.Index) * openedSlotInfo.CoinBonusValue);
+      parentSlotSystem.RaiseShowMoneyForMergeBonusEvent(openedSlotInfo.CoinBonusValue);
+      openedSlotInfo.CoinBonusValue = 0;
    }
 
    #region ICoinOffer - Mergeable Type Extra Coin - Offers
