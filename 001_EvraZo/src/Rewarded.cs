@@ -86,8 +86,7 @@ public class Rewarded : MonoBehaviour
 	private void OnRewardedAdFailedEvent(string adUnitId, MaxSdkBase.ErrorInfo errorInfo)
 	{
 		string text = "OnRewardedAdFailedEvent: " + adUnitId + ", errorInfo: ";
-		MaxSdkBase.ErrorInfo errorInfo2 = errorInfo;
-		UnityEngine.Debug.Log(text + ((errorInfo2 != null) ? errorInfo2.ToString() : null));
+		UnityEngine.Debug.Log(text + ((errorInfo != null) ? errorInfo.ToString() : null));
 		this.LoadRewardedAd();
 		UnityEvent onRewardedLoadFailed = AdsManager.Instance.OnRewardedLoadFailed;
 		if (onRewardedLoadFailed != null)
@@ -99,8 +98,7 @@ public class Rewarded : MonoBehaviour
 	private void OnRewardedAdFailedToDisplayEvent(string adUnitId, MaxSdkBase.ErrorInfo errorInfo, MaxSdkBase.AdInfo adInfo)
 	{
 		string text = "OnRewardedAdFailedToDisplayEvent: ";
-		MaxSdkBase.ErrorInfo errorInfo2 = errorInfo;
-		UnityEngine.Debug.Log(text + ((errorInfo2 != null) ? errorInfo2.ToString() : null));
+		UnityEngine.Debug.Log(text + ((errorInfo != null) ? errorInfo.ToString() : null));
 		this.LoadRewardedAd();
 		UnityEvent onRewardedDisplayFailed = AdsManager.Instance.OnRewardedDisplayFailed;
 		if (onRewardedDisplayFailed != null)
