@@ -52,13 +52,10 @@ public class ResourcePanelUI : MonoBehaviour
     /// </summary>
     public void SetMoneyText(float value)
     {
-        string parsedNumber = MoneyManager.Instance.GetMoneyAmount().ToString();
-        MoneyText.text = parsedNumber;
+        MoneyText.text = MoneyManager.Instance.GetMoneyAmount().ToString();
     }
     public void SetSkipItsCouponText(float value)
     {
-        string parsedNumber = SkipItController.Instance.GetSkipItCouponCount().ToString();
-
-        SkipItsCouponText.text = parsedNumber;
+        SkipItsCouponText.text = SkipItController.Instance.GetSkipItCouponCount().ToString();
     }
 }
