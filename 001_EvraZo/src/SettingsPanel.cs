@@ -1,4 +1,5 @@
 using DG.Tweening;
+using EvraZo.SaveLoadManager;
 using Firebase;
 using Firebase.RemoteConfig;
 using Lofelt.NiceVibrations;
@@ -101,7 +102,7 @@ public class SettingsPanel : MonoBehaviour {
     public void OnClickMusicButton() {
         AudioManager.Instance.IsMusicActive = !AudioManager.Instance.IsMusicActive;
         GlobalVariables.GameData.Settings.Musics = AudioManager.Instance.IsMusicActive;
-        new EvraZo.SaveLoadManager.DataManagerFacade().Save(GlobalVariables.GameData);
+        new DataManagerFacade().Save(GlobalVariables.GameData);
         if (AudioManager.Instance.IsMusicActive) AudioManager.Instance.PlayMusic(); else AudioManager.Instance.StopMusic();
         ChangeMusicSprite(AudioManager.Instance.IsMusicActive ? MusicEnableSprite : MusicDisableSprite);
     }
@@ -109,14 +110,14 @@ public class SettingsPanel : MonoBehaviour {
     public void OnClickSoundButton() {
         AudioManager.Instance.IsAudioActive = !AudioManager.Instance.IsAudioActive;
         GlobalVariables.GameData.Settings.Sounds = AudioManager.Instance.IsAudioActive;
-        new EvraZo.SaveLoadManager.DataManagerFacade().Save(GlobalVariables.GameData);
+        new DataManagerFacade().Save(GlobalVariables.GameData);
         ChangeSoundSprite(AudioManager.Instance.IsAudioActive ? SoundEnableSprite : SoundDisableSprite);
     }
 
     public void OnClickVibrationButton() {
         VibrationController.Instance.IsVibrationActive = !VibrationController.Instance.IsVibrationActive;
         GlobalVariables.GameData.Settings.Vibration = VibrationController.Instance.IsVibrationActive;
-        new EvraZo.SaveLoadManager.DataManagerFacade().Save(GlobalVariables.GameData);
+        new DataManagerFacade().Save(GlobalVariables.GameData);
         ChangeVibrationSprite(VibrationController.Instance.IsVibrationActive ? VibrationEnableSprite : VibrationDisableSprite);
     }
 
