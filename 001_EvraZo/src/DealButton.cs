@@ -56,7 +56,7 @@ public class DealButton : MonoBehaviour
 
 	private void OnDisable()
 	{
-		Tween tween = this.lickHandActivationTween;
+		Tween tween = this.clickHandActivationTween;
 		if (tween != null)
 		{
 			tween.Kill(false);
@@ -76,7 +76,7 @@ public class DealButton : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		Tween tween = this.lickHandActivationTween;
+		Tween tween = this.clickHandActivationTween;
 		if (tween != null)
 		{
 			tween.Kill(false);
@@ -198,7 +198,7 @@ public class DealButton : MonoBehaviour
 
 	public void ActivationTutorialHandParentCanvas(bool value, float delayTime)
 	{
-		Tween tween = this.lickHandActivationTween;
+		Tween tween = this.clickHandActivationTween;
 		if (tween != null)
 		{
 			tween.Kill(false);
@@ -206,7 +206,7 @@ public class DealButton : MonoBehaviour
 		// Killing the previous delayed call first makes the latest request win. Example: (true, 2)
 		// followed by (false, 0) leaves the hand hidden. The final true argument makes the delay
 		// ignore the time scale.
-		this.lickHandActivationTween = DOVirtual.DelayedCall(delayTime, delegate()
+		this.clickHandActivationTween = DOVirtual.DelayedCall(delayTime, delegate()
 		{
 			this.tutorialHandParentCanvas.gameObject.SetActive(value);
 		}, true);
@@ -351,7 +351,7 @@ public class DealButton : MonoBehaviour
 
 	public UnityAction EnergyPopUpOpened;
 
-	private Tween lickHandActivationTween;
+	private Tween clickHandActivationTween;
 
 	private Tween tRBackgroundActivationTween;
 
