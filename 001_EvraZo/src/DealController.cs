@@ -62,10 +62,10 @@ public class DealController : MonoBehaviour
                 var availableSlotIndex = dealCalculations.GetRandomAvailableSlotIndex(0);
                 var spawnableCoinInfo = dealGetSpawnableCoinInfo.CalculateAndGetSpawnableCoinInfo(availableSlotIndex);
                 
-                bool isSpawnableCoinCountEqualOrZero = spawnableCoinCount == 0 || spawnableCoinCount < 0;
+                bool isSpawnableCoinCountZeroOrLess = spawnableCoinCount == 0 || spawnableCoinCount < 0;
                 bool isSpawnableCoinCountGreaterThanZero = spawnableCoinCount > 0;
                 
-                if (isSpawnableCoinCountEqualOrZero && reSpawnableCoinCount <= 0)
+                if (isSpawnableCoinCountZeroOrLess && reSpawnableCoinCount <= 0)
                 {
                     break;
                 }
