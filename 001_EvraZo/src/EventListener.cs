@@ -276,10 +276,10 @@ public class EventListener : MonoBehaviour
             return;
         Dictionary<string, object> additionalData = new Dictionary<string, object>(); // Additional data you wish to provide
 
-        MergeEventParameters dealtCoinInfo = parameters as MergeEventParameters;
+        MergeEventParameters mergeParameters = parameters as MergeEventParameters;
 
-        additionalData.Add("item_from_level", dealtCoinInfo.CoinIndex);
-        additionalData.Add("item_to_level", dealtCoinInfo.CoinIndex + 1);
+        additionalData.Add("item_from_level", mergeParameters.CoinIndex);
+        additionalData.Add("item_to_level", mergeParameters.CoinIndex + 1);
 
         FirebaseManager.Instance.SendEvent(definition: CustomEventDefinitions.OnMerge,
             parameters: EventFunctions.Instance.AddFixedEvents(additionalData),
