@@ -151,23 +151,23 @@ public class DealController : MonoBehaviour
 
     private void CalculateAndGetMoneyFromPlayer()
     {
-        long caluculatedMoney = 0;
+        long calculatedMoney = 0;
         
         EnergyController.Instance.ConsumeEnergy();
-        caluculatedMoney = (long)GlobalVariables.CurrentLevelData.GetFirstDealPrice();
-        GlobalVariables.CurrentLevelData.SetCurrentDealPrice(caluculatedMoney);
+        calculatedMoney = (long)GlobalVariables.CurrentLevelData.GetFirstDealPrice();
+        GlobalVariables.CurrentLevelData.SetCurrentDealPrice(calculatedMoney);
         
         spend_data spend = new spend_data();
 
         spend._spend_currency = LionAnalyticsConstants.GAME;
-        spend._spend_amount   = (float)caluculatedMoney;
+        spend._spend_amount   = (float)calculatedMoney;
         spend._spend_reason   = "deal";
         spend._spend_category = LionAnalyticsConstants.VIRTUAL;
         spend._spend_screen   = LevelManager.Instance._levelNumber.ToString();
 
         LionAnalytics.Spend(spend);
         
-        MoneyManager.Instance.ChangeMoneyAmount(-caluculatedMoney);
+        MoneyManager.Instance.ChangeMoneyAmount(-calculatedMoney);
     }
     
     private void ResetCounts()

@@ -125,9 +125,9 @@ public class EVentLevelSystem : MonoBehaviour
         additionalData["level_target"] = EventFunctions.Instance.GetLevelTarget() / 2;
         if (PlayerPrefs.HasKey(nextIndex)) 
         {
-            float acutalTime = PlayerPrefs.GetFloat(nextIndex);
-            additionalData.Add("time_elapsed", (acutalTime / 60));
-            additionalData.Add("time_elapsed_second", acutalTime);
+            float actualTime = PlayerPrefs.GetFloat(nextIndex);
+            additionalData.Add("time_elapsed", (actualTime / 60));
+            additionalData.Add("time_elapsed_second", actualTime);
         }
         additionalData.Add("level_id", LevelManager.Instance._levelIndex + 1);
 

@@ -71,11 +71,11 @@ using UnityEngine;
         return GlobalVariables.CurrentLevelData.GetLastOpenedCoinNumber();
     }
 
-    public int GetCoinBaseLevel(int coinIdex)
+    public int GetCoinBaseLevel(int coinIndex)
     {
-        if(coinIdex < GetCoinTypesCount())
+        if(coinIndex < GetCoinTypesCount())
         {
-            return coinIdex + 1;
+            return coinIndex + 1;
         }
         else
         {
