@@ -160,7 +160,7 @@ public class DealController : MonoBehaviour
         spend_data spend = new spend_data();
 
         spend._spend_currency = LionAnalyticsConstants.GAME;
-        spend._spend_amount   = (float)calculatedMoney;
+        spend._spend_amount   = calculatedMoney;
         spend._spend_reason   = "deal";
         spend._spend_category = LionAnalyticsConstants.VIRTUAL;
         spend._spend_screen   = LevelManager.Instance._levelNumber.ToString();
