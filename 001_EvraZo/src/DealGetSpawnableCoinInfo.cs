@@ -23,8 +23,7 @@ public class DealGetSpawnableCoinInfo
         }
 
         var value = Random.Range(0, spawnableCoinInfoList.Count);
-        var selectedSpawnableCoinInfo = spawnableCoinInfoList[value];
         
-        return selectedSpawnableCoinInfo;
+        return spawnableCoinInfoList[value];
     }
 }

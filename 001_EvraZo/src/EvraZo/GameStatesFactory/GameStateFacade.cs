@@ -21,8 +21,7 @@ namespace EvraZo.GameStatesFactory
 
         public bool CheckGameState(GameStateFactory.GameStates checkedState)
         {
-            var state = GetCurrentGameState();
-            return state == checkedState;
+            return GetCurrentGameState() == checkedState;
         }
     }
 }
