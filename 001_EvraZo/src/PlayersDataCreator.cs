@@ -106,22 +106,22 @@ public class PlayersDataCreator
     /// <param name="playerIndex">player index</param>
     /// <param name="target">total success count</param>
     /// <param name="totalMinutes">total minute count</param>
-    /// <param name="leftTimeMinutes">elapsed minute</param>
-    private int GetAiCurrentTarget(int playerIndex, int target, int totalMinutes, int leftTimeMinutes)
+    /// <param name="minutesElapsed">elapsed minute</param>
+    private int GetAiCurrentTarget(int playerIndex, int target, int totalMinutes, int minutesElapsed)
     {
         // player's last target int array
         int[] playersLastTarget = RaceManager.Instance.LastOrder == 0
             ? GameManager.Instance.PlayersLastTarget1
             : GameManager.Instance.PlayersLastTarget2;
 
-        int currentTarget = Math.Min(target, (int)Math.Round(GetAiSliderValue(playerIndex, target, totalMinutes, leftTimeMinutes) * (target + CurrentRace.AiDatas[playerIndex].TargetDiff)));
+        int currentTarget = Math.Min(target, (int)Math.Round(GetAiSliderValue(playerIndex, target, totalMinutes, minutesElapsed) * (target + CurrentRace.AiDatas[playerIndex].TargetDiff)));
         if (currentTarget > playersLastTarget[playerIndex])
             RaceManager.Instance.SetPlayersLastTarget(playerIndex, currentTarget);
         return Math.Max(currentTarget, playersLastTarget[playerIndex]);
     }
 
-    private float GetAiSliderValue(int playerIndex, int target, int totalMinutes, int leftTimeMinutes)
+    private float GetAiSliderValue(int playerIndex, int target, int totalMinutes, int minutesElapsed)
     {
-        return CurrentRace.AiDatas[playerIndex].Curve.Evaluate(leftTimeMinutes / (float)totalMinutes);
+        return CurrentRace.AiDatas[playerIndex].Curve.Evaluate(minutesElapsed / (float)totalMinutes);
     }
 }
