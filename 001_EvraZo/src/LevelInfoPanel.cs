@@ -143,11 +143,9 @@ public class LevelInfoPanel : MonoBehaviour
         SetMaxLowBoundForDealSystem(level.GetMaxLowBoundForDealSystem());
         SetEnergyTypeText(energy.EnergyType);
         SetEnergyInitialMaxAmountText(energy.EnergyInitialMaxAmount);
-        // The cast truncates the refill time toward zero, so 90.9 seconds shows as 90; the refill
-        // period two lines below is handled the same way.
-        SetEnergyRefillTimerText((int)energy.EnergyRefillTimer);
+        SetEnergyRefillTimerText(energy.EnergyRefillTimer);
         SetEnergyRefillRVText(energy.EnergyRefillRV);
-        SetEnergyRefillPeriodText((int)energy.EnergyRefillPeriod);
+        SetEnergyRefillPeriodText(energy.EnergyRefillPeriod);
         SetEnergyDecreaseAtDeals(energy.EnergyDecreaseAtDeals);
         SetEnergyGiftAtFirstTime(energy.EnergyGiftAtFirstTime);
     }
@@ -206,12 +204,12 @@ public class LevelInfoPanel : MonoBehaviour
 
     public void SetStartDeleteCoinAfterLevelXText(int value)
     {
-        StartDeleteCoinAfterLevelXText.text = ((int)value).ToString();
+        StartDeleteCoinAfterLevelXText.text = value.ToString();
     }
 
     public void SetDeleteCoinEveryXLevelText(int value)
     {
-        DeleteCoinEveryXLevelText.text = ((int)value).ToString();
+        DeleteCoinEveryXLevelText.text = value.ToString();
     }
 
     public void SetNewCoinOpenReward(int value)
@@ -231,22 +229,22 @@ public class LevelInfoPanel : MonoBehaviour
 
     public void SetMinHighBoundForDealSystem(int value)
     {
-        MinHighBoundForDealSystemText.text = ((int)value).ToString();
+        MinHighBoundForDealSystemText.text = value.ToString();
     }
 
     public void SetMaxHighBoundForDealSystem(int value)
     {
-        MaxHighBoundForDealSystemText.text = ((int)value).ToString();
+        MaxHighBoundForDealSystemText.text = value.ToString();
     }
 
     public void SetMinLowBoundForDealSystem(int value)
     {
-        MinLowBoundForDealSystemText.text = ((int)value).ToString();
+        MinLowBoundForDealSystemText.text = value.ToString();
     }
 
     public void SetMaxLowBoundForDealSystem(int value)
     {
-        MaxLowBoundForDealSystemText.text = ((int)value).ToString();
+        MaxLowBoundForDealSystemText.text = value.ToString();
     }
 
     public void SetEnergyTypeText(int value)
@@ -258,31 +256,31 @@ public class LevelInfoPanel : MonoBehaviour
 
     public void SetEnergyInitialMaxAmountText(int value)
     {
-        EnergyInitialMaxAmountText.text = ((int)value).ToString();
+        EnergyInitialMaxAmountText.text = value.ToString();
     }
 
     public void SetEnergyRefillTimerText(int value)
     {
-        EnergyRefillTimerText.text = ((int)value).ToString();
+        EnergyRefillTimerText.text = value.ToString();
     }
 
     public void SetEnergyRefillRVText(int value)
     {
-        EnergyRefillRVText.text = ((int)value).ToString();
+        EnergyRefillRVText.text = value.ToString();
     }
 
     public void SetEnergyRefillPeriodText(int value)
     {
-        EnergyRefillPeriodText.text = ((int)value).ToString();
+        EnergyRefillPeriodText.text = value.ToString();
     }
 
     public void SetEnergyDecreaseAtDeals(int value)
     {
-        EnergyDecreaseAtDeals.text = ((int)value).ToString();
+        EnergyDecreaseAtDeals.text = value.ToString();
     }
 
     public void SetEnergyGiftAtFirstTime(int value)
     {
-        EnergyGiftAtFirstTime.text = ((int)value).ToString();
+        EnergyGiftAtFirstTime.text = value.ToString();
     }
 }

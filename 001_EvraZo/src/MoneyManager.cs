@@ -20,7 +20,7 @@ public class MoneyManager : MonoBehaviour
     #region Tween
     private void Start()
     {
-        SetMoneyAmount((float)GlobalVariables.GameData.UserMoneyAmount);
+        SetMoneyAmount(GlobalVariables.GameData.UserMoneyAmount);
     }
     private void OnDisable()
     {
@@ -37,7 +37,7 @@ public class MoneyManager : MonoBehaviour
 
     public void ChangeMoneyAmount(float value)
     {
-        value = (float)GlobalVariables.GameData.UserMoneyAmount + value;
+        value = GlobalVariables.GameData.UserMoneyAmount + value;
         SetMoneyAmount(value);
     }
 
