@@ -18,9 +18,4 @@ public static class Extensions
     {
         coins.ForEach(x => x.DestroyYourself());
     }
-
-    public static int ToInt(this int value)
-    {
-        return value;
-    }
 }

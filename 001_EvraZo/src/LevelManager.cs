@@ -77,8 +77,8 @@ public class LevelManager : MonoBehaviour
     {
         SetLevelIndex(levelNumber + 1);
         LoadLevel();
-        _levelNumber = levelNumber.ToInt();
-        new PlayerPrefManagerFacade().SaveLevelProgress(levelNumber.ToInt());
+        _levelNumber = levelNumber;
+        new PlayerPrefManagerFacade().SaveLevelProgress(levelNumber);
 
     }
     public void LoadLevel()
