@@ -19,13 +19,13 @@ public class FollowCameraProAxis : BaseCameraState
     {
         // Each masked axis takes the target's coordinate and each unmasked one keeps the camera's,
         // so with mask X|Z the camera's height stays put.
-        Vector3 axisMask = new Vector3((_axis & AxisMask.X) != 0 ? target.position.x : camera.position.x, 
+        Vector3 maskedTarget = new Vector3((_axis & AxisMask.X) != 0 ? target.position.x : camera.position.x, 
                                        (_axis & AxisMask.Y) != 0 ? target.position.y : camera.position.y, 
                                        (_axis & AxisMask.Z) != 0 ? target.position.z : camera.position.z);
 
         // With the default speed 2 and deltaTime 0.016 the factor is 3.2, which Lerp clamps to 1,
         // so the camera snaps onto the point.
-        camera.position = Vector3.Lerp(camera.position, axisMask, (followSpeed * 100) * deltaTime);
+        camera.position = Vector3.Lerp(camera.position, maskedTarget, (followSpeed * 100) * deltaTime);
     }
 
     [System.Flags]
