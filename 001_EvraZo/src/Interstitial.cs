@@ -105,7 +105,7 @@ public class Interstitial : MonoBehaviour
 	private void OnInterstitialFailedEvent(string adUnitId, MaxSdkBase.ErrorInfo errorInfo)
 	{
 		this.interstitialRetryAttempt++;
-		DOVirtual.DelayedCall(Mathf.Pow(2f, (float)Mathf.Min(6, this.interstitialRetryAttempt)), new TweenCallback(this.LoadInterstitial));
+		DOVirtual.DelayedCall(Mathf.Pow(2f, Mathf.Min(6, this.interstitialRetryAttempt)), new TweenCallback(this.LoadInterstitial));
 	}
 
 	private void InterstitialFailedToDisplayEvent(string adUnitId, MaxSdkBase.ErrorInfo errorInfo, MaxSdkBase.AdInfo adInfo)
