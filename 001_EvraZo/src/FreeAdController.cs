@@ -153,7 +153,7 @@ public class FreeAdController : MonoBehaviour
     private void HandleIcon()
     {
         if (rewardedIcon)
-            rewardedIcon.gameObject.SetActive(!SkipItController.Instance.IsSkipItActive() && true);
+            rewardedIcon.gameObject.SetActive(!SkipItController.Instance.IsSkipItActive());
 
         // The coupon icon must be assigned, while rewardedIcon is optional. The two icons always
         // show opposite states.

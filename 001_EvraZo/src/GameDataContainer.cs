@@ -93,7 +93,7 @@ public partial class GameDataContainer : MonoBehaviour
 
     public CoinHold2 GetCalculatedAndSelectedCoinInfo(int coinTypeIndex)
     {
-        var indexVal = Mathf.Abs(coinTypeIndex) - 0;
+        var indexVal = Mathf.Abs(coinTypeIndex);
         CalculateSelectedCoinType(indexVal);
         return Coins2[indexVal];
     }
@@ -128,7 +128,7 @@ public partial class GameDataContainer : MonoBehaviour
     
     private bool HasCoinOpenedWhileGetCoin(int coinTypeIndex) // If the coin is getting, check if there is an open coin or if an opened coin has been created
     {
-        var indexVal = Mathf.Abs(coinTypeIndex) - 0;
+        var indexVal = Mathf.Abs(coinTypeIndex);
         
         if (GetCoinByEnum(indexVal).AmountInThisGame > 0)
         {
@@ -144,7 +144,7 @@ public partial class GameDataContainer : MonoBehaviour
         }
 
         // there is no non-tradable coin if there is no pair 
-        var tradableHiddenCoin = Coins2.Find(l => indexVal - 0 == 1 ? l.Type is 0 : l.Type is (AllCoinTypeEnum.CoinType)0);
+        var tradableHiddenCoin = Coins2.Find(l => indexVal == 1 ? l.Type is 0 : l.Type is (AllCoinTypeEnum.CoinType)0);
         
         return tradableHiddenCoin.InSlot == -1;
     }
@@ -153,7 +153,7 @@ public partial class GameDataContainer : MonoBehaviour
     
     public void SetCloseCoin(int coinTypeIndex, bool deletePhysically = false)
     {
-        var indexVal = Mathf.Abs(coinTypeIndex) - 0;
+        var indexVal = Mathf.Abs(coinTypeIndex);
 
         var selectedCoin = GetCoinByEnum(indexVal);
 
@@ -173,7 +173,7 @@ public partial class GameDataContainer : MonoBehaviour
 
     public Material GetHiddenCoinMaterial(int value)
     {
-        return HiddenCoinMaterials[value - 0];
+        return HiddenCoinMaterials[value];
     }
     
     #endregion

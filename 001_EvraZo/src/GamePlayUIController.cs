@@ -327,7 +327,7 @@ public class GamePlayUIController : MonoBehaviour
         // reads Free; otherwise it shows the deal price.
         var isPassedFreePeriod = DealButton.GetCurrentPrice() > 0;
 
-        DealButton.GetComponentInChildren<TextMeshProUGUI>().SetText(!isPassedFreePeriod ? $"Free" : $"{DealButton.GetCurrentPrice()}");
+        DealButton.GetComponentInChildren<TextMeshProUGUI>().SetText(!isPassedFreePeriod ? "Free" : $"{DealButton.GetCurrentPrice()}");
 
     }
 
