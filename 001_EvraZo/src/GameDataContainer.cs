@@ -64,7 +64,7 @@ public partial class GameDataContainer : MonoBehaviour
     {
         var count = Coins2.Count;
 
-        if (coinTypeIndex is > 0 or <= -1 && coinTypeIndex > -1)
+        if (coinTypeIndex > 0)
         {
             return 1;
         }
@@ -144,7 +144,7 @@ public partial class GameDataContainer : MonoBehaviour
         }
 
         // there is no non-tradable coin if there is no pair 
-        var tradableHiddenCoin = Coins2.Find(l => indexVal == 1 ? l.Type is 0 : l.Type is (AllCoinTypeEnum.CoinType)0);
+        var tradableHiddenCoin = Coins2.Find(l => l.Type is 0);
         
         return tradableHiddenCoin.InSlot == -1;
     }
