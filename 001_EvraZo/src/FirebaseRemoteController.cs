@@ -56,7 +56,6 @@ public class FirebaseRemoteController : MonoBehaviour
         {
             return;
         }
-        ConfigInfo info = FirebaseRemoteConfig.DefaultInstance.Info;
         FirebaseRemoteConfig.DefaultInstance.ActivateAsync().ContinueWith(delegate(Task<bool> task)
         {
             this.remoteConfigData = this.SetRemoteConfigData();

@@ -62,18 +62,14 @@ public partial class GameDataContainer : MonoBehaviour
     
     public int GetFirstClosableCoin(int coinTypeIndex)
     {
-        var count = Coins2.Count;
-
         if (coinTypeIndex > 0)
         {
             return 1;
         }
         
-        var _coinTypeIndex = coinTypeIndex;
-        
         foreach (var coin in Coins2)
         {
-            if (coin.Type != (AllCoinTypeEnum.CoinType)_coinTypeIndex)
+            if (coin.Type != (AllCoinTypeEnum.CoinType)coinTypeIndex)
             {
                 continue;
             }
@@ -83,7 +79,7 @@ public partial class GameDataContainer : MonoBehaviour
                 continue;
             }
             
-            return _coinTypeIndex;
+            return coinTypeIndex;
         }
         
         return 0;
@@ -247,13 +243,11 @@ public partial class GameDataContainer : MonoBehaviour
     
     private void SendLevelStartEvent()
     {
-        var analyticsLevelController = WeldetecApp.Instance.levelController;
         analyticsLevelStart();
     }
 
     private void SendLevelCompleteEvent()
     {
-        var analyticsLevelController = WeldetecApp.Instance.levelController;
         analyticsLevelComplete();
     }
     
