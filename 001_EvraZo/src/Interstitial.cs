@@ -131,7 +131,7 @@ public class Interstitial : MonoBehaviour
 
 	private void TrackAdRevenue(MaxSdkBase.AdInfo adInfo)
 	{
-		double num = (adInfo.Revenue == null) ? 0.0 : adInfo.Revenue;
+		double num = adInfo.Revenue;
 		string networkName = adInfo.NetworkName;
 		string placement = adInfo.Placement;
 		string creativeIdentifier = adInfo.CreativeIdentifier;
