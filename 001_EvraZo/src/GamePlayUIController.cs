@@ -359,10 +359,10 @@ public class GamePlayUIController : MonoBehaviour
 
     public float GetDealButtonPrice()
     {
-        var remainingTime = DealButton.GetCurrentPrice() > 0 ? 0 : 1;
+        var freeDeal = DealButton.GetCurrentPrice() > 0 ? 0 : 1;
         // Reports 0 while the deal is free, otherwise the button's money
         // value.
-        float dealValue = remainingTime <= 0 ? DealButton.GetCurrentPrice() : 0;
+        float dealValue = freeDeal <= 0 ? DealButton.GetCurrentPrice() : 0;
 
         return dealValue;
     }
