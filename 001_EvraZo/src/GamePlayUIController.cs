@@ -143,8 +143,7 @@ public class GamePlayUIController : MonoBehaviour
 
     public void OnClickMoneyButton(float value)
     {
-        // A positive value opens the coin shop; zero or below grants the free 100
-        // coins directly.
+        // A positive value opens the coin shop; zero or below grants the free 100 coins directly.
         if (value > 0)
         {
             UIPopUpController.Instance.ShowCoinShopPopUp();
@@ -181,8 +180,7 @@ public class GamePlayUIController : MonoBehaviour
 
     public void OnClickRaceButton()
     {
-        // The race counts as over when it is
-        // inactive or expired;
+        // The race counts as over when it is inactive or expired;
         // only that path also blocks gameplay input.
         RacePanel.gameObject.SetActive(true);
 
@@ -323,8 +321,7 @@ public class GamePlayUIController : MonoBehaviour
 
     public void SetDealPriceText()
     {
-        // While the deal costs nothing the label
-        // reads Free; otherwise it shows the deal price.
+        // While the deal costs nothing the label reads Free; otherwise it shows the deal price.
         var isPassedFreePeriod = DealButton.GetCurrentPrice() > 0;
 
         DealButton.GetComponentInChildren<TextMeshProUGUI>().SetText(!isPassedFreePeriod ? "Free" : $"{DealButton.GetCurrentPrice()}");
