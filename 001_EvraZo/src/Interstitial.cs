@@ -133,8 +133,6 @@ public class Interstitial : MonoBehaviour
 	{
 		double num = adInfo.Revenue;
 		string networkName = adInfo.NetworkName;
-		string placement = adInfo.Placement;
-		string creativeIdentifier = adInfo.CreativeIdentifier;
 		string adUnitIdentifier = adInfo.AdUnitIdentifier;
 		string adFormat = adInfo.AdFormat;
 		Dictionary<string, object> hashtable = new Dictionary<string, object>();

@@ -155,10 +155,8 @@ public class Rewarded : MonoBehaviour
 
 	private void TrackAdRevenue(MaxSdkBase.AdInfo adInfo)
 	{
-		double num = (adInfo.Revenue == null) ? 0.0 : adInfo.Revenue;
+		double num = adInfo.Revenue;
 		string networkName = adInfo.NetworkName;
-		string placement = adInfo.Placement;
-		string creativeIdentifier = adInfo.CreativeIdentifier;
 		string adUnitIdentifier = adInfo.AdUnitIdentifier;
 		string adFormat = adInfo.AdFormat;
 		Dictionary<string, object> hashtable = new Dictionary<string, object>();

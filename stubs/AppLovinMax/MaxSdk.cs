@@ -24,7 +24,6 @@ public class MaxSdkBase
         public string AdFormat;
         public string NetworkName;
         public string Placement;
-        public string CreativeIdentifier;
         public double Revenue;
 
         public override string ToString()
@@ -81,7 +80,7 @@ public class MaxSdk : MaxSdkBase
 
     private static AdInfo Info(string adUnitId, string format, string placement)
     {
-        return new AdInfo { AdUnitIdentifier = adUnitId, AdFormat = format, NetworkName = "AppLovin", Placement = placement, CreativeIdentifier = "" };
+        return new AdInfo { AdUnitIdentifier = adUnitId, AdFormat = format, NetworkName = "AppLovin", Placement = placement };
     }
 
     public static bool IsRewardedAdReady(string adUnitId) { return loadedAds.Contains(adUnitId); }
