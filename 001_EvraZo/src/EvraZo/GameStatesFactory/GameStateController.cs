@@ -12,8 +12,8 @@ namespace EvraZo.GameStatesFactory
     public class GameStateController : MonoBehaviour
     {
         /// <summary>
-        /// GameStateFacade reads and changes the current state through this object, not through
-        /// CurrentGameState.
+        /// GameStateFacade reads and changes the current state through this object; CurrentGameState
+        /// holds the state object that a change runs.
         /// </summary>
         public GameStateDataScriptable GameStateData;
         
