@@ -1,6 +1,5 @@
 using AmazonAds;
 using Facebook.Unity;
-using System;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -1,6 +1,5 @@
 using AmazonAds;
 using Facebook.Unity;
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
