@@ -179,7 +179,7 @@ public class LevelValuesVirtual : BaseData
     }
     public void SetStartMoneyAmount(float value)
     {
-        this.StartMoneyAmount = value;;
+        this.StartMoneyAmount = value;
     }
     public void SetTargetList(List<Target> value)
     {

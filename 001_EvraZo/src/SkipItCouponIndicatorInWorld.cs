@@ -6,7 +6,7 @@ public class SkipItCouponIndicatorInWorld : MergeRewardIndicatorBase
 {
 	private Vector3 initialLocalPosition;
 	private Vector3 initialLocalScale;
-	private new DG.Tweening.Tween indicatorTween;
+	private Tween indicatorTween;
 	private void Awake() { }
 	private void Start()
 	{
