@@ -55,8 +55,8 @@ public partial class EventManager : MonoBehaviour
         Debug.Log("UseFirebase = " + UseFirebase + " V: ");
         if (UseFirebase)
         {
-            var adjustEvent = new LionCustomGameEvent(EventName, value);
-            FirebaseManager.LogEvent(adjustEvent);
+            var firebaseEvent = new LionCustomGameEvent(EventName, value);
+            FirebaseManager.LogEvent(firebaseEvent);
         }
     }
 
