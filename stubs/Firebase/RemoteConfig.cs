@@ -11,8 +11,6 @@ using System.Threading.Tasks;
 
 namespace Firebase.RemoteConfig
 {
-    public class ConfigInfo { public DateTime FetchTime; }
-
     public struct ConfigValue
     {
         private readonly string value;
@@ -29,7 +27,6 @@ namespace Firebase.RemoteConfig
         private readonly Dictionary<string, string> defaults = new Dictionary<string, string>();
         private Dictionary<string, string> fetched = new Dictionary<string, string>();
         private Dictionary<string, string> active = new Dictionary<string, string>();
-        public ConfigInfo Info { get; } = new ConfigInfo();
 
         public static string ServerFile
         {
@@ -60,7 +57,6 @@ namespace Firebase.RemoteConfig
                 foreach (JsonProperty p in JsonDocument.Parse(File.ReadAllText(file)).RootElement.EnumerateObject())
                     values[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : p.Value.GetRawText();
             fetched = values;
-            Info.FetchTime = DateTime.Now;
             return Task.CompletedTask;
         }
 
